@@ -1,0 +1,1212 @@
+using System.Runtime.InteropServices;
+
+internal partial class Module1
+{
+    internal static unsafe void
+    aue(
+        std.ap* e)
+    {
+        std.ax* _Keylrefin_;
+        _Keylrefin_ = (std.ax*)e;
+        auk(_Keylrefin_, (std.ay*)e);
+        return;
+    }
+    internal static unsafe std.aw*
+    aul(
+        std.ay* _Al)
+    {
+        std.aw* p;
+        std.aw* r;
+        std.aw** _Leftnode___;
+        std.aw** _Parentnode___;
+        std.aw** _Rightnode___;
+        r = auo(_Al, 1u);
+        _Leftnode___ = (std.aw**)r;
+        *_Leftnode___ = r;
+        _Parentnode___ = (std.aw**)((nint)r + 4);
+        *_Parentnode___ = r;
+        _Rightnode___ = (std.aw**)((nint)r + 8);
+        *_Rightnode___ = r;
+        *(sbyte*)((nint)r + 12) = 1;
+        *(sbyte*)((nint)r + 13) = 1;
+        p = r;
+        return p;
+    }
+    internal static unsafe std.aw*
+    auo(
+        std.ay* e,
+        uint _Count)
+    {
+        uint _Bytes;
+        void* x;
+        std.aw* p;
+        if (_Count > 178956970u)
+            avi();
+        _Bytes = 24u * _Count;
+        if (4096u <= _Bytes)
+            x = auz(_Bytes);
+        else if (_Bytes != 0u)
+            x = @new(_Bytes);
+        else
+            x = null;
+        p = (std.aw*)x;
+        return p;
+    }
+    internal static unsafe void
+    aup(
+        std.bc* e)
+    {
+        auq((std.bb*)e);
+        return;
+    }
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool
+    auu(
+        std.au* e,
+        std.aw* _Bound,
+        ATL.aa* _Keyval)
+    {
+        bool result;
+        if (*(sbyte*)((nint)_Bound + 13) == 0 && cej(_Keyval, ceu((ATL.av*)((nint)_Bound + 16))) >= 0)
+            result = true;
+        else
+            result = false;
+        return result;
+    }
+    internal static unsafe void
+    auw(
+        std.ax* e,
+        std.ay* _Al,
+        std.aw* _Rootnode)
+    {
+        std.aw* _Pnode;
+        while (*(sbyte*)((nint)_Rootnode + 13) == 0)
+        {
+            auw(e, _Al, *(std.aw**)((nint)_Rootnode + 8));
+            _Pnode = _Rootnode;
+            _Rootnode = *(std.aw**)_Rootnode;
+            auy(_Al, _Pnode);
+        }
+        return;
+    }
+    internal static unsafe void*
+    auz(
+        uint _Bytes)
+    {
+        uint _Block_size;
+        void* _Ptr_container;
+        void* result;
+        _Block_size = _Bytes + 35u;
+        if (_Block_size <= _Bytes)
+            avi();
+        _Ptr_container = @new(_Block_size);
+        if (_Ptr_container == null)
+            _invalid_parameter_noinfo_noreturn();
+        result = (void*)(((nint)_Ptr_container + 35) & ~(nint)31);
+        *(int*)((nint)result - 4) = (int)(nint)_Ptr_container;
+        return result;
+    }
+    internal static unsafe void
+    ava(
+        void** _Ptr,
+        uint* _Bytes)
+    {
+        uint _Back_shift;
+        uint* _Ptr_user;
+        uint _Ptr_container;
+        *_Bytes = *_Bytes + 35u;
+        _Ptr_user = (uint*)*_Ptr;
+        _Ptr_container = _Ptr_user[-1];
+        _Back_shift = (uint)(nint)(*_Ptr) - _Ptr_container;
+        if (_Back_shift < 4u || _Back_shift > 35u)
+            _invalid_parameter_noinfo_noreturn();
+        *_Ptr = (void*)_Ptr_container;
+        return;
+    }
+    internal static unsafe void
+    delete(
+        void* A_0,
+        void* A_1,
+        f.__clr_placement_new_t A_2)
+    {
+        return;
+    }
+    internal static unsafe AFX_MSGMAP*
+    avk(
+        CAskForRestartDlg* e)
+    {
+        AFX_MSGMAP* p = avl();
+        return p;
+    }
+    internal static unsafe CRuntimeClass*
+    avm()
+    {
+        CRuntimeClass* p = cfi();
+        return p;
+    }
+    internal static unsafe void
+    avq(
+        CDialogWithExceptionHandler* e)
+    {
+        cfg((CDialog*)e);
+        return;
+    }
+    internal static unsafe void
+    avs(
+        CAskForRestartDlg* e,
+        CDataExchange* pDX)
+    {
+        return;
+    }
+    internal static unsafe void
+    avu(
+        CFormatString* e)
+    {
+        cfa((ATL.aa*)e);
+        return;
+    }
+    internal static unsafe void
+    avv(
+        CAskForRestartDlg* e,
+        ATL.aa* strCancelBtnMsg)
+    {
+        cex((ATL.aa*)((nint)e + 168), strCancelBtnMsg);
+        return;
+    }
+    internal static unsafe void
+    avw(
+        CAskForRestartDlg* e,
+        ATL.aa* strMsg)
+    {
+        cex((ATL.aa*)((nint)e + 172), strMsg);
+        return;
+    }
+    internal static unsafe void
+    avx(
+        void* p)
+    {
+        delete(p);
+        return;
+    }
+    internal static unsafe void
+    avy(
+        COptionsPage* e,
+        ITormeraManager* pManager)
+    {
+        *(ITormeraManager**)((nint)e + 168) = pManager;
+        return;
+    }
+    internal static unsafe void
+    avz(
+        COptionsPage* e)
+    {
+        return;
+    }
+    internal static unsafe void
+    awa(
+        COptionsPage* e)
+    {
+        return;
+    }
+    internal static unsafe void
+    awb(
+        COptionsPage* e)
+    {
+        return;
+    }
+    internal static unsafe void
+    awd(
+        boost.detail.shared_count* e)
+    {
+        if (*(int*)e != 0)
+            awc(*(boost.detail.sp_counted_base**)e);
+        return;
+    }
+    internal static unsafe AFX_MSGMAP*
+    awf(
+        CAudioRecordingPage* e)
+    {
+        AFX_MSGMAP* p = awg();
+        return p;
+    }
+    internal static unsafe void
+    awj(
+        std.cu* e)
+    {
+        axa((std.cw*)e, (std.cx*)e);
+        return;
+    }
+    internal static unsafe void
+    awl(
+        CAudioRecordingPage* e,
+        CDataExchange* pDX)
+    {
+        DDX_Control(pDX, 3139, (CWnd*)((nint)e + 200));
+        DDX_Check(pDX, 3147, (int*)((nint)e + 596));
+        DDX_Control(pDX, 3134, (CWnd*)((nint)e + 328));
+        DDX_Control(pDX, 3157, (CWnd*)((nint)e + 456));
+        return;
+    }
+    internal static unsafe void
+    awp(
+        CAudioRecordingPage* e)
+    {
+        awu(e);
+        return;
+    }
+    internal static unsafe void
+    aws(
+        CAudioRecordingPage* e)
+    {
+        bool isFeatureVisible = awy((cv*)((nint)e + 184)).getFeaturesValidator().isFeatureVisible((ManagedInterfaces.EnumTormeraFeatures)406);
+        TormeraComponents.TormeraGUICallbacks.Action_ShowCaptureAudioSettingsDialog.Invoke(isFeatureVisible);
+        return;
+    }
+    internal static unsafe int
+    awt(
+        CAudioRecordingPage* e,
+        uint A_0,
+        int A_1)
+    {
+        int result;
+        awu(e);
+        result = 0;
+        return result;
+    }
+    internal static unsafe int
+    aww(
+        CAudioRecordingPage* e,
+        CDigitalCaptureConfig.HsdPredefinedSpeed speed)
+    {
+        int result;
+        result = 3;
+        CDigitalCaptureConfig.HsdPredefinedSpeed speeda;
+        speeda = speed;
+        switch (speeda) {
+            case CDigitalCaptureConfig.HsdPredefinedSpeed.e_HsdPredefinedSpeed_Slowest:
+                result = 0;
+                break;
+            case CDigitalCaptureConfig.HsdPredefinedSpeed.e_HsdPredefinedSpeed_Slow:
+                result = 1;
+                break;
+            case CDigitalCaptureConfig.HsdPredefinedSpeed.e_HsdPredefinedSpeed_AlmostSlow:
+                result = 2;
+                break;
+            case CDigitalCaptureConfig.HsdPredefinedSpeed.e_HsdPredefinedSpeed_Normal:
+                result = 3;
+                break;
+            case CDigitalCaptureConfig.HsdPredefinedSpeed.e_HsdPredefinedSpeed_AlmostFast:
+                result = 4;
+                break;
+            case CDigitalCaptureConfig.HsdPredefinedSpeed.e_HsdPredefinedSpeed_Fast:
+                result = 5;
+                break;
+            case CDigitalCaptureConfig.HsdPredefinedSpeed.e_HsdPredefinedSpeed_Fastest:
+                result = 6;
+                break;
+        }
+        return result;
+    }
+    internal static unsafe CDigitalCaptureConfig.HsdPredefinedSpeed
+    awx(
+        CAudioRecordingPage* e,
+        int pos)
+    {
+        CDigitalCaptureConfig.HsdPredefinedSpeed result;
+        result = CDigitalCaptureConfig.HsdPredefinedSpeed.e_HsdPredefinedSpeed_Normal;
+        switch (pos) {
+            case 0:
+                result = CDigitalCaptureConfig.HsdPredefinedSpeed.e_HsdPredefinedSpeed_Slowest;
+                break;
+            case 1:
+                result = CDigitalCaptureConfig.HsdPredefinedSpeed.e_HsdPredefinedSpeed_Slow;
+                break;
+            case 2:
+                result = CDigitalCaptureConfig.HsdPredefinedSpeed.e_HsdPredefinedSpeed_AlmostSlow;
+                break;
+            case 3:
+                result = CDigitalCaptureConfig.HsdPredefinedSpeed.e_HsdPredefinedSpeed_Normal;
+                break;
+            case 4:
+                result = CDigitalCaptureConfig.HsdPredefinedSpeed.e_HsdPredefinedSpeed_AlmostFast;
+                break;
+            case 5:
+                result = CDigitalCaptureConfig.HsdPredefinedSpeed.e_HsdPredefinedSpeed_Fast;
+                break;
+            case 6:
+                result = CDigitalCaptureConfig.HsdPredefinedSpeed.e_HsdPredefinedSpeed_Fastest;
+                break;
+        }
+        return result;
+    }
+    [System.Security.SecuritySafeCritical]
+    internal static unsafe ManagedInterfaces.ITormeraInterfaces
+    awy(
+        cv* e)
+    {
+        ManagedInterfaces.ITormeraInterfaces result;
+        result = (ManagedInterfaces.ITormeraInterfaces)((System.Runtime.InteropServices.GCHandle)new System.IntPtr(*(int*)e)).Target;
+        return result;
+    }
+    [System.Security.SecurityCritical]
+    [System.Diagnostics.DebuggerStepThrough]
+    internal static unsafe void
+    awz(
+        cv* e)
+    {
+        ((System.Runtime.InteropServices.GCHandle)new System.IntPtr(*(int*)e)).Free();
+        *(int*)e = 0;
+    }
+    internal static unsafe std.dc*
+    axb(
+        std.cx* _Al)
+    {
+        std.dc* p;
+        std.dc* r;
+        std.dc** _Leftnode___;
+        std.dc** _Parentnode___;
+        std.dc** _Rightnode___;
+        r = axc(_Al, 1u);
+        _Leftnode___ = (std.dc**)r;
+        *_Leftnode___ = r;
+        _Parentnode___ = (std.dc**)((nint)r + 4);
+        *_Parentnode___ = r;
+        _Rightnode___ = (std.dc**)((nint)r + 8);
+        *_Rightnode___ = r;
+        *(sbyte*)((nint)r + 12) = 1;
+        *(sbyte*)((nint)r + 13) = 1;
+        p = r;
+        return p;
+    }
+    internal static unsafe std.dc*
+    axc(
+        std.cx* e,
+        uint _Count)
+    {
+        uint _Bytes;
+        void* x;
+        std.dc* p;
+        if (_Count > 178956970u)
+            avi();
+        _Bytes = 24u * _Count;
+        if (4096u <= _Bytes)
+            x = auz(_Bytes);
+        else if (_Bytes != 0u)
+            x = @new(_Bytes);
+        else
+            x = null;
+        p = (std.dc*)x;
+        return p;
+    }
+    internal static unsafe void
+    axd(
+        std.cw* e,
+        std.cx* _Al,
+        std.dc* _Rootnode)
+    {
+        std.dc* _Pnode;
+        while (*(sbyte*)((nint)_Rootnode + 13) == 0)
+        {
+            axd(e, _Al, *(std.dc**)((nint)_Rootnode + 8));
+            _Pnode = _Rootnode;
+            _Rootnode = *(std.dc**)_Rootnode;
+            axe(_Al, _Pnode);
+        }
+        return;
+    }
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool
+    axg(
+        _plgFlags* e,
+        _plgFlags* rhs)
+    {
+        bool result;
+        if (*(byte*)e == *(byte*)rhs && *(byte*)((nint)e + 1) == *(byte*)((nint)rhs + 1))
+            result = false;
+        else
+            result = true;
+        return result;
+    }
+    internal static unsafe void
+    axl(
+        boost.ee* e)
+    {
+        boost.detail.shared_count* _First9;
+        _First9 = (boost.detail.shared_count*)((nint)e + 4);
+        if (*(int*)_First9 != 0)
+            awc(*(boost.detail.sp_counted_base**)_First9);
+        return;
+    }
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool
+    axm(
+        CConfigData* e)
+    {
+        bool result = *(byte*)((nint)e + 44) != 0;
+        return result;
+    }
+    internal static unsafe void
+    axn(
+        CConfigData* e,
+        [MarshalAs(UnmanagedType.U1)] bool bWriteLogs)
+    {
+        *(bool*)((nint)e + 44) = bWriteLogs;
+        return;
+    }
+    internal static unsafe ATL.aa*
+    axo(
+        CConfigData* e)
+    {
+        ATL.aa* result = (ATL.aa*)((nint)e + 56);
+        return result;
+    }
+    internal static unsafe void
+    axp(
+        CConfigData* e,
+        ATL.aa* soundOutputDevice)
+    {
+        cex((ATL.aa*)((nint)e + 56), soundOutputDevice);
+        return;
+    }
+    internal static unsafe ATL.aa*
+    axq(
+        CConfigData* e)
+    {
+        ATL.aa* result = (ATL.aa*)((nint)e + 60);
+        return result;
+    }
+    internal static unsafe void
+    axr(
+        CConfigData* e,
+        ATL.aa* tempFolder)
+    {
+        cex((ATL.aa*)((nint)e + 60), tempFolder);
+        return;
+    }
+    internal static unsafe ATL.aa*
+    axs(
+        CConfigData* e)
+    {
+        ATL.aa* result;
+        result = (ATL.aa*)((nint)e + 64);
+        return result;
+    }
+    internal static unsafe void
+    axt(
+        CConfigData* e,
+        ATL.aa* strNew)
+    {
+        cex((ATL.aa*)((nint)e + 64), strNew);
+        return;
+    }
+    internal static unsafe sDEVICE_CONFIG*
+    axu(
+        CConfigData* e)
+    {
+        sDEVICE_CONFIG* result;
+        result = (sDEVICE_CONFIG*)((nint)e + 72);
+        return result;
+    }
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool
+    axv(
+        CConfigData* e)
+    {
+        bool result = *(byte*)((nint)e + 1124) != 0;
+        return result;
+    }
+    internal static unsafe void
+    axw(
+        CConfigData* e,
+        [MarshalAs(UnmanagedType.U1)] bool value)
+    {
+        *(bool*)((nint)e + 1124) = value;
+        return;
+    }
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool
+    axx(
+        CConfigData* e)
+    {
+        bool result = *(byte*)((nint)e + 1125) != 0;
+        return result;
+    }
+    internal static unsafe void
+    axy(
+        CConfigData* e,
+        [MarshalAs(UnmanagedType.U1)] bool tagInsertion)
+    {
+        *(bool*)((nint)e + 1125) = tagInsertion;
+        return;
+    }
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool
+    axz(
+        CConfigData* e)
+    {
+        bool result = *(byte*)((nint)e + 1126) != 0;
+        return result;
+    }
+    internal static unsafe void
+    aya(
+        CConfigData* e,
+        [MarshalAs(UnmanagedType.U1)] bool normalize)
+    {
+        *(bool*)((nint)e + 1126) = normalize;
+        return;
+    }
+    internal static unsafe double
+    ayb(
+        CConfigData* e)
+    {
+        double result = *(double*)((nint)e + 1128);
+        return result;
+    }
+    internal static unsafe void
+    ayc(
+        CConfigData* e,
+        double db)
+    {
+        *(double*)((nint)e + 1128) = db;
+        return;
+    }
+    internal static unsafe int
+    ayd(
+        CConfigData* e)
+    {
+        int result = *(int*)((nint)e + 1136);
+        return result;
+    }
+    internal static unsafe void
+    aye(
+        CConfigData* e,
+        int value)
+    {
+        *(int*)((nint)e + 1136) = value;
+        return;
+    }
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool
+    ayf(
+        CConfigData* e)
+    {
+        bool result = *(byte*)((nint)e + 1142) != 0;
+        return result;
+    }
+    internal static unsafe void
+    ayg(
+        CConfigData* e,
+        [MarshalAs(UnmanagedType.U1)] bool detect)
+    {
+        *(bool*)((nint)e + 1142) = detect;
+        return;
+    }
+    internal static unsafe ATL.aa*
+    ayh(
+        CConfigData* e)
+    {
+        ATL.aa* result;
+        result = (ATL.aa*)((nint)e + 52);
+        return result;
+    }
+    internal static unsafe void
+    ayi(
+        CConfigData* e,
+        ATL.aa* strLang)
+    {
+        cex((ATL.aa*)((nint)e + 52), strLang);
+        return;
+    }
+    internal static unsafe ATL.aa*
+    ayj(
+        CConfigData* e)
+    {
+        ATL.aa* result = (ATL.aa*)((nint)e + 1144);
+        return result;
+    }
+    internal static unsafe void
+    ayk(
+        CConfigData* e,
+        ATL.aa* httpProxy)
+    {
+        cex((ATL.aa*)((nint)e + 1144), httpProxy);
+        return;
+    }
+    internal static unsafe int
+    ayl(
+        CConfigData* e)
+    {
+        int result = *(int*)((nint)e + 1148);
+        return result;
+    }
+    internal static unsafe void
+    aym(
+        CConfigData* e,
+        int maxDownloadRetryCount)
+    {
+        *(int*)((nint)e + 1148) = maxDownloadRetryCount;
+        return;
+    }
+    internal static unsafe int
+    ayn(
+        CConfigData* e)
+    {
+        int result = *(int*)((nint)e + 1152);
+        return result;
+    }
+    internal static unsafe void
+    ayo(
+        CConfigData* e,
+        int maxDownloadLimit)
+    {
+        *(int*)((nint)e + 1152) = maxDownloadLimit;
+        return;
+    }
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool
+    ayp(
+        CConfigData* e)
+    {
+        bool result = *(byte*)((nint)e + 1156) != 0;
+        return result;
+    }
+    internal static unsafe void
+    ayq(
+        CConfigData* e,
+        [MarshalAs(UnmanagedType.U1)] bool value)
+    {
+        *(bool*)((nint)e + 1156) = value;
+        return;
+    }
+    internal static unsafe int
+    ayr(
+        CConfigData* e)
+    {
+        int result = *(int*)((nint)e + 1160);
+        return result;
+    }
+    internal static unsafe void
+    ays(
+        CConfigData* e,
+        int value)
+    {
+        *(int*)((nint)e + 1160) = value;
+        return;
+    }
+    internal static unsafe int
+    ayt(
+        CConfigData* e)
+    {
+        int result = *(int*)((nint)e + 1164);
+        return result;
+    }
+    internal static unsafe void
+    ayu(
+        CConfigData* e,
+        int value)
+    {
+        *(int*)((nint)e + 1164) = value;
+        return;
+    }
+    internal static unsafe int
+    ayv(
+        CConfigData* e)
+    {
+        int result = *(int*)((nint)e + 1168);
+        return result;
+    }
+    internal static unsafe void
+    ayw(
+        CConfigData* e,
+        int value)
+    {
+        *(int*)((nint)e + 1168) = value;
+        return;
+    }
+    internal static unsafe int
+    ayx(
+        CConfigData* e)
+    {
+        int result = *(int*)((nint)e + 1176);
+        return result;
+    }
+    internal static unsafe void
+    ayy(
+        CConfigData* e,
+        int value)
+    {
+        *(int*)((nint)e + 1176) = value;
+        return;
+    }
+    internal static unsafe int
+    ayz(
+        CConfigData* e)
+    {
+        int result = *(int*)((nint)e + 1180);
+        return result;
+    }
+    internal static unsafe void
+    aza(
+        CConfigData* e,
+        int value)
+    {
+        *(int*)((nint)e + 1180) = value;
+        return;
+    }
+    internal static unsafe CDigitalCaptureConfig.HsdPredefinedSpeed
+    azb(
+        CConfigData* e)
+    {
+        CDigitalCaptureConfig.HsdPredefinedSpeed result;
+        result = *(CDigitalCaptureConfig.HsdPredefinedSpeed*)((nint)e + 1188);
+        return result;
+    }
+    internal static unsafe void
+    azc(
+        CConfigData* e,
+        CDigitalCaptureConfig.HsdPredefinedSpeed value)
+    {
+        *(CDigitalCaptureConfig.HsdPredefinedSpeed*)((nint)e + 1188) = value;
+        return;
+    }
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool
+    azd(
+        CConfigData* e)
+    {
+        bool result = *(byte*)((nint)e + 1184) != 0;
+        return result;
+    }
+    internal static unsafe void
+    aze(
+        CConfigData* e,
+        [MarshalAs(UnmanagedType.U1)] bool bValue)
+    {
+        *(bool*)((nint)e + 1184) = bValue;
+        return;
+    }
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool
+    azh(
+        CConfigData* e)
+    {
+        bool result = *(byte*)((nint)e + 1140) != 0;
+        return result;
+    }
+    internal static unsafe void
+    azi(
+        CConfigData* e,
+        [MarshalAs(UnmanagedType.U1)] bool addLyrics)
+    {
+        *(bool*)((nint)e + 1140) = addLyrics;
+        return;
+    }
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool
+    azj(
+        CConfigData* e)
+    {
+        bool result = *(byte*)((nint)e + 1141) != 0;
+        return result;
+    }
+    internal static unsafe void
+    azk(
+        CConfigData* e,
+        [MarshalAs(UnmanagedType.U1)] bool bTrimSilence)
+    {
+        *(bool*)((nint)e + 1141) = bTrimSilence;
+        return;
+    }
+    internal static unsafe int
+    azm(
+        CConfigData* e)
+    {
+        int result;
+        result = *(int*)((nint)e + 68);
+        return result;
+    }
+    internal static unsafe void
+    azn(
+        CConfigData* e,
+        int nNew)
+    {
+        *(int*)((nint)e + 68) = nNew;
+        return;
+    }
+    internal static unsafe double
+    azo(
+        CConfigData* e)
+    {
+        double result = *(double*)((nint)e + 1232);
+        return result;
+    }
+    internal static unsafe void
+    azp(
+        CConfigData* e,
+        double value)
+    {
+        *(double*)((nint)e + 1232) = value;
+        return;
+    }
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool
+    azq(
+        CConfigData* e)
+    {
+        bool result = *(byte*)((nint)e + 1240) != 0;
+        return result;
+    }
+    internal static unsafe void
+    azr(
+        CConfigData* e,
+        [MarshalAs(UnmanagedType.U1)] bool value)
+    {
+        *(bool*)((nint)e + 1240) = value;
+        return;
+    }
+    internal static unsafe int
+    azs(
+        CConfigData* e)
+    {
+        int result = *(int*)((nint)e + 1244);
+        return result;
+    }
+    internal static unsafe void
+    azt(
+        CConfigData* e,
+        int value)
+    {
+        *(int*)((nint)e + 1244) = value;
+        return;
+    }
+    internal static unsafe void
+    azw(
+        boost.ef* e)
+    {
+        boost.detail.shared_count* _First6;
+        _First6 = (boost.detail.shared_count*)((nint)e + 4);
+        if (*(int*)_First6 != 0)
+            awc(*(boost.detail.sp_counted_base**)_First6);
+        return;
+    }
+    internal static unsafe void
+    azy(
+        std.eh* e)
+    {
+        baa(e);
+        return;
+    }
+    internal static unsafe std.ei*
+    bab(
+        std.ek* e,
+        uint _Count)
+    {
+        uint _Bytes;
+        void* x;
+        std.ei* p;
+        if (_Count > 268435455u)
+            avi();
+        _Bytes = 16u * _Count;
+        if (4096u <= _Bytes)
+            x = auz(_Bytes);
+        else if (_Bytes != 0u)
+            x = @new(_Bytes);
+        else
+            x = null;
+        p = (std.ei*)x;
+        return p;
+    }
+    internal static unsafe void
+    bak(
+        _plgFlags* e)
+    {
+        *(sbyte*)e = 0;
+        *(sbyte*)((nint)e + 1) = 0;
+        return;
+    }
+    internal static unsafe void
+    ban(
+        CArchive* ar,
+        uint* pElements,
+        int nCount)
+    {
+        uint _Count, _Counta;
+        uint max;
+        uint* _Ptr, _Ptra;
+        uint itemCount, itemCounta;
+        if (nCount != 0 && pElements == null ? false : true)
+        {
+            if ((*(int*)((nint)ar + 24) & 1) == 0)
+            {
+                _Counta = (uint)nCount;
+                _Ptr = pElements;
+                while (_Counta > 0u)
+                {
+                    if (_Counta >= 536870911u)
+                        max = 536870911u;
+                    else
+                        max = _Counta;
+                    cfx(ar, (void*)_Ptr, max * 4u);
+                    _Counta = _Counta - max;
+                    _Ptr = (uint*)((nint)_Ptr + (nint)(max * 4u));
+                }
+            }
+            else
+            {
+                _Count = (uint)nCount;
+                _Ptra = pElements;
+                while (_Count > 0u)
+                {
+                    if (_Count < 536870911u)
+                        max = _Count;
+                    else
+                        max = 536870911u;
+                    itemCount = max;
+                    itemCounta = itemCount * 4u;
+                    if (cfw(ar, (void*)_Ptra, itemCounta) != itemCounta)
+                        AfxThrowArchiveException(3, 0);
+                    _Count = _Count - itemCount;
+                    _Ptra = (uint*)((nint)_Ptra + (nint)(itemCount * 4u));
+                }
+            }
+        }
+        else
+            AfxThrowInvalidArgException();
+        return;
+    }
+    internal static unsafe void
+    bao(
+        CArchive* ar,
+        _plgFlags* pElements,
+        int nCount)
+    {
+        uint _Count, _Counta;
+        uint max;
+        _plgFlags* _Ptr, _Ptra;
+        uint itemCount, itemCounta;
+        if (nCount != 0 && pElements == null ? false : true)
+        {
+            if ((*(int*)((nint)ar + 24) & 1) == 0)
+            {
+                _Counta = (uint)nCount;
+                _Ptr = pElements;
+                while (_Counta > 0u)
+                {
+                    if (_Counta >= 1073741823u)
+                        max = 1073741823u;
+                    else
+                        max = _Counta;
+                    cfx(ar, (void*)_Ptr, max * 2u);
+                    _Counta = _Counta - max;
+                    _Ptr = (_plgFlags*)((nint)_Ptr + (nint)(max * 2u));
+                }
+            }
+            else
+            {
+                _Count = (uint)nCount;
+                _Ptra = pElements;
+                while (_Count > 0u)
+                {
+                    if (_Count < 1073741823u)
+                        max = _Count;
+                    else
+                        max = 1073741823u;
+                    itemCount = max;
+                    itemCounta = itemCount * 2u;
+                    if (cfw(ar, (void*)_Ptra, itemCounta) != itemCounta)
+                        AfxThrowArchiveException(3, 0);
+                    _Count = _Count - itemCount;
+                    _Ptra = (_plgFlags*)((nint)_Ptra + (nint)(itemCount * 2u));
+                }
+            }
+        }
+        else
+            AfxThrowInvalidArgException();
+        return;
+    }
+    internal static unsafe int
+    bas(
+        uint* pElement1,
+        uint* pElement2)
+    {
+        int result;
+        if (!(pElement1 != null && pElement2 != null))
+            AfxThrowInvalidArgException();
+        if (*pElement1 == *pElement2)
+            result = 1;
+        else
+            result = 0;
+        return result;
+    }
+    internal static unsafe void
+    bat(
+        CObject* e)
+    {
+        return;
+    }
+    internal static unsafe AFX_MSGMAP*
+    baw(
+        CConvertAndProcessPage* e)
+    {
+        AFX_MSGMAP* p = bax();
+        return p;
+    }
+    internal static unsafe void
+    bbb(
+        CConvertAndProcessPage* e,
+        CDataExchange* pDX)
+    {
+        DDX_Check(pDX, 3075, (int*)((nint)e + 184));
+        DDX_Check(pDX, 3074, (int*)((nint)e + 188));
+        DDX_Control(pDX, 3076, (CWnd*)((nint)e + 200));
+        DDX_Control(pDX, 3077, (CWnd*)((nint)e + 352));
+        DDX_Control(pDX, 3090, (CWnd*)((nint)e + 536));
+        DDX_Check(pDX, 3080, (int*)((nint)e + 192));
+        DDX_Check(pDX, 3081, (int*)((nint)e + 196));
+        DDX_Control(pDX, 3065, (CWnd*)((nint)e + 664));
+        DDX_Control(pDX, 3213, (CWnd*)((nint)e + 792));
+        DDX_Control(pDX, 3214, (CWnd*)((nint)e + 920));
+        DDX_Control(pDX, 3216, (CWnd*)((nint)e + 1048));
+        return;
+    }
+    internal static unsafe void
+    bbe(
+        CConvertAndProcessPage* e)
+    {
+        cfo((CWnd*)e, 1);
+        cfj((CWnd*)((nint)e + 200), *(int*)((nint)e + 184));
+        cfj((CWnd*)((nint)e + 352), *(int*)((nint)e + 184));
+        return;
+    }
+    internal static unsafe void
+    bbf(
+        CConvertAndProcessPage* e)
+    {
+        cfo((CWnd*)e, 1);
+        return;
+    }
+    internal static unsafe void
+    bbg(
+        CConvertAndProcessPage* e)
+    {
+        cfo((CWnd*)e, 1);
+        return;
+    }
+    internal static unsafe CFadingData*
+    bbi(
+        CFadingData* e,
+        CFadingData* A_0)
+    {
+        *(byte*)((nint)e + 4) = *(byte*)((nint)A_0 + 4);
+        *(byte*)((nint)e + 5) = *(byte*)((nint)A_0 + 5);
+        *(byte*)((nint)e + 6) = *(byte*)((nint)A_0 + 6);
+        *(byte*)((nint)e + 7) = *(byte*)((nint)A_0 + 7);
+        *(byte*)((nint)e + 8) = *(byte*)((nint)A_0 + 8);
+        *(int*)((nint)e + 12) = *(int*)((nint)A_0 + 12);
+        *(int*)((nint)e + 16) = *(int*)((nint)A_0 + 16);
+        *(byte*)((nint)e + 20) = *(byte*)((nint)A_0 + 20);
+        *(byte*)((nint)e + 21) = *(byte*)((nint)A_0 + 21);
+        *(int*)((nint)e + 24) = *(int*)((nint)A_0 + 24);
+        *(int*)((nint)e + 28) = *(int*)((nint)A_0 + 28);
+        *(byte*)((nint)e + 32) = *(byte*)((nint)A_0 + 32);
+        *(byte*)((nint)e + 33) = *(byte*)((nint)A_0 + 33);
+        *(int*)((nint)e + 36) = *(int*)((nint)A_0 + 36);
+        *(int*)((nint)e + 40) = *(int*)((nint)A_0 + 40);
+        return e;
+    }
+    internal static unsafe void
+    bbk(
+        CConvertAndProcessPage* e)
+    {
+        cfo((CWnd*)e, 1);
+        bbl(e, true);
+        return;
+    }
+    internal static unsafe void
+    bbl(
+        CConvertAndProcessPage* e,
+        [MarshalAs(UnmanagedType.U1)] bool bState)
+    {
+        bool result;
+        HWND__* _Wnd4;
+        _Wnd4 = *(HWND__**)((nint)e + 1048 + 32);
+        if (SendMessageW(_Wnd4, 240u, 0u, 0) == 0)
+            result = true;
+        else
+            result = false;
+        cfj(cfc((CWnd*)e, 3213), result ? 1 : 0);
+        cfj(cfc((CWnd*)e, 3214), result ? 1 : 0);
+        cfj(cfc((CWnd*)e, 3042), result ? 0 : 1);
+        return;
+    }
+    internal static unsafe void
+    bbn(
+        CConvertAndProcessPage* e,
+        CFadingData* source,
+        CFadingData* destination)
+    {
+        bed(destination, bec(source));
+        beh(destination, beg(source));
+        bef(destination, bee(source));
+        bej(destination, bei(source));
+        bel(destination, bek(source));
+        bep(destination, beo(source));
+        ben(destination, bem(source));
+        ber(destination, beq(source));
+        bet(destination, bes(source));
+        bex(destination, bew(source));
+        bev(destination, beu(source));
+        bez(destination, bey(source));
+        return;
+    }
+    internal static unsafe AFX_MSGMAP*
+    bbp(
+        CDRMPage* e)
+    {
+        AFX_MSGMAP* p = bbq();
+        return p;
+    }
+    internal static unsafe void
+    bbu(
+        CDRMPage* e,
+        CDataExchange* pDX)
+    {
+        DDX_Control(pDX, 3111, (CWnd*)((nint)e + 192));
+        DDX_Control(pDX, 3195, (CWnd*)((nint)e + 320));
+        DDX_Control(pDX, 3066, (CWnd*)((nint)e + 472));
+        DDX_Radio(pDX, 3321, (int*)((nint)e + 600));
+        DDX_Control(pDX, 3157, (CWnd*)((nint)e + 608));
+        DDX_Control(pDX, 3159, (CWnd*)((nint)e + 736));
+        DDX_Control(pDX, 3161, (CWnd*)((nint)e + 864));
+        DDX_Control(pDX, 3158, (CWnd*)((nint)e + 992));
+        DDX_Radio(pDX, 3333, (int*)((nint)e + 1120));
+        DDX_Control(pDX, 3160, (CWnd*)((nint)e + 1128));
+        DDX_Control(pDX, 3435, (CWnd*)((nint)e + 1256));
+        DDX_Control(pDX, 3436, (CWnd*)((nint)e + 1432));
+        return;
+    }
+    internal static unsafe void
+    bca(
+        CDRMPage* e)
+    {
+        TormeraComponents.TormeraGUICallbacks.Action_ShowCaptureVideoSettingsDialog.Invoke();
+        return;
+    }
+    internal static unsafe void
+    bcb(
+        CDRMPage* e,
+        uint nID)
+    {
+        CWnd* _Wnd30;
+        _Wnd30 = (CWnd*)((nint)e + 992);
+        cfj(_Wnd30, 3334u == nID ? 1 : 0);
+        return;
+    }
+    internal static unsafe void
+    bcc(
+        CDRMPage* e)
+    {
+        bce(e);
+        return;
+    }
+}
