@@ -501,7 +501,7 @@ internal unsafe partial class Module1
 
         if (v5 >= 4096u)
         {
-            v7 = std_Allocate_manually_vector_aligned(v5);
+            v7 = auz(v5);
         }
         else if (v5 != 0u)
         {
@@ -673,12 +673,12 @@ internal unsafe partial class Module1
 
     internal static void CRadioAndWishPage_ShowRadioStationsRestrictionsDialog(CRadioAndWishPage* e)
     {
-        gcroot_ITormeraInterfaces_GetTarget((gcroot_ITormeraInterfaces*)((int)e + 184)).getTormeraKernel().ShowRadioStationsRestrictionsDialog();
+        GetInterfacesFromHandle((GCHandle*)((int)e + 184)).getTormeraKernel().ShowRadioStationsRestrictionsDialog();
     }
 
     internal static void CRadioAndWishPage_OnShowWishlistSettings(CRadioAndWishPage* e)
     {
-        ITormeraInterfaces iTormeraInterfaces = gcroot_ITormeraInterfaces_ToObject((gcroot_ITormeraInterfaces*)((int)e + 184));
+        ITormeraInterfaces iTormeraInterfaces = GetInterfacesFromHandle((GCHandle*)((int)e + 184));
         TormeraComponents.TormeraGUICallbacks.Action_ShowWishlistSettingsDialogFromOptions.Invoke(iTormeraInterfaces);
 
         *(int*)((int)e + 576) = ManagedConfig.PostProcessingConfig.Instance.DownloadOneResultPerPlugin ? 1 : 0;
@@ -688,7 +688,7 @@ internal unsafe partial class Module1
 
     internal static void CRadioAndWishPage_OnShowFilterSettingsAdvanced(CRadioAndWishPage* e)
     {
-        gcroot_ITormeraInterfaces_GetTarget((gcroot_ITormeraInterfaces*)((int)e + 184)).getTormeraKernel().ShowFilterSettingsAdvancedDialog();
+        GetInterfacesFromHandle((GCHandle*)((int)e + 184)).getTormeraKernel().ShowFilterSettingsAdvancedDialog();
     }
 
     internal static void CRadioAndWishPage_OnClearSearchWish(CRadioAndWishPage* e)

@@ -29,7 +29,7 @@ partial class Module1
                 recommended = true;
             }
         }
-        chr((CWnd*)((long)(e) + 1256), recommended ? (uint)5 : 0);
+        CWnd_ShowWindow((CWnd*)((long)(e) + 1256), recommended ? (uint)5 : 0);
     }
 
     static unsafe void DRMPage_UpdatePlayPositionHint(CDRMPage * e)
@@ -45,7 +45,7 @@ partial class Module1
             recommended = !(0 != playSliderPosition && playSliderPosition < *(int*)((long)(e) + 188));
         }
         recommended = (true == MainWndStatus.Instance.CaptureSession_PerformanceIssue && recommended);
-        chr((CWnd*)((long)(e) + 1432), recommended ? (uint)5 : 0);
+        CWnd_ShowWindow((CWnd*)((long)(e) + 1432), recommended ? (uint)5 : 0);
     }
     static unsafe AFX_MSGMAP * DRMPageTop_GetMessageMap(CDRMPage_Top * e)
     {
@@ -68,16 +68,16 @@ partial class Module1
 
     static unsafe int DRMPageTop_OnInitDialog(CDRMPage_Top * e)
     {
-        cff((CDialog*)(e));
+        CPropertyPage_OnInitDialog((CDialog*)(e));
         if (false == MainWndStatus.Instance.IsChangeProfilesEnabled)
         {
-            cfj(cfc((CWnd*)(e), 3297), 0);
+            CWnd_EnableWindow(CWnd_GetDlgItem((CWnd*)(e), 3297), 0);
         }
         return 1;
     }
     static unsafe CRuntimeClass * DRMRecordingSpeed_GetBaseClass()
     {
-        return (CRuntimeClass*)cfi();
+        return (CRuntimeClass*)CDialog_GetThisClass();
     }
 
     static unsafe void DRMRecordingSpeed_DoDataExchange(CDRMRecordingSpeed * e, CDataExchange * pDX)
@@ -106,7 +106,7 @@ partial class Module1
 
     static unsafe CRuntimeClass * FadeTrackBordersDlg_GetBaseClass()
     {
-        return (CRuntimeClass*)cfi();
+        return (CRuntimeClass*)CDialog_GetThisClass();
     }
 
     static unsafe void FadeTrackBordersDlg_DoDataExchange(CFadeTrackBordersDlg * e, CDataExchange * pDX)
@@ -317,7 +317,7 @@ partial class Module1
             int i = SendMessageW(*(int*)((long)(e) + 192 + 32), 333, uint.MaxValue, ceu((ATL.CString*)axo(configData)));
             if (-1 == i) { SendMessageW(*(int*)((long)(e) + 192 + 32), 334, 0, 0); }
         }
-        cfo((CWnd*)(e), 0); bfp(e); bfq(e);
+        CWnd_UpdateData((CWnd*)(e), 0); GeneralPage_UpdateBuyNowButton(e); bfq(e);
     }
 
     static unsafe int GeneralPage_GetSelectedItemData(CGeneralPage * e)
@@ -328,10 +328,10 @@ partial class Module1
 
     static unsafe void GeneralPage_UpdateProxyListState(CGeneralPage * e)
     {
-        CWnd* pProxyList = null; pProxyList = cfc((CWnd*)(e), 3031);
+        CWnd* pProxyList = null; pProxyList = CWnd_GetDlgItem((CWnd*)(e), 3031);
         if (0 != (((long)(pProxyList))))
         {
-            cfj((CWnd*)(pProxyList), (0 < GeneralPage_GetSelectedItemData(e)) ? (1) : (0));
+            CWnd_EnableWindow((CWnd*)(pProxyList), (0 < GeneralPage_GetSelectedItemData(e)) ? (1) : (0));
         }
     }
 
@@ -341,11 +341,11 @@ partial class Module1
         EnumBuyNowButtonStateType eState = pBuyNowButtonDataWrapper.state;
         if (eState == EnumBuyNowButtonStateType.Hidden || (TormeraInfo.Instance.AlwaysHideUpgradeButton || false == MainWndStatus.Instance.IsUpgradeButtonAllowedInOptions))
         {
-            chr((CWnd*)((long)(e) + 832), 0);
+            CWnd_ShowWindow((CWnd*)((long)(e) + 832), 0);
         }
         else
         {
-            chr((CWnd*)((long)(e) + 832), (uint)5); cfj((CWnd*)((long)(e) + 832), (pBuyNowButtonDataWrapper.isEnabled) ? (1) : (0));
+            CWnd_ShowWindow((CWnd*)((long)(e) + 832), (uint)5); CWnd_EnableWindow((CWnd*)((long)(e) + 832), (pBuyNowButtonDataWrapper.isEnabled) ? (1) : (0));
         }
     }
 
@@ -356,12 +356,12 @@ partial class Module1
 
     static unsafe void GeneralPage_OnBuyNow(CGeneralPage * e)
     {
-        Dialog_API.DialogAPI.Instance.openBuyNowDialog(false); bfp(e);
+        Dialog_API.DialogAPI.Instance.openBuyNowDialog(false); GeneralPage_UpdateBuyNowButton(e);
     }
 
     static unsafe void GeneralPage_OnEditLicense(CGeneralPage * e)
     {
-        LicensesManager.Instance.openEditLicenseDlg(null); bfp(e);
+        LicensesManager.Instance.openEditLicenseDlg(null); GeneralPage_UpdateBuyNowButton(e);
     }
 
     static unsafe void GeneralPage_OnSignOut(CGeneralPage * e)
@@ -386,7 +386,7 @@ partial class Module1
 
     static unsafe void GeneralPage_OnDestroy(CGeneralPage * e)
     {
-        cjq((CWnd*)(e));
+        CWnd_OnDestroy((CWnd*)(e));
     }
 
     [DebuggerStepThrough]
@@ -412,7 +412,7 @@ partial class Module1
 
     static unsafe CRuntimeClass * HsdDetectionDlg_GetBaseClass()
     {
-        return (CRuntimeClass*)cfi();
+        return (CRuntimeClass*)CDialog_GetThisClass();
     }
 
     static unsafe void HsdDetectionDlg_DoDataExchange(CHsdDetectionDlg * e, CDataExchange * pDX)
@@ -451,22 +451,22 @@ partial class Module1
 
     static unsafe void ReleaseBuffer2(void* e)
     {
-        if (0 != *(int*)e) { delete((void*)(*(int*)e), 2u); }
+        if (0 != *(int*)e) { operator_delete((void*)(*(int*)e), 2u); }
     }
 
     static unsafe void ReleaseBuffer8(void* e)
     {
-        if (0 != *(int*)e) { delete((void*)(*(int*)e), 8u); }
+        if (0 != *(int*)e) { operator_delete((void*)(*(int*)e), 8u); }
     }
 
     static unsafe void ReleaseBuffer4(void* e)
     {
-        if (0 != *(int*)e) { delete((void*)(*(int*)e), 4u); }
+        if (0 != *(int*)e) { operator_delete((void*)(*(int*)e), 4u); }
     }
 
     static unsafe void ReleaseBuffer16(void* e)
     {
-        if (0 != *(int*)e) { delete((void*)(*(int*)e), 16u); }
+        if (0 != *(int*)e) { operator_delete((void*)(*(int*)e), 16u); }
     }
 
     static unsafe void HTTPProxyDlg_OnPromptFilterEvent(CHTTPProxyDlg * e, CPromptFilterCtl * pSender)
@@ -475,7 +475,7 @@ partial class Module1
 
     static unsafe CRuntimeClass * HTTPProxyDlg_GetBaseClass()
     {
-        return (CRuntimeClass*)cfi();
+        return (CRuntimeClass*)CDialog_GetThisClass();
     }
 
     static unsafe void HTTPProxyDlg_DoDataExchange(CHTTPProxyDlg * e, CDataExchange * pDX)
@@ -490,25 +490,25 @@ partial class Module1
 
     static unsafe void HTTPProxyDlg_OnNoProxy(CHTTPProxyDlg * e)
     {
-        cfo((CWnd*)(e), (1)); HTTPProxyDlg_UpdateControls(e);
+        CWnd_UpdateData((CWnd*)(e), (1)); HTTPProxyDlg_UpdateControls(e);
     }
 
     static unsafe void HTTPProxyDlg_OnUseProxy(CHTTPProxyDlg * e)
     {
-        cfo((CWnd*)(e), (1)); HTTPProxyDlg_UpdateControls(e);
+        CWnd_UpdateData((CWnd*)(e), (1)); HTTPProxyDlg_UpdateControls(e);
     }
 
     static unsafe void HTTPProxyDlg_UpdateControls(CHTTPProxyDlg * e)
     {
-        int nState = (1); if (0 == *(int*)((long)(e) + 184)) { nState = (0); } cfj((CWnd*)((long)(e) + 192), (nState));
-        InvalidateRect(*(int*)((long)(e) + 192 + 32), null, 1); cfj((CWnd*)((long)(e) + 456), (nState)); InvalidateRect(*(int*)((long)(e) + 456 + 32), null, 1);
+        int nState = (1); if (0 == *(int*)((long)(e) + 184)) { nState = (0); } CWnd_EnableWindow((CWnd*)((long)(e) + 192), (nState));
+        InvalidateRect(*(int*)((long)(e) + 192 + 32), null, 1); CWnd_EnableWindow((CWnd*)((long)(e) + 456), (nState)); InvalidateRect(*(int*)((long)(e) + 456 + 32), null, 1);
     }
 
     static unsafe void HTTPProxyDlg_OnValueChanged(CHTTPProxyDlg * e, CString* strNewValue, CPromptFilterCtl * pSender)
     {
         if (*(int*)((long)(pSender) + 32) == *(int*)((long)(e) - 168 + 192 + 32))
         {
-            cex((CString*)((long)(e) - 168 + 176), strNewValue);
+            ATL_CString_Assign((CString*)((long)(e) - 168 + 176), strNewValue);
         }
         else
         {
@@ -549,7 +549,7 @@ partial class Module1
 
     static unsafe void MarketingDlg_UpdateAutoStartCheckBox(CMarketingDlg * e)
     {
-        CWnd* autoStartWithWindows = null; autoStartWithWindows = cfc((CWnd*)(e), 3319);
+        CWnd* autoStartWithWindows = null; autoStartWithWindows = CWnd_GetDlgItem((CWnd*)(e), 3319);
         SendMessageW(*(int*)((long)(autoStartWithWindows) + 32), 241, (TormeraNotifierUtils.isAutoStartWithWindowsEnabled()) ? ((uint)1) : ((uint)0), 0);
     }
 
@@ -574,12 +574,12 @@ partial class Module1
     static unsafe void MarketingDlg_OnDestroy(CMarketingDlg * e)
     {
         GetKernelFromHandle((GCHandle*)((long)(e) + 172)).removeTormeraNotifierListener(GetListenerFromHandle((GCHandle*)((long)(e) + 176)));
-        cjq((CWnd*)(e));
+        CWnd_OnDestroy((CWnd*)(e));
     }
 
     static unsafe void MarketingDlg_OnAutoStartClicked(CMarketingDlg * e)
     {
-        CButton* checkBox = null; checkBox = (CButton*)cfc((CWnd*)(e), 3319);
+        CButton* checkBox = null; checkBox = (CButton*)CWnd_GetDlgItem((CWnd*)(e), 3319);
         if (1 == SendMessageW(*(int*)((long)(checkBox) + 32), 240, 0, 0))
         {
             TormeraNotifierUtils.EnableAutoStartWithWindows();
@@ -617,25 +617,25 @@ partial class Module1
 
     static unsafe void MarketingDlg_OnStartNotifier(CMarketingDlg * e)
     {
-        cfj(cfc((CWnd*)(e), 3297), 0); UpdateWindow(*(int*)((long)(e) + 32)); GetKernelFromHandle((GCHandle*)((long)(e) + 172)).StartTormeraNotifier();
-        cfj(cfc((CWnd*)(e), 3299), 1); chr(cfc((CWnd*)(e), 3299), (uint)5); chr(cfc((CWnd*)(e), 3297), 0);
+        CWnd_EnableWindow(CWnd_GetDlgItem((CWnd*)(e), 3297), 0); UpdateWindow(*(int*)((long)(e) + 32)); GetKernelFromHandle((GCHandle*)((long)(e) + 172)).StartTormeraNotifier();
+        CWnd_EnableWindow(CWnd_GetDlgItem((CWnd*)(e), 3299), 1); CWnd_ShowWindow(CWnd_GetDlgItem((CWnd*)(e), 3299), (uint)5); CWnd_ShowWindow(CWnd_GetDlgItem((CWnd*)(e), 3297), 0);
     }
 
     static unsafe void MarketingDlg_OnStopNotifier(CMarketingDlg * e)
     {
-        cfj(cfc((CWnd*)(e), 3299), 0); UpdateWindow(*(int*)((long)(e) + 32)); GetKernelFromHandle((GCHandle*)((long)(e) + 172)).StopTormeraNotifier();
-        cfj(cfc((CWnd*)(e), 3297), 1); chr(cfc((CWnd*)(e), 3297), (uint)5); chr(cfc((CWnd*)(e), 3299), 0);
+        CWnd_EnableWindow(CWnd_GetDlgItem((CWnd*)(e), 3299), 0); UpdateWindow(*(int*)((long)(e) + 32)); GetKernelFromHandle((GCHandle*)((long)(e) + 172)).StopTormeraNotifier();
+        CWnd_EnableWindow(CWnd_GetDlgItem((CWnd*)(e), 3297), 1); CWnd_ShowWindow(CWnd_GetDlgItem((CWnd*)(e), 3297), (uint)5); CWnd_ShowWindow(CWnd_GetDlgItem((CWnd*)(e), 3299), 0);
     }
 
     static unsafe int MarketingDlg_OnNotifierStartedMessage(CMarketingDlg * e, uint wParam, int lParam)
     {
-        cfj(cfc((CWnd*)(e), 3299), 1); chr(cfc((CWnd*)(e), 3299), (uint)5); chr(cfc((CWnd*)(e), 3297), 0);
+        CWnd_EnableWindow(CWnd_GetDlgItem((CWnd*)(e), 3299), 1); CWnd_ShowWindow(CWnd_GetDlgItem((CWnd*)(e), 3299), (uint)5); CWnd_ShowWindow(CWnd_GetDlgItem((CWnd*)(e), 3297), 0);
         return (0);
     }
 
     static unsafe int MarketingDlg_OnNotifierStoppedMessage(CMarketingDlg * e, uint wParam, int lParam)
     {
-        cfj(cfc((CWnd*)(e), 3297), 1); chr(cfc((CWnd*)(e), 3297), (uint)5); chr(cfc((CWnd*)(e), 3299), 0);
+        CWnd_EnableWindow(CWnd_GetDlgItem((CWnd*)(e), 3297), 1); CWnd_ShowWindow(CWnd_GetDlgItem((CWnd*)(e), 3297), (uint)5); CWnd_ShowWindow(CWnd_GetDlgItem((CWnd*)(e), 3299), 0);
         return (0);
     }
 

@@ -41,12 +41,12 @@ internal partial class Module1
         void* x;
         std.aw* p;
         if (_Count > 178956970u)
-            avi();
+            std_Xlength_error();
         _Bytes = 24u * _Count;
         if (4096u <= _Bytes)
             x = auz(_Bytes);
         else if (_Bytes != 0u)
-            x = @new(_Bytes);
+            x = operator_new(_Bytes);
         else
             x = null;
         p = (std.aw*)x;
@@ -64,10 +64,10 @@ internal partial class Module1
     auu(
         std.au* e,
         std.aw* _Bound,
-        ATL.aa* _Keyval)
+        ATL.CString* _Keyval)
     {
         bool result;
-        if (*(sbyte*)((nint)_Bound + 13) == 0 && cej(_Keyval, ceu((ATL.av*)((nint)_Bound + 16))) >= 0)
+        if (*(sbyte*)((nint)_Bound + 13) == 0 && cej(_Keyval, ceu((ATL.CString*)((nint)_Bound + 16))) >= 0)
             result = true;
         else
             result = false;
@@ -98,8 +98,8 @@ internal partial class Module1
         void* result;
         _Block_size = _Bytes + 35u;
         if (_Block_size <= _Bytes)
-            avi();
-        _Ptr_container = @new(_Block_size);
+            std_Xlength_error();
+        _Ptr_container = operator_new(_Block_size);
         if (_Ptr_container == null)
             _invalid_parameter_noinfo_noreturn();
         result = (void*)(((nint)_Ptr_container + 35) & ~(nint)31);
@@ -141,7 +141,7 @@ internal partial class Module1
     internal static unsafe CRuntimeClass*
     avm()
     {
-        CRuntimeClass* p = cfi();
+        CRuntimeClass* p = CDialog_GetThisClass();
         return p;
     }
     internal static unsafe void
@@ -162,30 +162,30 @@ internal partial class Module1
     avu(
         CFormatString* e)
     {
-        cfa((ATL.aa*)e);
+        ATL_CString_dtor((ATL.CString*)e);
         return;
     }
     internal static unsafe void
     avv(
         CAskForRestartDlg* e,
-        ATL.aa* strCancelBtnMsg)
+        ATL.CString* strCancelBtnMsg)
     {
-        cex((ATL.aa*)((nint)e + 168), strCancelBtnMsg);
+        ATL_CString_Assign((ATL.CString*)((nint)e + 168), strCancelBtnMsg);
         return;
     }
     internal static unsafe void
     avw(
         CAskForRestartDlg* e,
-        ATL.aa* strMsg)
+        ATL.CString* strMsg)
     {
-        cex((ATL.aa*)((nint)e + 172), strMsg);
+        ATL_CString_Assign((ATL.CString*)((nint)e + 172), strMsg);
         return;
     }
     internal static unsafe void
     avx(
         void* p)
     {
-        delete(p);
+        operator_delete(p);
         return;
     }
     internal static unsafe void
@@ -219,7 +219,7 @@ internal partial class Module1
         boost.detail.shared_count* e)
     {
         if (*(int*)e != 0)
-            awc(*(boost.detail.sp_counted_base**)e);
+            boost_detail_sp_counted_base_release(*(boost.detail.sp_counted_base**)e);
         return;
     }
     internal static unsafe AFX_MSGMAP*
@@ -387,12 +387,12 @@ internal partial class Module1
         void* x;
         std.dc* p;
         if (_Count > 178956970u)
-            avi();
+            std_Xlength_error();
         _Bytes = 24u * _Count;
         if (4096u <= _Bytes)
             x = auz(_Bytes);
         else if (_Bytes != 0u)
-            x = @new(_Bytes);
+            x = operator_new(_Bytes);
         else
             x = null;
         p = (std.dc*)x;
@@ -434,7 +434,7 @@ internal partial class Module1
         boost.detail.shared_count* _First9;
         _First9 = (boost.detail.shared_count*)((nint)e + 4);
         if (*(int*)_First9 != 0)
-            awc(*(boost.detail.sp_counted_base**)_First9);
+            boost_detail_sp_counted_base_release(*(boost.detail.sp_counted_base**)_First9);
         return;
     }
     [return: MarshalAs(UnmanagedType.U1)]
@@ -453,50 +453,50 @@ internal partial class Module1
         *(bool*)((nint)e + 44) = bWriteLogs;
         return;
     }
-    internal static unsafe ATL.aa*
+    internal static unsafe ATL.CString*
     axo(
         CConfigData* e)
     {
-        ATL.aa* result = (ATL.aa*)((nint)e + 56);
+        ATL.CString* result = (ATL.CString*)((nint)e + 56);
         return result;
     }
     internal static unsafe void
     axp(
         CConfigData* e,
-        ATL.aa* soundOutputDevice)
+        ATL.CString* soundOutputDevice)
     {
-        cex((ATL.aa*)((nint)e + 56), soundOutputDevice);
+        ATL_CString_Assign((ATL.CString*)((nint)e + 56), soundOutputDevice);
         return;
     }
-    internal static unsafe ATL.aa*
+    internal static unsafe ATL.CString*
     axq(
         CConfigData* e)
     {
-        ATL.aa* result = (ATL.aa*)((nint)e + 60);
+        ATL.CString* result = (ATL.CString*)((nint)e + 60);
         return result;
     }
     internal static unsafe void
     axr(
         CConfigData* e,
-        ATL.aa* tempFolder)
+        ATL.CString* tempFolder)
     {
-        cex((ATL.aa*)((nint)e + 60), tempFolder);
+        ATL_CString_Assign((ATL.CString*)((nint)e + 60), tempFolder);
         return;
     }
-    internal static unsafe ATL.aa*
-    axs(
+    internal static unsafe ATL.CString*
+    CConfigData_GetOutputDir(
         CConfigData* e)
     {
-        ATL.aa* result;
-        result = (ATL.aa*)((nint)e + 64);
+        ATL.CString* result;
+        result = (ATL.CString*)((nint)e + 64);
         return result;
     }
     internal static unsafe void
-    axt(
+    CConfigData_SetOutputDir(
         CConfigData* e,
-        ATL.aa* strNew)
+        ATL.CString* strNew)
     {
-        cex((ATL.aa*)((nint)e + 64), strNew);
+        ATL_CString_Assign((ATL.CString*)((nint)e + 64), strNew);
         return;
     }
     internal static unsafe sDEVICE_CONFIG*
@@ -601,35 +601,35 @@ internal partial class Module1
         *(bool*)((nint)e + 1142) = detect;
         return;
     }
-    internal static unsafe ATL.aa*
+    internal static unsafe ATL.CString*
     ayh(
         CConfigData* e)
     {
-        ATL.aa* result;
-        result = (ATL.aa*)((nint)e + 52);
+        ATL.CString* result;
+        result = (ATL.CString*)((nint)e + 52);
         return result;
     }
     internal static unsafe void
     ayi(
         CConfigData* e,
-        ATL.aa* strLang)
+        ATL.CString* strLang)
     {
-        cex((ATL.aa*)((nint)e + 52), strLang);
+        ATL_CString_Assign((ATL.CString*)((nint)e + 52), strLang);
         return;
     }
-    internal static unsafe ATL.aa*
+    internal static unsafe ATL.CString*
     ayj(
         CConfigData* e)
     {
-        ATL.aa* result = (ATL.aa*)((nint)e + 1144);
+        ATL.CString* result = (ATL.CString*)((nint)e + 1144);
         return result;
     }
     internal static unsafe void
     ayk(
         CConfigData* e,
-        ATL.aa* httpProxy)
+        ATL.CString* httpProxy)
     {
-        cex((ATL.aa*)((nint)e + 1144), httpProxy);
+        ATL_CString_Assign((ATL.CString*)((nint)e + 1144), httpProxy);
         return;
     }
     internal static unsafe int
@@ -664,14 +664,14 @@ internal partial class Module1
     }
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool
-    ayp(
+    CConfigData_UseSuccessorResult(
         CConfigData* e)
     {
         bool result = *(byte*)((nint)e + 1156) != 0;
         return result;
     }
     internal static unsafe void
-    ayq(
+    CConfigData_SetUseSuccessorResult(
         CConfigData* e,
         [MarshalAs(UnmanagedType.U1)] bool value)
     {
@@ -886,7 +886,7 @@ internal partial class Module1
         boost.detail.shared_count* _First6;
         _First6 = (boost.detail.shared_count*)((nint)e + 4);
         if (*(int*)_First6 != 0)
-            awc(*(boost.detail.sp_counted_base**)_First6);
+            boost_detail_sp_counted_base_release(*(boost.detail.sp_counted_base**)_First6);
         return;
     }
     internal static unsafe void
@@ -905,12 +905,12 @@ internal partial class Module1
         void* x;
         std.ei* p;
         if (_Count > 268435455u)
-            avi();
+            std_Xlength_error();
         _Bytes = 16u * _Count;
         if (4096u <= _Bytes)
             x = auz(_Bytes);
         else if (_Bytes != 0u)
-            x = @new(_Bytes);
+            x = operator_new(_Bytes);
         else
             x = null;
         p = (std.ei*)x;
@@ -946,7 +946,7 @@ internal partial class Module1
                         max = 536870911u;
                     else
                         max = _Counta;
-                    cfx(ar, (void*)_Ptr, max * 4u);
+                    CArchive_Write(ar, (void*)_Ptr, max * 4u);
                     _Counta = _Counta - max;
                     _Ptr = (uint*)((nint)_Ptr + (nint)(max * 4u));
                 }
@@ -963,7 +963,7 @@ internal partial class Module1
                         max = 536870911u;
                     itemCount = max;
                     itemCounta = itemCount * 4u;
-                    if (cfw(ar, (void*)_Ptra, itemCounta) != itemCounta)
+                    if (CArchive_Read(ar, (void*)_Ptra, itemCounta) != itemCounta)
                         AfxThrowArchiveException(3, 0);
                     _Count = _Count - itemCount;
                     _Ptra = (uint*)((nint)_Ptra + (nint)(itemCount * 4u));
@@ -996,7 +996,7 @@ internal partial class Module1
                         max = 1073741823u;
                     else
                         max = _Counta;
-                    cfx(ar, (void*)_Ptr, max * 2u);
+                    CArchive_Write(ar, (void*)_Ptr, max * 2u);
                     _Counta = _Counta - max;
                     _Ptr = (_plgFlags*)((nint)_Ptr + (nint)(max * 2u));
                 }
@@ -1013,7 +1013,7 @@ internal partial class Module1
                         max = 1073741823u;
                     itemCount = max;
                     itemCounta = itemCount * 2u;
-                    if (cfw(ar, (void*)_Ptra, itemCounta) != itemCounta)
+                    if (CArchive_Read(ar, (void*)_Ptra, itemCounta) != itemCounta)
                         AfxThrowArchiveException(3, 0);
                     _Count = _Count - itemCount;
                     _Ptra = (_plgFlags*)((nint)_Ptra + (nint)(itemCount * 2u));
@@ -1073,23 +1073,23 @@ internal partial class Module1
     bbe(
         CConvertAndProcessPage* e)
     {
-        cfo((CWnd*)e, 1);
-        cfj((CWnd*)((nint)e + 200), *(int*)((nint)e + 184));
-        cfj((CWnd*)((nint)e + 352), *(int*)((nint)e + 184));
+        CWnd_UpdateData((CWnd*)e, 1);
+        CWnd_EnableWindow((CWnd*)((nint)e + 200), *(int*)((nint)e + 184));
+        CWnd_EnableWindow((CWnd*)((nint)e + 352), *(int*)((nint)e + 184));
         return;
     }
     internal static unsafe void
     bbf(
         CConvertAndProcessPage* e)
     {
-        cfo((CWnd*)e, 1);
+        CWnd_UpdateData((CWnd*)e, 1);
         return;
     }
     internal static unsafe void
     bbg(
         CConvertAndProcessPage* e)
     {
-        cfo((CWnd*)e, 1);
+        CWnd_UpdateData((CWnd*)e, 1);
         return;
     }
     internal static unsafe CFadingData*
@@ -1118,7 +1118,7 @@ internal partial class Module1
     bbk(
         CConvertAndProcessPage* e)
     {
-        cfo((CWnd*)e, 1);
+        CWnd_UpdateData((CWnd*)e, 1);
         bbl(e, true);
         return;
     }
@@ -1134,9 +1134,9 @@ internal partial class Module1
             result = true;
         else
             result = false;
-        cfj(cfc((CWnd*)e, 3213), result ? 1 : 0);
-        cfj(cfc((CWnd*)e, 3214), result ? 1 : 0);
-        cfj(cfc((CWnd*)e, 3042), result ? 0 : 1);
+        CWnd_EnableWindow(CWnd_GetDlgItem((CWnd*)e, 3213), result ? 1 : 0);
+        CWnd_EnableWindow(CWnd_GetDlgItem((CWnd*)e, 3214), result ? 1 : 0);
+        CWnd_EnableWindow(CWnd_GetDlgItem((CWnd*)e, 3042), result ? 0 : 1);
         return;
     }
     internal static unsafe void
@@ -1145,18 +1145,18 @@ internal partial class Module1
         CFadingData* source,
         CFadingData* destination)
     {
-        bed(destination, bec(source));
-        beh(destination, beg(source));
-        bef(destination, bee(source));
-        bej(destination, bei(source));
-        bel(destination, bek(source));
-        bep(destination, beo(source));
-        ben(destination, bem(source));
-        ber(destination, beq(source));
-        bet(destination, bes(source));
-        bex(destination, bew(source));
-        bev(destination, beu(source));
-        bez(destination, bey(source));
+        FadingData_SetCompleteBordersBegin(destination, FadingData_GetCompleteBordersBegin(source));
+        FadingData_SetCompleteBordersBeginValue(destination, FadingData_GetCompleteBordersBeginValue(source));
+        FadingData_SetCompleteBordersEnd(destination, FadingData_GetCompleteBordersEnd(source));
+        FadingData_SetCompleteBordersEndValue(destination, FadingData_GetCompleteBordersEndValue(source));
+        FadingData_SetIncompleteBordersBegin(destination, FadingData_GetIncompleteBordersBegin(source));
+        FadingData_SetIncompleteBordersBeginValue(destination, FadingData_GetIncompleteBordersBeginValue(source));
+        FadingData_SetIncompleteBordersEnd(destination, FadingData_GetIncompleteBordersEnd(source));
+        FadingData_SetIncompleteBordersEndValue(destination, FadingData_GetIncompleteBordersEndValue(source));
+        FadingData_SetPositionChangedBegin(destination, FadingData_GetPositionChangedBegin(source));
+        FadingData_SetPositionChangedBeginValue(destination, FadingData_GetPositionChangedBeginValue(source));
+        FadingData_SetPositionChangedEnd(destination, FadingData_GetPositionChangedEnd(source));
+        FadingData_SetPositionChangedEndValue(destination, FadingData_GetPositionChangedEndValue(source));
         return;
     }
     internal static unsafe AFX_MSGMAP*
@@ -1199,14 +1199,14 @@ internal partial class Module1
     {
         CWnd* _Wnd30;
         _Wnd30 = (CWnd*)((nint)e + 992);
-        cfj(_Wnd30, 3334u == nID ? 1 : 0);
+        CWnd_EnableWindow(_Wnd30, 3334u == nID ? 1 : 0);
         return;
     }
     internal static unsafe void
     bcc(
         CDRMPage* e)
     {
-        bce(e);
+        DRMPage_UpdatePlayPositionHint(e);
         return;
     }
 }

@@ -1,0 +1,1 @@
+class TormeraNotifierListenerProxy : ManagedInterfaces.ITormeraNotifierListener { public void OnNotifierStarted() { } public void OnNotifierStopped() { } public void OnAutoStartChanged() { } }
