@@ -23,14 +23,16 @@ static class Ui
     // starts the program's own path; each step gets the top window once the program waits for input
     public static void Run(Action start, params Action<Form>[] steps)
     {
-        int next = 0;
+        int next = 0, depth = 0;
         Exception error = null;
         EventHandler idle = (s, a) =>
         {
-            var top = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible);
-            if (top == null || next >= steps.Length) return;
-            try { steps[next++](top); }
+            var forms = Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToList();
+            // each step that waits in a dialog it opened adds a window; a closed one first returns to its opener
+            if (forms.Count != depth + 1 || next >= steps.Length) return;
+            try { depth++; steps[next++](forms.Last()); }
             catch (Exception e) { error = error ?? e; next = steps.Length; foreach (var f in Application.OpenForms.Cast<Form>().ToList()) f.Close(); }
+            finally { depth--; }
         };
         var watchdog = new Timer { Interval = 30000 };
         watchdog.Tick += (s, a) => { error = error ?? new TimeoutException("step " + next); next = steps.Length; foreach (var f in Application.OpenForms.Cast<Form>().ToList()) f.Close(); };

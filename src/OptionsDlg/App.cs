@@ -132,6 +132,7 @@ internal unsafe partial class Module1 : Afx
     {
         (44, 'b', "Options.WriteLogs", 0), (56, 's', "Options.SoundOutputDevice", 0), (64, 's', "Options.OutputDir", 0),
         (1144, 's', "Options.HttpProxy", 0), (1156, 'b', "PostProcessingConfig.DownloadOneResultPerPlugin", 0), (1188, 'i', "Options.HsdPredefinedSpeed", 3),
+        (1126, 'b', "PostProcessingConfig.Normalize", 0),
     };
 
     internal static void CConfigData_Load(CConfigData* e)

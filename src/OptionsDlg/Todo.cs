@@ -1,1 +1,0 @@
-class TormeraNotifierListenerProxy : ManagedInterfaces.ITormeraNotifierListener { public void OnNotifierStarted() { } public void OnNotifierStopped() { } public void OnAutoStartChanged() { } }
