@@ -10,7 +10,7 @@ public unsafe class ConvertAndProcessPageTests
         string path = Ui.Settings("PostProcessingConfig.FadeOut=1", "PostProcessingConfig.CompleteBordersEnd=1", "PostProcessingConfig.CompleteBordersEndValue=3000");
         Ui.Sheet(sheet =>
         {
-            var p = Ui.Page(sheet, "Convert & Process");
+            var p = Ui.Page(sheet, "Convert && Process");
             Assert.True(Ui.Ctl<CheckBox>(p, 3214).Checked && !Ui.Ctl<CheckBox>(p, 3213).Checked);
             Assert.True(Ui.Ctl(p, 3213).Enabled && Ui.Ctl(p, 3214).Enabled && !Ui.Ctl(p, 3042).Enabled);
             Ui.Click(p, 3216);

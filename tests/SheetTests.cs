@@ -26,7 +26,8 @@ public class SheetTests
     public void CancelWritesNothing()
     {
         string path = Ui.Settings("Options.WriteLogs=1");
+        var before = File.ReadAllLines(path);
         Ui.Sheet(sheet => { Ui.Click(Ui.Page(sheet, "General"), 3022); Ui.Cancel(sheet); });
-        Assert.Equal(new[] { "Options.WriteLogs=1" }, File.ReadAllLines(path));
+        Assert.Equal(before, File.ReadAllLines(path));
     }
 }

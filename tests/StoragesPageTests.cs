@@ -8,7 +8,7 @@ public class StoragesPageTests
         string path = Ui.Settings("Options.OutputDir=/media/rec");
         Ui.Sheet(s =>
         {
-            var edit = Ui.Ctl(Ui.Page(s, "Storages & Output"), 3205);
+            var edit = Ui.Ctl(Ui.Page(s, "Storages && Output"), 3205);
             Assert.Equal("/media/rec", edit.Text);
             edit.Text = "/srv/music";
             Ui.Ok(s);

@@ -11,7 +11,8 @@ static class Ui
     public static string Settings(params string[] lines)
     {
         string path = Path.Combine(Path.GetTempPath(), "tormera-test-" + Guid.NewGuid().ToString("N") + ".settings");
-        File.WriteAllLines(path, lines);
+        // the host has one post-processing plugin unless the test names its own
+        File.WriteAllLines(path, lines.Any(l => l.StartsWith("Host.Plugins=")) ? lines : lines.Concat(new[] { "Host.Plugins=Lyrics:11:P" }));
         Environment.SetEnvironmentVariable("TORMERA_SETTINGS", path);
         TormeraSettings.Reload();
         return path;

@@ -7,7 +7,7 @@ internal unsafe partial class Module1
     internal static COptionsPage* CConvertAndProcessPage_new()
     {
         var e = (COptionsPage*)operator_new(1280);
-        COptionsPage_ctor(e, 108, "Convert & Process|C3075 Normalize|C3074|E3076|U3077|S3090|C3080|C3081|S3065|C3213 Fade in|C3214 Fade out|C3216 User-defined track borders|B3042 Fade track borders...", "CConvertAndProcessPage",
+        COptionsPage_ctor(e, 108, "Convert && Process|C3075 Normalize|C3074|E3076|U3077|S3090|C3080|C3081|S3065|C3213 Fade in|C3214 Fade out|C3216 User-defined track borders|B3042 Fade track borders...", "CConvertAndProcessPage",
             (nint)(delegate*<CConvertAndProcessPage*, AFX_MSGMAP*>)&baw, 
             (nint)(delegate*<CConvertAndProcessPage*, CDataExchange*, void>)&bbb, 0, 0, 0,
             (nint)(delegate*<CConvertAndProcessPage*, CConfigData*, void>)&ConvertAndProcessPage_Load,

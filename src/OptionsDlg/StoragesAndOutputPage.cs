@@ -3,7 +3,7 @@ internal unsafe partial class Module1
     internal static COptionsPage* CStoragesAndOutputPage_new()
     {
         var e = (COptionsPage*)operator_new(512);
-        COptionsPage_ctor(e, 106, "Storages & Output|S3257 Output folder:|E3205|B3206 Browse...", "CStoragesAndOutputPage",
+        COptionsPage_ctor(e, 106, "Storages && Output|S3257 Output folder:|E3205|B3206 Browse...", "CStoragesAndOutputPage",
             (nint)(delegate*<CStoragesAndOutputPage*, AFX_MSGMAP*>)&CStoragesAndOutputPage_GetMessageMap,
             (nint)(delegate*<CStoragesAndOutputPage*, CDataExchange*, void>)&CStoragesAndOutputPage_DoDataExchange,
             (nint)(delegate*<CStoragesAndOutputPage*, int>)&CStoragesAndOutputPage_OnInitDialog, 0, 0,
