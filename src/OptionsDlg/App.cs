@@ -127,12 +127,13 @@ internal unsafe partial class Module1 : Afx
         *(int*)e = AfxVtable(cls, slots);
     }
 
-    // CConfigData from the host's settings and back: offset, kind (b bool, s CString, i int) and key
+    // CConfigData from the host's settings and back: offset, kind (b bool, s CString, i int, d double) and key
     static readonly (int offset, char kind, string key, int def)[] CConfigData_Keys =
     {
         (44, 'b', "Options.WriteLogs", 0), (56, 's', "Options.SoundOutputDevice", 0), (64, 's', "Options.OutputDir", 0),
         (1144, 's', "Options.HttpProxy", 0), (1156, 'b', "PostProcessingConfig.DownloadOneResultPerPlugin", 0), (1188, 'i', "Options.HsdPredefinedSpeed", 3),
-        (1126, 'b', "PostProcessingConfig.Normalize", 0),
+        (1126, 'b', "PostProcessingConfig.Normalize", 0), (1125, 'b', "PostProcessingConfig.TagInsertion", 0), (1140, 'b', "PostProcessingConfig.AddLyrics", 0),
+        (1141, 'b', "PostProcessingConfig.TrimSilence", 0), (1128, 'd', "PostProcessingConfig.NormalizeDb", 0),
     };
 
     internal static void CConfigData_Load(CConfigData* e)
@@ -141,12 +142,13 @@ internal unsafe partial class Module1 : Afx
         foreach (var k in CConfigData_Keys)
             if (k.kind == 'b') *(bool*)((int)e + k.offset) = TormeraSettings.GetBool(k.key);
             else if (k.kind == 'i') *(int*)((int)e + k.offset) = TormeraSettings.GetInt(k.key, k.def);
+            else if (k.kind == 'd') double.TryParse(TormeraSettings.Get(k.key, "0"), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out *(double*)((int)e + k.offset));
             else CString_Set((ATL.CString*)((int)e + k.offset), TormeraSettings.Get(k.key));
     }
 
     internal static void CConfigData_Save(CConfigData* e)
     {
         foreach (var k in CConfigData_Keys)
-            TormeraSettings.Set(k.key, k.kind == 'b' ? *(bool*)((int)e + k.offset) : k.kind == 'i' ? *(int*)((int)e + k.offset) : (object)CString_ToString((ATL.CString*)((int)e + k.offset)));
+            TormeraSettings.Set(k.key, k.kind == 'b' ? *(bool*)((int)e + k.offset) : k.kind == 'i' ? *(int*)((int)e + k.offset) : k.kind == 'd' ? ((*(double*)((int)e + k.offset)).ToString(System.Globalization.CultureInfo.InvariantCulture)) : (object)CString_ToString((ATL.CString*)((int)e + k.offset)));
     }
 }

@@ -7,7 +7,7 @@ internal unsafe partial class Module1
     internal static COptionsPage* CConvertAndProcessPage_new()
     {
         var e = (COptionsPage*)operator_new(1280);
-        COptionsPage_ctor(e, 108, "Convert && Process|C3075 Normalize|C3074|E3076|U3077|S3090|C3080|C3081|S3065|C3213 Fade in|C3214 Fade out|C3216 User-defined track borders|B3042 Fade track borders...", "CConvertAndProcessPage",
+        COptionsPage_ctor(e, 108, "Convert && Process|C3075 Normalize to (dB)|E3076|U3077|C3074 Insert tags|S3090|C3080 Add lyrics|C3081 Trim silence|S3065|C3213 Fade in|C3214 Fade out|C3216 User-defined track borders|B3042 Fade track borders...", "CConvertAndProcessPage",
             (nint)(delegate*<CConvertAndProcessPage*, AFX_MSGMAP*>)&baw, 
             (nint)(delegate*<CConvertAndProcessPage*, CDataExchange*, void>)&bbb, 0, 0, 0,
             (nint)(delegate*<CConvertAndProcessPage*, CConfigData*, void>)&ConvertAndProcessPage_Load,
@@ -29,8 +29,9 @@ internal unsafe partial class Module1
         SendMessageW(*(int*)((int)e + 1048 + 32), 241, FadingData_GetFadeUserDefined(data) ? 1u : 0u, 0);
         SendMessageW(*(int*)((int)e + 792 + 32), 241, FadingData_GetFade(data) ? 1u : 0u, 0);
         SendMessageW(*(int*)((int)e + 920 + 32), 241, FadingData_GetFadeOut(data) ? 1u : 0u, 0);
-        *(int*)((int)e + 184) = axz(config) ? 1 : 0;
+        (*(int*)((int)e + 184), *(int*)((int)e + 188), *(int*)((int)e + 192), *(int*)((int)e + 196)) = (axz(config) ? 1 : 0, axx(config) ? 1 : 0, azh(config) ? 1 : 0, azj(config) ? 1 : 0);
         CWnd_UpdateData((CWnd*)e, 0);
+        CWnd_SetWindowTextW((CWnd*)((int)e + 200), ayb(config).ToString(System.Globalization.CultureInfo.InvariantCulture));
         bbe(e);
         bbl(e, true);
     }
@@ -42,7 +43,12 @@ internal unsafe partial class Module1
         FadingData_SetFade(data, SendMessageW(*(int*)((int)e + 792 + 32), 240, 0, 0) != 0);
         FadingData_SetFadeOut(data, SendMessageW(*(int*)((int)e + 920 + 32), 240, 0, 0) != 0);
         FadingData_SaveToConfig((CFadingData*)((int)e + 1176), data);
-        aya(config, *(int*)((int)e + 184) != 0);
+        aya(config, *(int*)((int)e + 184) != 0); axy(config, *(int*)((int)e + 188) != 0); azi(config, *(int*)((int)e + 192) != 0); azk(config, *(int*)((int)e + 196) != 0);
+        var db = (ATL.CString*)operator_new(4);
+        CWnd_GetWindowTextW((CWnd*)((int)e + 200), db);
+        double.TryParse(CString_ToString(db), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out double value);
+        ayc(config, value);
+        ATL_CString_dtor(db); operator_delete(db);
     }
 
     static void ConvertAndProcessPage_OnFadeTrackBorders(CConvertAndProcessPage* e)
