@@ -25,6 +25,7 @@ public static class TormeraSettings
     }
     public static string Get(string key, string def = "") { lock (sync) { if (values == null) Reload(); return values.TryGetValue(key, out var v) ? v : def; } }
     public static bool GetBool(string key, bool def = false) { var v = Get(key, null); return v == null ? def : v == "1" || v.Equals("true", StringComparison.OrdinalIgnoreCase); }
+    public static string[] GetList(string key, string def = "") => Get(key, def).Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
     public static int GetInt(string key, int def = 0) => int.TryParse(Get(key, null), out var n) ? n : def;
     public static void Set(string key, object value)
     {

@@ -55,7 +55,6 @@ public unsafe partial class Afx
     public static AfxEntry ON_BN_CLICKED(uint id, nint f) => Entry(0x111, 0, id, id, 1, f);
     public static AfxEntry ON_LBN_SELCHANGE(uint id, nint f) => Entry(0x111, 1, id, id, 1, f);
     public static AfxEntry ON_CBN_SELCHANGE(uint id, nint f) => Entry(0x111, 1, id, id, 1, f);
-    public static AfxEntry ON_EN_CHANGE(uint id, nint f) => Entry(0x111, 0x300, id, id, 1, f);
     public static AfxEntry ON_COMMAND_RANGE(uint id, uint last, nint f) => Entry(0x111, 0, id, last, 2, f);
     public static AfxEntry ON_MESSAGE(uint msg, nint f) => Entry(msg, 0, 0, 0, 3, f);
     public static AfxEntry ON_WM_DESTROY(nint f) => Entry(2, 0, 0, 0, 1, f);

@@ -26,7 +26,7 @@ internal unsafe partial class Module1
     static int DRMPage_OnInitDialog(CDRMPage* e)
     {
         CPropertyPage_OnInitDialog((CDialog*)e);
-        foreach (var s in TormeraSettings.Get("Host.VideoPlayPositions", "0;1;2;3;4").Split(';'))
+        foreach (var s in TormeraSettings.GetList("Host.VideoPlayPositions", "0;1;2;3;4"))
             CComboBox_AddString((CWnd*)((int)e + 1128), s);
         SendMessageW(*(int*)((int)e + 1128 + 32), 0x14E, 0, 0);
         *(int*)((int)e + 188) = TormeraSettings.GetInt("Host.VideoPlayPositionLimit");

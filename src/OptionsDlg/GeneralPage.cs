@@ -27,13 +27,11 @@ internal unsafe partial class Module1
         ON_WM_DESTROY(GeneralPage_Fn(&GeneralPage_OnDestroy)));
 
     // the host's lists: "Host.SoundDevices=A;B", "Host.Connections=Name:itemdata;..."
-    static string[] GeneralPage_HostList(string key) => TormeraSettings.Get(key).Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
-
     static int GeneralPage_OnInitDialog(CGeneralPage* e)
     {
         CPropertyPage_OnInitDialog((CDialog*)e);
-        foreach (var s in GeneralPage_HostList("Host.SoundDevices")) CComboBox_AddString((CWnd*)((int)e + 192), s);
-        foreach (var s in GeneralPage_HostList("Host.Connections"))
+        foreach (var s in TormeraSettings.GetList("Host.SoundDevices")) CComboBox_AddString((CWnd*)((int)e + 192), s);
+        foreach (var s in TormeraSettings.GetList("Host.Connections"))
         {
             var p = (s + ":0").Split(':');
             CListBox_SetItemData((CWnd*)((int)e + 320), CListBox_AddString((CWnd*)((int)e + 320), p[0]), int.Parse(p[1]));

@@ -33,7 +33,7 @@ internal unsafe partial class Module1
 
     // Host.Plugins=name:dllid:kinds (P post-processing, S search); these keys list the checked ones (names; dll ids for the plugin list), all when missing
     static readonly string[] CPluginsPage_Keys = { "Host.PostProcessingPluginsToUse", "Host.SearchPluginsToUse", "Host.PluginsEnabled" };
-    static string[][] CPluginsPage_Plugins() => TormeraSettings.Get("Host.Plugins").Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries).Select(p => p.Split(':')).ToArray();
+    static string[][] CPluginsPage_Plugins() => TormeraSettings.GetList("Host.Plugins").Select(p => p.Split(':')).ToArray();
 
     internal static int CPluginsPage_OnInitDialog(CPluginsPage* e)
     {

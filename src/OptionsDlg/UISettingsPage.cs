@@ -31,23 +31,23 @@ internal unsafe partial class Module1
         ON_WM_DESTROY((nint)(delegate*<CUISettingsPage*, void>)&CUISettingsPage_OnDestroy));
 
     static readonly int[] CUISettingsPage_Ids = { 3300, 3303, 3305, 3306, 3307, 3309, 3310, 3311, 3312, 3320 };
-    static string[] CUISettingsPage_HostList(string key) => TormeraSettings.Get(key).Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
 
     static void CUISettingsPage_Load(CUISettingsPage* e, CConfigData* config)
     {
-        foreach (var skin in CUISettingsPage_HostList("Host.Skins"))
+        var skins = TormeraSettings.GetList("Host.Skins");
+        foreach (var skin in skins)
         {
             var data = (ATL.CString*)operator_new(4);
             CString_Set(data, skin);
             CComboBox_SetItemData((CWnd*)((int)e + 992), CComboBox_AddString((CWnd*)((int)e + 992), skin), (int)data);
         }
-        var scripts = CUISettingsPage_HostList("Host.StartupScripts");
+        var scripts = TormeraSettings.GetList("Host.StartupScripts");
         for (int i = 0; i < scripts.Length; i++) CComboBox_SetItemData((CWnd*)((int)e + 1120), CComboBox_AddString((CWnd*)((int)e + 1120), scripts[i]), i);
         CString_Set((ATL.CString*)((int)e + 2696), TormeraSettings.Get("UISettings.Skin"));
         ATL_CString_Assign((ATL.CString*)((int)e + 2704), (ATL.CString*)((int)e + 2696));
         *(int*)((int)e + 2700) = TormeraSettings.GetInt("UISettings.StartupScript");
         for (int i = 0; i < 10; i++) *(int*)((int)e + 2656 + 4 * i) = TormeraSettings.GetInt("UISettings.Check" + CUISettingsPage_Ids[i]);
-        SendMessageW(*(HWND__**)((int)e + 992 + 32), 0x14Eu, (uint)Array.IndexOf(CUISettingsPage_HostList("Host.Skins"), TormeraSettings.Get("UISettings.Skin")), 0);
+        SendMessageW(*(HWND__**)((int)e + 992 + 32), 0x14Eu, (uint)Array.IndexOf(skins, TormeraSettings.Get("UISettings.Skin")), 0);
         SendMessageW(*(HWND__**)((int)e + 1120 + 32), 0x14Eu, (uint)*(int*)((int)e + 2700), 0);
         CWnd_UpdateData((CWnd*)e, 0);
     }
