@@ -1,4 +1,4 @@
-// Stand-in for the Tormera host program: settings from one key=value file; GUI actions print a line; sign-in, licences and shop refuse.
+// Stand-in for the Tormera host program: settings from one key=value file; GUI actions print a line; sign-in, licences, licensed features and shop refuse.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -184,7 +184,7 @@ public static unsafe class TormeraHost
     {
         public ITormeraKernel getTormeraKernel() => Kernel;
         public IFeaturesValidator getFeaturesValidator() => this;
-        public bool isFeatureVisible(EnumTormeraFeatures f) => Get("Features.Visible").Split(',').Any(s => s.Trim() == ((int)f).ToString());
+        public bool isFeatureVisible(EnumTormeraFeatures f) => false; // the unlicensed host shows no licensed feature
     }
     class HostOptionsDialog : ITormeraOptionsDialog { }
     internal static readonly HostKernel TheKernel = new();

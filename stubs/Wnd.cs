@@ -225,7 +225,7 @@ public unsafe partial class Afx
                 case 'E': case 'F': c = new TextBox { Width = 280 }; break;
                 case 'P': c = new ProgressBar { Width = 280 }; break;
                 case 'T': c = new TrackBar { Width = 280 }; break;
-                case 'U': c = new VScrollBar { Width = 18, Height = 26, Maximum = 10, Value = 5 }; break;
+                case 'U': c = new VScrollBar { Width = 18, Height = 26, Maximum = 10, LargeChange = 1, Value = 5 }; break;
                 default: c = new Label { AutoSize = true }; break;
             }
             c.Text = sp < p.Length ? p.Substring(sp + 1) : "";

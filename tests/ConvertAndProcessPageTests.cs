@@ -7,10 +7,15 @@ public unsafe class ConvertAndProcessPageTests
     [Fact]
     public void UserDefinedTogglesBordersAndDialogValuesAreSaved()
     {
-        string path = Ui.Settings("PostProcessingConfig.FadeOut=1", "PostProcessingConfig.CompleteBordersEnd=1", "PostProcessingConfig.CompleteBordersEndValue=3000");
+        string path = Ui.Settings("PostProcessingConfig.FadeOut=1", "PostProcessingConfig.CompleteBordersEnd=1", "PostProcessingConfig.CompleteBordersEndValue=3000",
+            "PostProcessingConfig.Normalize=1", "PostProcessingConfig.NormalizeDb=-6");
         Ui.Sheet(sheet =>
         {
             var p = Ui.Page(sheet, "Convert && Process");
+            // the spin's arrows as a click scrolls them: down takes one away, up adds one
+            foreach (var arrow in new[] { "SmallIncrement", "SmallIncrement", "SmallDecrement" })
+                typeof(ScrollBar).GetMethod(arrow, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Ui.Ctl(p, 3077), null);
+            Assert.Equal("-7", Ui.Ctl(p, 3076).Text);
             Assert.True(Ui.Ctl<CheckBox>(p, 3214).Checked && !Ui.Ctl<CheckBox>(p, 3213).Checked);
             Assert.True(Ui.Ctl(p, 3213).Enabled && Ui.Ctl(p, 3214).Enabled && !Ui.Ctl(p, 3042).Enabled);
             Ui.Click(p, 3216);
@@ -26,6 +31,7 @@ public unsafe class ConvertAndProcessPageTests
         Assert.Equal("1500", Ui.Setting(path, "PostProcessingConfig.CompleteBordersBeginValue"));
         Assert.Equal("3000", Ui.Setting(path, "PostProcessingConfig.CompleteBordersEndValue"));
         Assert.Equal("1", Ui.Setting(path, "PostProcessingConfig.FadeUserDefined"));
+        Assert.Equal("-7", Ui.Setting(path, "PostProcessingConfig.NormalizeDb"));
     }
 
     [Fact]

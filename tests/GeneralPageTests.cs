@@ -27,6 +27,9 @@ public class GeneralPageTests
             Assert.True(Ui.Ctl(p, 3019).Enabled && Ui.Ctl(p, 3026).Enabled && !Ui.Ctl(p, 3037).Enabled);
             Assert.Equal("Not signed in", Ui.Ctl(p, 3020).Text);
             devices.SelectedIndex = 0;
+            Dialog_API.DialogAPI.Instance.PaidForTest = true;
+            try { Ui.Click(p, 3021); Assert.False(Ui.Ctl(p, 3036).Visible); }
+            finally { Dialog_API.DialogAPI.Instance.PaidForTest = false; }
             Ui.Ok(sheet);
         });
         Assert.Equal("Speakers", Ui.Setting(path, "Options.SoundOutputDevice"));

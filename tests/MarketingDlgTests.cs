@@ -18,8 +18,13 @@ public class MarketingDlgTests
             Assert.True(Ui.Ctl(dlg, 3297).Visible && !TormeraHost.Kernel.isTormeraNotifierRunning());
             Ui.Click(dlg, 3319);
             Assert.Equal("1", Ui.Setting(path, "TormeraNotifier.AutoStart"));
+            Ui.Click(dlg, 3380);
             Ui.Ok(dlg);
-        }, Ui.Cancel);
+        }, sheet =>
+        {
+            Assert.False(Ui.Ctl(Ui.Page(sheet, "General"), 3036).Visible);
+            Ui.Cancel(sheet);
+        });
         Assert.Equal("1", Ui.Setting(path, "CommonConfig.MarketingTormeraNotifier"));
     }
 }

@@ -20,6 +20,8 @@ public class SheetTests
         Assert.Equal(9, titles.Length);
         Assert.Equal("0", Ui.Setting(path, "Options.WriteLogs"));
         Assert.Equal("/media/rec", Ui.Setting(path, "Options.OutputDir"));
+        Assert.Equal("Lyrics", Ui.Setting(path, "Host.PostProcessingPluginsToUse"));
+        Assert.Equal("Finder", Ui.Setting(path, "Host.SearchPluginsToUse"));
     }
 
     [Fact]

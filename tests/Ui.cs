@@ -11,8 +11,7 @@ static class Ui
     public static string Settings(params string[] lines)
     {
         string path = Path.Combine(Path.GetTempPath(), "tormera-test-" + Guid.NewGuid().ToString("N") + ".settings");
-        // the host has one post-processing plugin unless the test names its own
-        File.WriteAllLines(path, lines.Any(l => l.StartsWith("Host.Plugins=")) ? lines : lines.Concat(new[] { "Host.Plugins=Lyrics:11:P" }));
+        File.WriteAllLines(path, lines);
         Environment.SetEnvironmentVariable("TORMERA_SETTINGS", path);
         TormeraSettings.Reload();
         return path;

@@ -64,5 +64,6 @@ internal unsafe partial class Module1
         CDialog_DoModal((CWnd*)dlg);
         FreeKernelHandle((GCHandle*)((int)dlg + 172)); FreeListenerHandle((GCHandle*)((int)dlg + 176));
         operator_delete(dlg);
+        GeneralPage_UpdateBuyNowButton(e);
     }
 }

@@ -31,9 +31,9 @@ internal unsafe partial class Module1
         for (int i = 0; i < SendMessageW(*(HWND__**)((int)list + 32), 0x18Bu, 0u, 0); i++) CCheckListBox_SetCheck(list, i, 1);
     }
 
-    // Host.Plugins=name:dllid:kinds (P post-processing, S search); these keys list the checked ones (names; dll ids for the plugin list), all when missing
+    // Host.Plugins=name:dllid:kinds (P post-processing, S search), the host's own two when missing; these keys list the checked ones (names; dll ids for the plugin list), all when missing
     static readonly string[] CPluginsPage_Keys = { "Host.PostProcessingPluginsToUse", "Host.SearchPluginsToUse", "Host.PluginsEnabled" };
-    static string[][] CPluginsPage_Plugins() => TormeraSettings.GetList("Host.Plugins").Select(p => p.Split(':')).ToArray();
+    static string[][] CPluginsPage_Plugins() => TormeraSettings.GetList("Host.Plugins", "Lyrics:11:P;Finder:13:S").Select(p => p.Split(':')).ToArray();
 
     internal static int CPluginsPage_OnInitDialog(CPluginsPage* e)
     {
