@@ -257,13 +257,9 @@ public unsafe partial class Afx
     }
     public static void CPromptFilterCtl_SetListener(CPromptFilterCtl* c, void* listener) => *(int*)((long)c + 128) = (int)listener;
 
-    static IList Items(void* w) { var c = Of(w)?.c; return c is ComboBox cb ? cb.Items : c is ListBox lb ? lb.Items : (IList)((ListView)c).Items; }
-    public static int CListBox_AddString(CWnd* w, string s)
-    {
-        var items = Items(w);
-        return items is ListView.ListViewItemCollection lv ? lv.Add(new ListViewItem(s) { Tag = 0 }).Index : items.Add(new Item { text = s });
-    }
-    public static void CListBox_SetItemData(CWnd* w, int i, int data) { var o = Items(w)[i]; if (o is ListViewItem v) v.Tag = data; else ((Item)o).data = data; }
+    static IList Items(void* w) { var c = Of(w)?.c; return c is ComboBox cb ? cb.Items : ((ListBox)c).Items; }
+    public static int CListBox_AddString(CWnd* w, string s) => Items(w).Add(new Item { text = s });
+    public static void CListBox_SetItemData(CWnd* w, int i, int data) => ((Item)Items(w)[i]).data = data;
     public static int CComboBox_AddString(CWnd* w, string s) => CListBox_AddString(w, s);
     public static void CComboBox_SetItemData(CWnd* w, int i, int data) => CListBox_SetItemData(w, i, data);
     public static int CCheckListBox_GetCheck(CCheckListBox* c, int i) => ((CheckedListBox)Of(c).c).GetItemChecked(i) ? 1 : 0;
@@ -274,6 +270,8 @@ public unsafe partial class Afx
     public static int CMultiCheckListCtrl_IsChecked(CMultiCheckListCtrl* c, int i) => Lv(c).Items[i].Checked ? 1 : 0;
     public static void CMultiCheckListCtrl_SetCheck(CMultiCheckListCtrl* c, int i, int v) => Lv(c).Items[i].Checked = v != 0;
     public static uint CListCtrl_GetItemData(CListCtrl* c, int i) => (uint)(int)Lv(c).Items[i].Tag;
+    public static int CListCtrl_InsertItem(CListCtrl* c, int i, string s) => Lv(c).Items.Insert(i, new ListViewItem(s) { Tag = 0 }).Index;
+    public static void CListCtrl_SetItemData(CListCtrl* c, int i, uint data) => Lv(c).Items[i].Tag = (int)data;
     public static void CSliderCtrl_SetRange(CWnd* w, int min, int max) { var t = (TrackBar)Of(w).c; t.Minimum = min; t.Maximum = max; }
     public static void CSliderCtrl_SetPos(CWnd* w, int pos) => ((TrackBar)Of(w).c).Value = pos;
     public static int CSliderCtrl_GetPos(CWnd* w) => ((TrackBar)Of(w).c).Value;

@@ -37,6 +37,7 @@ public class PluginsPageTests
         }, Ui.Ok);
         Assert.Equal("Finder", Ui.Setting(path, "Host.SearchPluginsToUse"));
         Assert.Equal("Lyrics;Covers", Ui.Setting(path, "Host.PostProcessingPluginsToUse"));
+        Assert.Equal("11;12;13", Ui.Setting(path, "Host.PluginsEnabled"));
     }
 
     [Fact]

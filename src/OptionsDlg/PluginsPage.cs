@@ -43,10 +43,14 @@ internal unsafe partial class Module1
             {
                 if (i < 2 && !p[2].Contains("PS"[i])) continue;
                 var list = (CWnd*)((int)e + 328 + 176 * i);
-                var name = (ATL.CString*)operator_new(4);
-                CString_Set(name, p[0]);
-                int n = CListBox_AddString(list, p[0]);
-                CListBox_SetItemData(list, n, i == 2 ? int.Parse(p[1]) : (int)name);
+                int n;
+                if (i == 2) CListCtrl_SetItemData((CListCtrl*)list, n = CListCtrl_InsertItem((CListCtrl*)list, CMultiCheckListCtrl_GetItemCount((CMultiCheckListCtrl*)list), p[0]), uint.Parse(p[1]));
+                else
+                {
+                    var name = (ATL.CString*)operator_new(4);
+                    CString_Set(name, p[0]);
+                    CListBox_SetItemData(list, n = CListBox_AddString(list, p[0]), (int)name);
+                }
                 int check = TormeraSettings.Get(CPluginsPage_Keys[i], null)?.Split(';').Contains(p[i == 2 ? 1 : 0]) != false ? 1 : 0;
                 if (i == 2) CMultiCheckListCtrl_SetCheck((CMultiCheckListCtrl*)list, n, check); else CCheckListBox_SetCheck((CCheckListBox*)list, n, check);
             }
