@@ -8,18 +8,17 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
 namespace ATL { public struct CString { } }
-namespace f { public struct __clr_placement_new_t { } }
+public struct __clr_placement_new_t { }
 namespace std
 {
-    public struct ap { } public struct au { } public struct aw { } public struct ax { } public struct ay { }
-    public struct bb { } public struct bc { } public struct cu { } public struct cw { } public struct cx { }
-    public struct dc { } public struct eh { } public struct ei { } public struct ek { }
+    public struct map1 { } public struct tree1 { } public struct tree1_node { } public struct tree1_val { } public struct tree1_node_allocator { }
+    public struct tree2_val { } public struct map2 { } public struct map3 { } public struct tree3_val { } public struct tree3_node_allocator { }
+    public struct tree3_node { } public struct list2 { } public struct list2_node { } public struct list2_node_allocator { }
     public struct list_node { } public struct list_node_allocator { } public struct list_node_holder { } public struct list_type { }
 }
 namespace boost
 {
-    public struct ee { } public struct ef { }
-    public struct shared_ptr1 { } public struct shared_ptr2 { } public struct shared_ptr3 { } public struct shared_ptr4 { }
+    public struct shared_ptr1 { } public struct shared_ptr2 { } public struct shared_ptr3 { } public struct shared_ptr4 { } public struct shared_ptr5 { } public struct shared_ptr6 { }
     namespace detail { public struct shared_count { } public struct sp_counted_base { } public struct sp_counted_impl_converter { } }
 }
 public struct CWnd { } public struct CDialog { } public struct CButton { } public struct CProgress { } public struct CDataExchange { }
@@ -30,7 +29,7 @@ public struct CPromptFilterCtl { } public struct CBrowseFolderDlg { } public str
 public struct CArray_COptionsPagePtr { } public struct type_info { } public struct RSConfig { } public struct std_map_string_bool { }
 public struct INativeToManagedConverter { } public struct CFormatString { } public struct CDialogWithExceptionHandler { }
 public struct sDEVICE_CONFIG { } public struct _plgFlags { } public struct gcroot_ITormeraOptionsDialog { } public struct gcroot_object { }
-public struct cv { }
+public struct gcroot_ITormeraInterfaces { }
 
 public struct AfxEntry { public uint msg, code, id, last; public int sig; public nint pfn; }
 
@@ -78,8 +77,8 @@ public unsafe partial class Afx
     }
     public static void ATL_CString_Assign(ATL.CString* s, ATL.CString* v) { if (s != v) CString_Set(s, CString_ToString(v)); }
     public static void ATL_CString_dtor(ATL.CString* s) { if (*(int*)s != 0) operator_delete((void*)*(int*)s); *(int*)s = 0; }
-    public static int ceu(ATL.CString* s) => *(int*)s == 0 ? emptyString : *(int*)s;
-    public static int cej(ATL.CString* s, int other) => string.CompareOrdinal(CString_ToString(s), new string((char*)other));
+    public static int ATL_CString_GetString(ATL.CString* s) => *(int*)s == 0 ? emptyString : *(int*)s;
+    public static int ATL_CString_Compare(ATL.CString* s, int other) => string.CompareOrdinal(CString_ToString(s), new string((char*)other));
     public static readonly Dictionary<uint, string> StringTable = new Dictionary<uint, string>();
     public static int ATL_CString_LoadString(ATL.CString* s, uint id)
     {
@@ -129,12 +128,12 @@ public unsafe partial class Afx
         operator_delete((void*)head);
         *(int*)l = 0; *(int*)((long)l + 4) = 0;
     }
-    public static void auk(std.ax* tree, std.ay* al) => TreeTidy(tree);
-    public static void auq(std.bb* tree) => TreeTidy(tree);
-    public static void axa(std.cw* tree, std.cx* al) => TreeTidy(tree);
-    public static void auy(std.ay* al, std.aw* node) => TreeFreeNode((int)node);
-    public static void axe(std.cx* al, std.dc* node) => TreeFreeNode((int)node);
-    public static void baa(std.eh* list) => ListTidy(list);
+    public static void std_tree1_Erase_head(std.tree1_val* tree, std.tree1_node_allocator* al) => TreeTidy(tree);
+    public static void std_tree2_Tidy(std.tree2_val* tree) => TreeTidy(tree);
+    public static void std_tree3_Erase_head(std.tree3_val* tree, std.tree3_node_allocator* al) => TreeTidy(tree);
+    public static void std_tree1_Freenode(std.tree1_node_allocator* al, std.tree1_node* node) => TreeFreeNode((int)node);
+    public static void std_tree3_Freenode(std.tree3_node_allocator* al, std.tree3_node* node) => TreeFreeNode((int)node);
+    public static void std_list2_Tidy(std.list2* list) => ListTidy(list);
     public static void std_list_Tidy(std.list_type* list) => ListTidy(list);
     public static bool* std_map_string_bool_operator_index(std_map_string_bool* m, uint key)
     {   // +0 a GCHandle of the map from the key's text to its value's cell
@@ -173,7 +172,7 @@ public unsafe partial class Afx
     static readonly int dialogClass = (int)operator_new(24), pageClass = (int)operator_new(24), handlerDialogClass = (int)operator_new(24);
     public static CRuntimeClass* CDialog_GetThisClass() => (CRuntimeClass*)dialogClass;
     public static CRuntimeClass* CPropertyPage_GetThisClass() => (CRuntimeClass*)pageClass;
-    public static CRuntimeClass* cld() => (CRuntimeClass*)handlerDialogClass;
+    public static CRuntimeClass* CDialogWithExceptionHandler_GetThisClass() => (CRuntimeClass*)handlerDialogClass;
     public static int AfxFindResourceHandle(ushort id, int type) => 0x400000;
     public static int LoadBitmapW(int instance, ushort id) => 0; // the program has no bitmap resources
     public static int CGdiObject_Attach(CGdiObject* o, void* h) { *(int*)((long)o + 4) = (int)h; return h != null ? 1 : 0; }

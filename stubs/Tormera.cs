@@ -7,7 +7,6 @@ using System.Linq;
 using System.Threading;
 using ManagedInterfaces;
 using static TormeraSettings;
-using PPC = CPostProcessingConfig;
 
 public static class TormeraSettings
 {
@@ -214,39 +213,39 @@ public struct CPostProcessingConfig { }
 
 public unsafe partial class Afx
 {
-    static PPC* postProcessingConfig;
-    public static PPC* cho() { if (postProcessingConfig == null) { postProcessingConfig = (PPC*)operator_new(4); *(int*)postProcessingConfig = 0; } return postProcessingConfig; }
+    static CPostProcessingConfig* postProcessingConfig;
+    public static CPostProcessingConfig* CPostProcessingConfig_Instance() { if (postProcessingConfig == null) { postProcessingConfig = (CPostProcessingConfig*)operator_new(4); *(int*)postProcessingConfig = 0; } return postProcessingConfig; }
     static bool PpB(string n) => TormeraSettings.GetBool("PostProcessingConfig." + n);
     static int PpI(string n) => TormeraSettings.GetInt("PostProcessingConfig." + n);
     static void PpS(string n, object v) => TormeraSettings.Set("PostProcessingConfig." + n, v);
-    public static bool cja(PPC* c) => PpB("FadeUserDefined");
-    public static bool ciz(PPC* c) => PpB("Fade");
-    public static bool ciy(PPC* c) => PpB("FadeOut");
-    public static bool cix(PPC* c) => PpB("CompleteBordersBegin");
-    public static int ciw(PPC* c) => PpI("CompleteBordersBeginValue");
-    public static bool civ(PPC* c) => PpB("CompleteBordersEnd");
-    public static int ciu(PPC* c) => PpI("CompleteBordersEndValue");
-    public static bool cit(PPC* c) => PpB("IncompleteBordersBegin");
-    public static int cis(PPC* c) => PpI("IncompleteBordersBeginValue");
-    public static bool cir(PPC* c) => PpB("IncompleteBordersEnd");
-    public static int ciq(PPC* c) => PpI("IncompleteBordersEndValue");
-    public static bool cip(PPC* c) => PpB("PositionChangedBegin");
-    public static int cio(PPC* c) => PpI("PositionChangedBeginValue");
-    public static bool cin(PPC* c) => PpB("PositionChangedEnd");
-    public static int cim(PPC* c) => PpI("PositionChangedEndValue");
-    public static void cjp(PPC* c, bool v) => PpS("FadeUserDefined", v);
-    public static void cjo(PPC* c, bool v) => PpS("Fade", v);
-    public static void cjn(PPC* c, bool v) => PpS("FadeOut", v);
-    public static void cjm(PPC* c, bool v) => PpS("CompleteBordersBegin", v);
-    public static void cjl(PPC* c, int v) => PpS("CompleteBordersBeginValue", v);
-    public static void cjk(PPC* c, bool v) => PpS("CompleteBordersEnd", v);
-    public static void cjj(PPC* c, int v) => PpS("CompleteBordersEndValue", v);
-    public static void cji(PPC* c, bool v) => PpS("IncompleteBordersBegin", v);
-    public static void cjh(PPC* c, int v) => PpS("IncompleteBordersBeginValue", v);
-    public static void cjg(PPC* c, bool v) => PpS("IncompleteBordersEnd", v);
-    public static void cjf(PPC* c, int v) => PpS("IncompleteBordersEndValue", v);
-    public static void cje(PPC* c, bool v) => PpS("PositionChangedBegin", v);
-    public static void cjd(PPC* c, int v) => PpS("PositionChangedBeginValue", v);
-    public static void cjc(PPC* c, bool v) => PpS("PositionChangedEnd", v);
-    public static void cjb(PPC* c, int v) => PpS("PositionChangedEndValue", v);
+    public static bool CPostProcessingConfig_GetFadeUserDefined(CPostProcessingConfig* c) => PpB("FadeUserDefined");
+    public static bool CPostProcessingConfig_GetFade(CPostProcessingConfig* c) => PpB("Fade");
+    public static bool CPostProcessingConfig_GetFadeOut(CPostProcessingConfig* c) => PpB("FadeOut");
+    public static bool CPostProcessingConfig_GetCompleteBordersBegin(CPostProcessingConfig* c) => PpB("CompleteBordersBegin");
+    public static int CPostProcessingConfig_GetCompleteBordersBeginValue(CPostProcessingConfig* c) => PpI("CompleteBordersBeginValue");
+    public static bool CPostProcessingConfig_GetCompleteBordersEnd(CPostProcessingConfig* c) => PpB("CompleteBordersEnd");
+    public static int CPostProcessingConfig_GetCompleteBordersEndValue(CPostProcessingConfig* c) => PpI("CompleteBordersEndValue");
+    public static bool CPostProcessingConfig_GetIncompleteBordersBegin(CPostProcessingConfig* c) => PpB("IncompleteBordersBegin");
+    public static int CPostProcessingConfig_GetIncompleteBordersBeginValue(CPostProcessingConfig* c) => PpI("IncompleteBordersBeginValue");
+    public static bool CPostProcessingConfig_GetIncompleteBordersEnd(CPostProcessingConfig* c) => PpB("IncompleteBordersEnd");
+    public static int CPostProcessingConfig_GetIncompleteBordersEndValue(CPostProcessingConfig* c) => PpI("IncompleteBordersEndValue");
+    public static bool CPostProcessingConfig_GetPositionChangedBegin(CPostProcessingConfig* c) => PpB("PositionChangedBegin");
+    public static int CPostProcessingConfig_GetPositionChangedBeginValue(CPostProcessingConfig* c) => PpI("PositionChangedBeginValue");
+    public static bool CPostProcessingConfig_GetPositionChangedEnd(CPostProcessingConfig* c) => PpB("PositionChangedEnd");
+    public static int CPostProcessingConfig_GetPositionChangedEndValue(CPostProcessingConfig* c) => PpI("PositionChangedEndValue");
+    public static void CPostProcessingConfig_SetFadeUserDefined(CPostProcessingConfig* c, bool v) => PpS("FadeUserDefined", v);
+    public static void CPostProcessingConfig_SetFade(CPostProcessingConfig* c, bool v) => PpS("Fade", v);
+    public static void CPostProcessingConfig_SetFadeOut(CPostProcessingConfig* c, bool v) => PpS("FadeOut", v);
+    public static void CPostProcessingConfig_SetCompleteBordersBegin(CPostProcessingConfig* c, bool v) => PpS("CompleteBordersBegin", v);
+    public static void CPostProcessingConfig_SetCompleteBordersBeginValue(CPostProcessingConfig* c, int v) => PpS("CompleteBordersBeginValue", v);
+    public static void CPostProcessingConfig_SetCompleteBordersEnd(CPostProcessingConfig* c, bool v) => PpS("CompleteBordersEnd", v);
+    public static void CPostProcessingConfig_SetCompleteBordersEndValue(CPostProcessingConfig* c, int v) => PpS("CompleteBordersEndValue", v);
+    public static void CPostProcessingConfig_SetIncompleteBordersBegin(CPostProcessingConfig* c, bool v) => PpS("IncompleteBordersBegin", v);
+    public static void CPostProcessingConfig_SetIncompleteBordersBeginValue(CPostProcessingConfig* c, int v) => PpS("IncompleteBordersBeginValue", v);
+    public static void CPostProcessingConfig_SetIncompleteBordersEnd(CPostProcessingConfig* c, bool v) => PpS("IncompleteBordersEnd", v);
+    public static void CPostProcessingConfig_SetIncompleteBordersEndValue(CPostProcessingConfig* c, int v) => PpS("IncompleteBordersEndValue", v);
+    public static void CPostProcessingConfig_SetPositionChangedBegin(CPostProcessingConfig* c, bool v) => PpS("PositionChangedBegin", v);
+    public static void CPostProcessingConfig_SetPositionChangedBeginValue(CPostProcessingConfig* c, int v) => PpS("PositionChangedBeginValue", v);
+    public static void CPostProcessingConfig_SetPositionChangedEnd(CPostProcessingConfig* c, bool v) => PpS("PositionChangedEnd", v);
+    public static void CPostProcessingConfig_SetPositionChangedEndValue(CPostProcessingConfig* c, int v) => PpS("PositionChangedEndValue", v);
 }

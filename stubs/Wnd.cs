@@ -150,7 +150,7 @@ public unsafe partial class Afx
     public static void CWnd_SetWindowTextW(CWnd* w, string s) { var c = Of(w)?.c; if (c != null) c.Text = s; }
     public static void CWnd_GetWindowTextW(CWnd* w, ATL.CString* s) => CString_Set(s, Of(w)?.c?.Text ?? "");
     public static void CWnd_OnDestroy(CWnd* w) { }
-    public static void ckd(CWnd* w) { } // CWnd::OnTimer: no default processing is left
+    public static void CWnd_OnTimer(CWnd* w) { } // CWnd::OnTimer: no default processing is left
     public static int CWnd_UpdateData(CWnd* w, int save)
     {
         nint* vt = Vt((int)w);
@@ -275,12 +275,12 @@ public unsafe partial class Afx
     public static void CSliderCtrl_SetRange(CWnd* w, int min, int max) { var t = (TrackBar)Of(w).c; t.Minimum = min; t.Maximum = max; }
     public static void CSliderCtrl_SetPos(CWnd* w, int pos) => ((TrackBar)Of(w).c).Value = pos;
     public static int CSliderCtrl_GetPos(CWnd* w) => ((TrackBar)Of(w).c).Value;
-    public static void ckj(CProgress* p, int n)
+    public static void CProgress_Step(CProgress* p, int n)
     {   // the progress part lies at +128 of the control's object
         if (Wnd(*(int*)((long)p - 96)) is ProgressBar b) b.Value = b.Value + 10 > b.Maximum ? b.Minimum : b.Value + 10;
     }
-    public static bool ckz(CDialog* d, uint id) => SendMessageW(Hwnd(CWnd_GetDlgItem((CWnd*)d, (int)id)), 240, 0, 0) != 0;
-    public static void clb(CDialog* d, uint id, bool v) => SendMessageW(Hwnd(CWnd_GetDlgItem((CWnd*)d, (int)id)), 241, v ? 1u : 0u, 0);
+    public static bool CDialog_IsDlgButtonChecked(CDialog* d, uint id) => SendMessageW(Hwnd(CWnd_GetDlgItem((CWnd*)d, (int)id)), 240, 0, 0) != 0;
+    public static void CDialog_CheckDlgButton(CDialog* d, uint id, bool v) => SendMessageW(Hwnd(CWnd_GetDlgItem((CWnd*)d, (int)id)), 241, v ? 1u : 0u, 0);
 
     // ---- dialogs ----
     static readonly HashSet<Form> ending = new HashSet<Form>();
@@ -351,7 +351,7 @@ public unsafe partial class Afx
         ending.Remove(form); sheetPages.Remove((int)d); form.Dispose();
         return *(int*)((long)d + 44);
     }
-    public static void cfg(CDialog* d) { if (Of(d)?.c is Form f) CDialog_EndDialog((CWnd*)d, 2); }
+    public static void CDialog_dtor(CDialog* d) { if (Of(d)?.c is Form f) CDialog_EndDialog((CWnd*)d, 2); }
     public static int AfxMessageBox(string text)
     {
         MessageBox.Show(Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible), text, "Tormera");

@@ -38,11 +38,11 @@ public unsafe class AudioRecordingPageTests
     {
         for (int pos = 0; pos <= 6; pos++)
         {
-            Assert.Equal(pos, Module1.aww(null, (S)pos));
-            Assert.Equal((S)pos, Module1.awx(null, pos));
+            Assert.Equal(pos, Module1.AudioRecordingPage_SpeedToSliderPos(null, (S)pos));
+            Assert.Equal((S)pos, Module1.AudioRecordingPage_SliderPosToSpeed(null, pos));
         }
-        Assert.Equal(3, Module1.aww(null, (S)9));
-        Assert.Equal(S.e_HsdPredefinedSpeed_Normal, Module1.awx(null, 7));
-        Assert.Equal(S.e_HsdPredefinedSpeed_Normal, Module1.awx(null, -1));
+        Assert.Equal(3, Module1.AudioRecordingPage_SpeedToSliderPos(null, (S)9));
+        Assert.Equal(S.e_HsdPredefinedSpeed_Normal, Module1.AudioRecordingPage_SliderPosToSpeed(null, 7));
+        Assert.Equal(S.e_HsdPredefinedSpeed_Normal, Module1.AudioRecordingPage_SliderPosToSpeed(null, -1));
     }
 }

@@ -57,7 +57,7 @@ internal unsafe partial class Module1 : Afx
         CArray_COptionsPagePtr_SetSize(array, pages.Length, -1);
         for (int i = 0; i < pages.Length; i++)
         {
-            avy(pages[i], TormeraHost.Manager);
+            COptionsPage_SetManager(pages[i], TormeraHost.Manager);
             ((int*)*(int*)((int)array + 4))[i] = (int)pages[i];
             CPropertySheet_AddPage((CWnd*)e, (CWnd*)pages[i]);
         }

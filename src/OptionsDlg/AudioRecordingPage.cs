@@ -7,7 +7,7 @@ internal unsafe partial class Module1
     {
         var e = (COptionsPage*)operator_new(1024);
         COptionsPage_ctor(e, 107, "Audio recording|S3134|T3139|C3147|B3157 Capture audio settings...|B3140 Recording speed...|B3141 HSD detection...", "CAudioRecordingPage",
-            (nint)(delegate*<CAudioRecordingPage*, AFX_MSGMAP*>)&awf, (nint)(delegate*<CAudioRecordingPage*, CDataExchange*, void>)&awl,
+            (nint)(delegate*<CAudioRecordingPage*, AFX_MSGMAP*>)&AudioRecordingPage_GetMessageMap, (nint)(delegate*<CAudioRecordingPage*, CDataExchange*, void>)&AudioRecordingPage_DoDataExchange,
             (nint)(delegate*<CAudioRecordingPage*, int>)&AudioRecordingPage_OnInitDialog, 0, 0,
             (nint)(delegate*<CAudioRecordingPage*, CConfigData*, void>)&AudioRecordingPage_SetConfigData,
             (nint)(delegate*<CAudioRecordingPage*, CConfigData*, void>)&AudioRecordingPage_GetConfigData);
@@ -15,12 +15,12 @@ internal unsafe partial class Module1
         return e;
     }
 
-    internal static AFX_MSGMAP* awg() => AfxMessageMap("CAudioRecordingPage", COptionsPage_GetThisMessageMap(),
-        ON_WM_HSCROLL((nint)(delegate*<CAudioRecordingPage*, void>)&awp),
-        ON_BN_CLICKED(3157, (nint)(delegate*<CAudioRecordingPage*, void>)&aws),
+    internal static AFX_MSGMAP* AudioRecordingPage_GetThisMessageMap() => AfxMessageMap("CAudioRecordingPage", COptionsPage_GetThisMessageMap(),
+        ON_WM_HSCROLL((nint)(delegate*<CAudioRecordingPage*, void>)&AudioRecordingPage_OnHScroll),
+        ON_BN_CLICKED(3157, (nint)(delegate*<CAudioRecordingPage*, void>)&AudioRecordingPage_OnCaptureAudioSettings),
         ON_BN_CLICKED(3140, (nint)(delegate*<CAudioRecordingPage*, void>)&AudioRecordingPage_OnRecordingSpeed),
         ON_BN_CLICKED(3141, (nint)(delegate*<CAudioRecordingPage*, void>)&AudioRecordingPage_OnHsdDetection),
-        ON_MESSAGE(1229, (nint)(delegate*<CAudioRecordingPage*, uint, int, int>)&awt));
+        ON_MESSAGE(1229, (nint)(delegate*<CAudioRecordingPage*, uint, int, int>)&AudioRecordingPage_OnHsdDetectionDone));
 
     static int AudioRecordingPage_OnInitDialog(CAudioRecordingPage* e)
     {
@@ -31,14 +31,14 @@ internal unsafe partial class Module1
 
     static void AudioRecordingPage_SetConfigData(CAudioRecordingPage* e, CConfigData* c)
     {
-        CSliderCtrl_SetPos((CWnd*)((int)e + 200), aww(e, azb(c)));
-        awu(e);
+        CSliderCtrl_SetPos((CWnd*)((int)e + 200), AudioRecordingPage_SpeedToSliderPos(e, CConfigData_GetHsdPredefinedSpeed(c)));
+        AudioRecordingPage_UpdateControls(e);
     }
 
-    static void AudioRecordingPage_GetConfigData(CAudioRecordingPage* e, CConfigData* c) => azc(c, awx(e, CSliderCtrl_GetPos((CWnd*)((int)e + 200))));
+    static void AudioRecordingPage_GetConfigData(CAudioRecordingPage* e, CConfigData* c) => CConfigData_SetHsdPredefinedSpeed(c, AudioRecordingPage_SliderPosToSpeed(e, CSliderCtrl_GetPos((CWnd*)((int)e + 200))));
 
-    static void awu(CAudioRecordingPage* e) =>
-        CWnd_SetWindowTextW((CWnd*)((int)e + 328), "Recording speed: " + "Slowest|Slow|Almost slow|Normal|Almost fast|Fast|Fastest".Split('|')[(int)awx(e, CSliderCtrl_GetPos((CWnd*)((int)e + 200)))]);
+    static void AudioRecordingPage_UpdateControls(CAudioRecordingPage* e) =>
+        CWnd_SetWindowTextW((CWnd*)((int)e + 328), "Recording speed: " + "Slowest|Slow|Almost slow|Normal|Almost fast|Fast|Fastest".Split('|')[(int)AudioRecordingPage_SliderPosToSpeed(e, CSliderCtrl_GetPos((CWnd*)((int)e + 200)))]);
 
     static void AudioRecordingPage_OnRecordingSpeed(CAudioRecordingPage* e)
     {
@@ -57,7 +57,7 @@ internal unsafe partial class Module1
 
     static double HostHsd(string key) { double.TryParse(TormeraSettings.Get("Host.Hsd" + key), NumberStyles.Float, CultureInfo.InvariantCulture, out double d); return d; }
 
-    // 1229 (awt): the detection is over
+    // 1229: the detection is over
     static void AudioRecordingPage_OnHsdDetection(CAudioRecordingPage* e)
     {
         var dlg = (CHsdDetectionDlg*)operator_new(320);
@@ -76,7 +76,7 @@ internal unsafe partial class Module1
             (nint)(delegate*<CDRMRecordingSpeed*, int>)&DRMRecordingSpeed_OnInitDialog, (nint)(delegate*<CDRMRecordingSpeed*, void>)&DRMRecordingSpeed_OnOK);
     }
 
-    static AFX_MSGMAP* bcw() => AfxMessageMap("CDRMRecordingSpeed", null);
+    static AFX_MSGMAP* DRMRecordingSpeed_GetThisMessageMap() => AfxMessageMap("CDRMRecordingSpeed", null);
 
     static int DRMRecordingSpeed_OnInitDialog(CDRMRecordingSpeed* e)
     {
@@ -92,7 +92,7 @@ internal unsafe partial class Module1
     static void DRMRecordingSpeed_OnOK(CDRMRecordingSpeed* e)
     {
         var s = (ATL.CString*)operator_new(4);
-        for (int i = 0; i < 2; i++) { CWnd_GetWindowTextW((CWnd*)((int)e + 168 + 128 * i), s); *(int*)((int)e + 452 + 8 * i) = _wtoi(ceu(s)); }
+        for (int i = 0; i < 2; i++) { CWnd_GetWindowTextW((CWnd*)((int)e + 168 + 128 * i), s); *(int*)((int)e + 452 + 8 * i) = _wtoi(ATL_CString_GetString(s)); }
         ATL_CString_dtor(s); operator_delete(s);
         CDialog_OnOK((CWnd*)e);
     }
@@ -107,7 +107,7 @@ internal unsafe partial class Module1
         *(int*)((int)e + 172) = AfxVtable("CHsdDetectionDlg end", (nint)(delegate*<CHsdDetectionDlg*, void>)&HsdDetectionDlg_SendEndNotification);
     }
 
-    static AFX_MSGMAP* bgp() => AfxMessageMap("CHsdDetectionDlg", null,
+    static AFX_MSGMAP* HsdDetectionDlg_GetThisMessageMap() => AfxMessageMap("CHsdDetectionDlg", null,
         ON_WM_TIMER((nint)(delegate*<CHsdDetectionDlg*, uint, void>)&HsdDetectionDlg_OnTimer),
         ON_MESSAGE(1224, (nint)(delegate*<CHsdDetectionDlg*, uint, int, int>)&HsdDetectionDlg_OnCustomMessage),
         ON_MESSAGE(1228, (nint)(delegate*<CHsdDetectionDlg*, uint, int, int>)&HsdDetectionDlg_OnCustomMessage));

@@ -8,32 +8,32 @@ internal unsafe partial class Module1
     {
         var e = (COptionsPage*)operator_new(1280);
         COptionsPage_ctor(e, 108, "Convert && Process|C3075 Normalize to (dB)|E3076|U3077|C3074 Insert tags|S3090|C3080 Add lyrics|C3081 Trim silence|S3065|C3213 Fade in|C3214 Fade out|C3216 User-defined track borders|B3042 Fade track borders...", "CConvertAndProcessPage",
-            (nint)(delegate*<CConvertAndProcessPage*, AFX_MSGMAP*>)&baw, 
-            (nint)(delegate*<CConvertAndProcessPage*, CDataExchange*, void>)&bbb, 0, 0, 0,
+            (nint)(delegate*<CConvertAndProcessPage*, AFX_MSGMAP*>)&ConvertAndProcessPage_GetMessageMap, 
+            (nint)(delegate*<CConvertAndProcessPage*, CDataExchange*, void>)&ConvertAndProcessPage_DoDataExchange, 0, 0, 0,
             (nint)(delegate*<CConvertAndProcessPage*, CConfigData*, void>)&ConvertAndProcessPage_Load,
             (nint)(delegate*<CConvertAndProcessPage*, CConfigData*, void>)&ConvertAndProcessPage_Save);
         return e;
     }
 
-    internal static AFX_MSGMAP* bax() => AfxMessageMap("CConvertAndProcessPage", COptionsPage_GetThisMessageMap(),
-        ON_BN_CLICKED(3075, (nint)(delegate*<CConvertAndProcessPage*, void>)&bbe), ON_BN_CLICKED(3074, (nint)(delegate*<CConvertAndProcessPage*, void>)&bbf),
-        ON_BN_CLICKED(3080, (nint)(delegate*<CConvertAndProcessPage*, void>)&bbg), ON_BN_CLICKED(3081, (nint)(delegate*<CConvertAndProcessPage*, void>)&bbg),
-        ON_BN_CLICKED(3216, (nint)(delegate*<CConvertAndProcessPage*, void>)&bbk),
+    internal static AFX_MSGMAP* ConvertAndProcessPage_GetThisMessageMap() => AfxMessageMap("CConvertAndProcessPage", COptionsPage_GetThisMessageMap(),
+        ON_BN_CLICKED(3075, (nint)(delegate*<CConvertAndProcessPage*, void>)&ConvertAndProcessPage_OnNormalize), ON_BN_CLICKED(3074, (nint)(delegate*<CConvertAndProcessPage*, void>)&ConvertAndProcessPage_OnTagInsertion),
+        ON_BN_CLICKED(3080, (nint)(delegate*<CConvertAndProcessPage*, void>)&ConvertAndProcessPage_OnAddLyricsOrTrimSilence), ON_BN_CLICKED(3081, (nint)(delegate*<CConvertAndProcessPage*, void>)&ConvertAndProcessPage_OnAddLyricsOrTrimSilence),
+        ON_BN_CLICKED(3216, (nint)(delegate*<CConvertAndProcessPage*, void>)&ConvertAndProcessPage_OnUserDefinedTrackBorders),
         ON_BN_CLICKED(3042, (nint)(delegate*<CConvertAndProcessPage*, void>)&ConvertAndProcessPage_OnFadeTrackBorders));
 
     static void ConvertAndProcessPage_Load(CConvertAndProcessPage* e, CConfigData* config)
     {
         var data = (CFadingData*)((int)e + 1220);
         FadingData_LoadFromConfig((CFadingData*)((int)e + 1176));
-        bbi(data, (CFadingData*)((int)e + 1176));
+        FadingData_Assign(data, (CFadingData*)((int)e + 1176));
         SendMessageW(*(int*)((int)e + 1048 + 32), 241, FadingData_GetFadeUserDefined(data) ? 1u : 0u, 0);
         SendMessageW(*(int*)((int)e + 792 + 32), 241, FadingData_GetFade(data) ? 1u : 0u, 0);
         SendMessageW(*(int*)((int)e + 920 + 32), 241, FadingData_GetFadeOut(data) ? 1u : 0u, 0);
-        (*(int*)((int)e + 184), *(int*)((int)e + 188), *(int*)((int)e + 192), *(int*)((int)e + 196)) = (axz(config) ? 1 : 0, axx(config) ? 1 : 0, azh(config) ? 1 : 0, azj(config) ? 1 : 0);
+        (*(int*)((int)e + 184), *(int*)((int)e + 188), *(int*)((int)e + 192), *(int*)((int)e + 196)) = (CConfigData_GetNormalize(config) ? 1 : 0, CConfigData_GetTagInsertion(config) ? 1 : 0, CConfigData_GetAddLyrics(config) ? 1 : 0, CConfigData_GetTrimSilence(config) ? 1 : 0);
         CWnd_UpdateData((CWnd*)e, 0);
-        CWnd_SetWindowTextW((CWnd*)((int)e + 200), ayb(config).ToString(System.Globalization.CultureInfo.InvariantCulture));
-        bbe(e);
-        bbl(e, true);
+        CWnd_SetWindowTextW((CWnd*)((int)e + 200), CConfigData_GetNormalizeDb(config).ToString(System.Globalization.CultureInfo.InvariantCulture));
+        ConvertAndProcessPage_OnNormalize(e);
+        ConvertAndProcessPage_EnableFadeControls(e, true);
     }
 
     static void ConvertAndProcessPage_Save(CConvertAndProcessPage* e, CConfigData* config)
@@ -43,11 +43,11 @@ internal unsafe partial class Module1
         FadingData_SetFade(data, SendMessageW(*(int*)((int)e + 792 + 32), 240, 0, 0) != 0);
         FadingData_SetFadeOut(data, SendMessageW(*(int*)((int)e + 920 + 32), 240, 0, 0) != 0);
         FadingData_SaveToConfig((CFadingData*)((int)e + 1176), data);
-        aya(config, *(int*)((int)e + 184) != 0); axy(config, *(int*)((int)e + 188) != 0); azi(config, *(int*)((int)e + 192) != 0); azk(config, *(int*)((int)e + 196) != 0);
+        CConfigData_SetNormalize(config, *(int*)((int)e + 184) != 0); CConfigData_SetTagInsertion(config, *(int*)((int)e + 188) != 0); CConfigData_SetAddLyrics(config, *(int*)((int)e + 192) != 0); CConfigData_SetTrimSilence(config, *(int*)((int)e + 196) != 0);
         var db = (ATL.CString*)operator_new(4);
         CWnd_GetWindowTextW((CWnd*)((int)e + 200), db);
         double.TryParse(CString_ToString(db), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out double value);
-        ayc(config, value);
+        CConfigData_SetNormalizeDb(config, value);
         ATL_CString_dtor(db); operator_delete(db);
     }
 
@@ -55,9 +55,9 @@ internal unsafe partial class Module1
     {
         var dlg = (CFadeTrackBordersDlg*)operator_new(2672);
         CFadeTrackBordersDlg_ctor(dlg);
-        bbi((CFadingData*)((int)dlg + 168), (CFadingData*)((int)e + 1220));
+        FadingData_Assign((CFadingData*)((int)dlg + 168), (CFadingData*)((int)e + 1220));
         if (CDialog_DoModal((CWnd*)dlg) == 1)
-            bbn(e, (CFadingData*)((int)dlg + 168), (CFadingData*)((int)e + 1220));
+            ConvertAndProcessPage_CopyTrackBorders(e, (CFadingData*)((int)dlg + 168), (CFadingData*)((int)e + 1220));
         operator_delete(dlg);
     }
 
@@ -72,7 +72,7 @@ internal unsafe partial class Module1
             (nint)(delegate*<CFadeTrackBordersDlg*, int>)&FadeTrackBordersDlg_OnInitDialog, (nint)(delegate*<CFadeTrackBordersDlg*, void>)&FadeTrackBordersDlg_OnOK);
     }
 
-    static AFX_MSGMAP* bdo() => AfxMessageMap("CFadeTrackBordersDlg", null);
+    static AFX_MSGMAP* FadeTrackBordersDlg_GetThisMessageMap() => AfxMessageMap("CFadeTrackBordersDlg", null);
 
     // the twelve border values in CFadingData, in its order: complete, incomplete, position changed; begin, end
     static readonly int[] FadeTrackBorders_Checks = { 7, 8, 20, 21, 32, 33 }, FadeTrackBorders_Values = { 12, 16, 24, 28, 36, 40 };
@@ -95,7 +95,7 @@ internal unsafe partial class Module1
         {
             *(bool*)((int)e + 168 + FadeTrackBorders_Checks[i]) = SendMessageW(*(int*)((int)e + 216 + 128 * i + 32), 240, 0, 0) != 0;
             CWnd_GetWindowTextW((CWnd*)((int)e + 984 + 280 * i), text);
-            *(int*)((int)e + 168 + FadeTrackBorders_Values[i]) = _wtoi(ceu(text));
+            *(int*)((int)e + 168 + FadeTrackBorders_Values[i]) = _wtoi(ATL_CString_GetString(text));
         }
         ATL_CString_dtor(text); operator_delete(text);
         CDialog_OnOK((CWnd*)e);

@@ -10,18 +10,18 @@ internal unsafe partial class Module1
         COptionsPage_ctor(e, 109, "Video capture|S3435 Your computer is too slow for this profile: choose the recommended one.|S3111 Capture video played on this computer.|S3195" +
             "|S3066 Record|R3321 the video window|R3322 the whole screen|S3157 Stop recording|R3333 at the end of the video|R3334 after a set time|S3158 Time set in the video settings" +
             "|S3159 Play position|X3160|S3436 Your computer is too slow for this play position.|S3161|B3437 Video settings", "CDRMPage",
-            (nint)(delegate*<CDRMPage*, AFX_MSGMAP*>)&bbp, 
-            (nint)(delegate*<CDRMPage*, CDataExchange*, void>)&bbu,
+            (nint)(delegate*<CDRMPage*, AFX_MSGMAP*>)&DRMPage_GetMessageMap, 
+            (nint)(delegate*<CDRMPage*, CDataExchange*, void>)&DRMPage_DoDataExchange,
             (nint)(delegate*<CDRMPage*, int>)&DRMPage_OnInitDialog);
         return e;
     }
 
-    internal static AFX_MSGMAP* bbq() => AfxMessageMap("CDRMPage", COptionsPage_GetThisMessageMap(),
-        ON_CBN_SELCHANGE(3160, (nint)(delegate*<CDRMPage*, void>)&bcc),
-        ON_COMMAND_RANGE(3333, 3334, (nint)(delegate*<CDRMPage*, uint, void>)&bcb),
-        ON_BN_CLICKED(3437, (nint)(delegate*<CDRMPage*, void>)&bca));
+    internal static AFX_MSGMAP* DRMPage_GetThisMessageMap() => AfxMessageMap("CDRMPage", COptionsPage_GetThisMessageMap(),
+        ON_CBN_SELCHANGE(3160, (nint)(delegate*<CDRMPage*, void>)&DRMPage_OnPlayPositionChange),
+        ON_COMMAND_RANGE(3333, 3334, (nint)(delegate*<CDRMPage*, uint, void>)&DRMPage_OnStopRecordingRadio),
+        ON_BN_CLICKED(3437, (nint)(delegate*<CDRMPage*, void>)&DRMPage_OnVideoSettings));
 
-    static AFX_MSGMAP* bch() => AfxMessageMap("CDRMPage_Top", null, ON_BN_CLICKED(3297, (nint)(delegate*<CDRMPage_Top*, void>)&DRMPageTop_OnChangeProfile));
+    static AFX_MSGMAP* DRMPageTop_GetThisMessageMap() => AfxMessageMap("CDRMPage_Top", null, ON_BN_CLICKED(3297, (nint)(delegate*<CDRMPage_Top*, void>)&DRMPageTop_OnChangeProfile));
 
     static int DRMPage_OnInitDialog(CDRMPage* e)
     {
@@ -35,7 +35,7 @@ internal unsafe partial class Module1
         CDialog_Create((CWnd*)top, (CWnd*)e);
         DRMPage_UpdateProfileHint(e);
         DRMPage_UpdatePlayPositionHint(e);
-        bcb(e, 3333u + (uint)*(int*)((int)e + 1120));
+        DRMPage_OnStopRecordingRadio(e, 3333u + (uint)*(int*)((int)e + 1120));
         return 1;
     }
 

@@ -19,7 +19,7 @@ internal unsafe partial class Module1
 
     static nint GeneralPage_Fn(delegate*<CGeneralPage*, void> f) => (nint)f;
 
-    internal static AFX_MSGMAP* bfd() => AfxMessageMap("CGeneralPage", COptionsPage_GetThisMessageMap(),
+    internal static AFX_MSGMAP* GeneralPage_GetThisMessageMap() => AfxMessageMap("CGeneralPage", COptionsPage_GetThisMessageMap(),
         ON_LBN_SELCHANGE(3251, GeneralPage_Fn(&GeneralPage_OnSelectionChange)), ON_BN_CLICKED(3036, GeneralPage_Fn(&GeneralPage_OnBuyNow)),
         ON_BN_CLICKED(3021, GeneralPage_Fn(&GeneralPage_OnEditLicense)), ON_BN_CLICKED(3019, GeneralPage_Fn(&GeneralPage_OnLogin)),
         ON_BN_CLICKED(3026, GeneralPage_Fn(&GeneralPage_OnCreateUser)), ON_BN_CLICKED(3037, GeneralPage_Fn(&GeneralPage_OnSignOut)),
@@ -42,14 +42,14 @@ internal unsafe partial class Module1
 
     static void GeneralPage_GetConfigData(CGeneralPage* e, CConfigData* configData)
     {
-        axn(configData, *(int*)((int)e + 184) != 0);
+        CConfigData_SetWriteLogs(configData, *(int*)((int)e + 184) != 0);
         var device = (ATL.CString*)operator_new(4);
         CWnd_GetWindowTextW((CWnd*)((int)e + 192), device);
-        axp(configData, device);
+        CConfigData_SetSoundOutputDevice(configData, device);
         ATL_CString_dtor(device); operator_delete(device);
     }
 
-    static void bfq(CGeneralPage* e)
+    static void GeneralPage_UpdateSignInControls(CGeneralPage* e)
     {
         string user = TormeraLoginManager.Instance.SignedInUser;
         CWnd_SetWindowTextW(CWnd_GetDlgItem((CWnd*)e, 3020), user == "" ? "Not signed in" : "Signed in as " + user);

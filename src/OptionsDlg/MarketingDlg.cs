@@ -18,7 +18,7 @@ internal unsafe partial class Module1
     static nint MarketingDlg_Fn(delegate*<CMarketingDlg*, void> f) => (nint)f;
     static nint MarketingDlg_Fn(delegate*<CMarketingDlg*, uint, int, int> f) => (nint)f;
 
-    static AFX_MSGMAP* bje() => AfxMessageMap("CMarketingDlg", null,
+    static AFX_MSGMAP* MarketingDlg_GetThisMessageMap() => AfxMessageMap("CMarketingDlg", null,
         ON_BN_CLICKED(3319, MarketingDlg_Fn(&MarketingDlg_OnAutoStartClicked)), ON_BN_CLICKED(3320, MarketingDlg_Fn(&MarketingDlg_OnNotifierOptionClicked)),
         ON_BN_CLICKED(3321, MarketingDlg_Fn(&MarketingDlg_OnStartEndOptionClicked)), ON_BN_CLICKED(3322, MarketingDlg_Fn(&MarketingDlg_OnFooterOptionClicked)),
         ON_BN_CLICKED(3380, MarketingDlg_Fn(&MarketingDlg_OnUpgradeButtonOptionClicked)),

@@ -501,7 +501,7 @@ internal unsafe partial class Module1
 
         if (v5 >= 4096u)
         {
-            v7 = auz(v5);
+            v7 = std_Allocate_manually_vector_aligned(v5);
         }
         else if (v5 != 0u)
         {

@@ -49,7 +49,7 @@ partial class Module1
     }
     static unsafe AFX_MSGMAP * DRMPageTop_GetMessageMap(CDRMPage_Top * e)
     {
-        return bch();
+        return DRMPageTop_GetThisMessageMap();
     }
 
     static unsafe void DRMPageTop_DoDataExchange(CDRMPage_Top * e, CDataExchange * pDX)
@@ -87,7 +87,7 @@ partial class Module1
 
     static unsafe AFX_MSGMAP * DRMRecordingSpeed_GetMessageMap(CDRMRecordingSpeed * e)
     {
-        return bcw();
+        return DRMRecordingSpeed_GetThisMessageMap();
     }
 
     static unsafe void DRMRecordingSpeed_SetHsdData(CDRMRecordingSpeed * e, double dHsdMaxAccelerationWithWmp, double dHsdMaxAccelerationWithItunes, int nHsdRecomendedAcceleration, int nHsdNoOfDevices,
@@ -121,7 +121,7 @@ partial class Module1
 
     static unsafe AFX_MSGMAP * FadeTrackBordersDlg_GetMessageMap(CFadeTrackBordersDlg * e)
     {
-        return bdo();
+        return FadeTrackBordersDlg_GetThisMessageMap();
     }
 
 
@@ -148,24 +148,24 @@ partial class Module1
     static unsafe void FadingData_SaveToConfig(CFadingData * e, CFadingData * data)
     {
         CPostProcessingConfig* pConfig = null;
-        pConfig = cho();
-        cjp(pConfig, FadingData_GetFadeUserDefined(data)); if (FadingData_GetFade(e) != FadingData_GetFade(data)) { cjo(pConfig, FadingData_GetFade(data)); } if (FadingData_GetFadeOut(e) != FadingData_GetFadeOut(data)) { cjn(pConfig, FadingData_GetFadeOut(data)); }
-        cjm(pConfig, FadingData_GetCompleteBordersBegin(data)); cjl(pConfig, FadingData_GetCompleteBordersBeginValue(data)); cjk(pConfig, FadingData_GetCompleteBordersEnd(data));
-        cjj(pConfig, FadingData_GetCompleteBordersEndValue(data)); cji(pConfig, FadingData_GetIncompleteBordersBegin(data));
-        cjh(pConfig, FadingData_GetIncompleteBordersBeginValue(data)); cjg(pConfig, FadingData_GetIncompleteBordersEnd(data)); cjf(pConfig, FadingData_GetIncompleteBordersEndValue(data));
-        cje(pConfig, FadingData_GetPositionChangedBegin(data)); cjd(pConfig, FadingData_GetPositionChangedBeginValue(data));
-        cjc(pConfig, FadingData_GetPositionChangedEnd(data)); cjb(pConfig, FadingData_GetPositionChangedEndValue(data));
+        pConfig = CPostProcessingConfig_Instance();
+        CPostProcessingConfig_SetFadeUserDefined(pConfig, FadingData_GetFadeUserDefined(data)); if (FadingData_GetFade(e) != FadingData_GetFade(data)) { CPostProcessingConfig_SetFade(pConfig, FadingData_GetFade(data)); } if (FadingData_GetFadeOut(e) != FadingData_GetFadeOut(data)) { CPostProcessingConfig_SetFadeOut(pConfig, FadingData_GetFadeOut(data)); }
+        CPostProcessingConfig_SetCompleteBordersBegin(pConfig, FadingData_GetCompleteBordersBegin(data)); CPostProcessingConfig_SetCompleteBordersBeginValue(pConfig, FadingData_GetCompleteBordersBeginValue(data)); CPostProcessingConfig_SetCompleteBordersEnd(pConfig, FadingData_GetCompleteBordersEnd(data));
+        CPostProcessingConfig_SetCompleteBordersEndValue(pConfig, FadingData_GetCompleteBordersEndValue(data)); CPostProcessingConfig_SetIncompleteBordersBegin(pConfig, FadingData_GetIncompleteBordersBegin(data));
+        CPostProcessingConfig_SetIncompleteBordersBeginValue(pConfig, FadingData_GetIncompleteBordersBeginValue(data)); CPostProcessingConfig_SetIncompleteBordersEnd(pConfig, FadingData_GetIncompleteBordersEnd(data)); CPostProcessingConfig_SetIncompleteBordersEndValue(pConfig, FadingData_GetIncompleteBordersEndValue(data));
+        CPostProcessingConfig_SetPositionChangedBegin(pConfig, FadingData_GetPositionChangedBegin(data)); CPostProcessingConfig_SetPositionChangedBeginValue(pConfig, FadingData_GetPositionChangedBeginValue(data));
+        CPostProcessingConfig_SetPositionChangedEnd(pConfig, FadingData_GetPositionChangedEnd(data)); CPostProcessingConfig_SetPositionChangedEndValue(pConfig, FadingData_GetPositionChangedEndValue(data));
     }
 
     static unsafe void FadingData_LoadFromConfig(CFadingData * e)
     {
         CPostProcessingConfig* pConfig = null;
-        pConfig = cho();
-        FadingData_SetFadeUserDefined(e, cja(pConfig)); FadingData_SetFade(e, ciz(pConfig)); FadingData_SetFadeOut(e, ciy(pConfig)); FadingData_SetCompleteBordersBegin(e, cix(pConfig));
-        FadingData_SetCompleteBordersBeginValue(e, ciw(pConfig)); FadingData_SetCompleteBordersEnd(e, civ(pConfig)); FadingData_SetCompleteBordersEndValue(e, ciu(pConfig));
-        FadingData_SetIncompleteBordersBegin(e, cit(pConfig)); FadingData_SetIncompleteBordersBeginValue(e, cis(pConfig)); FadingData_SetIncompleteBordersEnd(e, cir(pConfig));
-        FadingData_SetIncompleteBordersEndValue(e, ciq(pConfig)); FadingData_SetPositionChangedBegin(e, cip(pConfig)); FadingData_SetPositionChangedBeginValue(e, cio(pConfig));
-        FadingData_SetPositionChangedEnd(e, cin(pConfig)); FadingData_SetPositionChangedEndValue(e, cim(pConfig));
+        pConfig = CPostProcessingConfig_Instance();
+        FadingData_SetFadeUserDefined(e, CPostProcessingConfig_GetFadeUserDefined(pConfig)); FadingData_SetFade(e, CPostProcessingConfig_GetFade(pConfig)); FadingData_SetFadeOut(e, CPostProcessingConfig_GetFadeOut(pConfig)); FadingData_SetCompleteBordersBegin(e, CPostProcessingConfig_GetCompleteBordersBegin(pConfig));
+        FadingData_SetCompleteBordersBeginValue(e, CPostProcessingConfig_GetCompleteBordersBeginValue(pConfig)); FadingData_SetCompleteBordersEnd(e, CPostProcessingConfig_GetCompleteBordersEnd(pConfig)); FadingData_SetCompleteBordersEndValue(e, CPostProcessingConfig_GetCompleteBordersEndValue(pConfig));
+        FadingData_SetIncompleteBordersBegin(e, CPostProcessingConfig_GetIncompleteBordersBegin(pConfig)); FadingData_SetIncompleteBordersBeginValue(e, CPostProcessingConfig_GetIncompleteBordersBeginValue(pConfig)); FadingData_SetIncompleteBordersEnd(e, CPostProcessingConfig_GetIncompleteBordersEnd(pConfig));
+        FadingData_SetIncompleteBordersEndValue(e, CPostProcessingConfig_GetIncompleteBordersEndValue(pConfig)); FadingData_SetPositionChangedBegin(e, CPostProcessingConfig_GetPositionChangedBegin(pConfig)); FadingData_SetPositionChangedBeginValue(e, CPostProcessingConfig_GetPositionChangedBeginValue(pConfig));
+        FadingData_SetPositionChangedEnd(e, CPostProcessingConfig_GetPositionChangedEnd(pConfig)); FadingData_SetPositionChangedEndValue(e, CPostProcessingConfig_GetPositionChangedEndValue(pConfig));
     }
 
     static unsafe bool FadingData_GetFadeUserDefined(CFadingData * e)
@@ -300,7 +300,7 @@ partial class Module1
 
     static unsafe AFX_MSGMAP * GeneralPage_GetMessageMap(CGeneralPage * e)
     {
-        return bfd();
+        return GeneralPage_GetThisMessageMap();
     }
 
     static unsafe void GeneralPage_DoDataExchange(CGeneralPage * e, CDataExchange * pDX)
@@ -312,12 +312,12 @@ partial class Module1
 
     static unsafe void GeneralPage_SetConfigData(CGeneralPage * e, CConfigData * configData)
     {
-        * (int*)((long)(e) + 184) = (axm(configData)) ? (1) : (0);
+        * (int*)((long)(e) + 184) = (CConfigData_GetWriteLogs(configData)) ? (1) : (0);
         {
-            int i = SendMessageW(*(int*)((long)(e) + 192 + 32), 333, uint.MaxValue, ceu((ATL.CString*)axo(configData)));
+            int i = SendMessageW(*(int*)((long)(e) + 192 + 32), 333, uint.MaxValue, ATL_CString_GetString((ATL.CString*)CConfigData_GetSoundOutputDevice(configData)));
             if (-1 == i) { SendMessageW(*(int*)((long)(e) + 192 + 32), 334, 0, 0); }
         }
-        CWnd_UpdateData((CWnd*)(e), 0); GeneralPage_UpdateBuyNowButton(e); bfq(e);
+        CWnd_UpdateData((CWnd*)(e), 0); GeneralPage_UpdateBuyNowButton(e); GeneralPage_UpdateSignInControls(e);
     }
 
     static unsafe int GeneralPage_GetSelectedItemData(CGeneralPage * e)
@@ -366,17 +366,17 @@ partial class Module1
 
     static unsafe void GeneralPage_OnSignOut(CGeneralPage * e)
     {
-        TormeraLoginManager.Instance.signOut(new IntPtr(*(int*)((long)(e) + 32))); bfq(e);
+        TormeraLoginManager.Instance.signOut(new IntPtr(*(int*)((long)(e) + 32))); GeneralPage_UpdateSignInControls(e);
     }
 
     static unsafe void GeneralPage_OnLogin(CGeneralPage * e)
     {
-        TormeraGUICallbacks.Action_OpenLoginDialog(); bfq(e);
+        TormeraGUICallbacks.Action_OpenLoginDialog(); GeneralPage_UpdateSignInControls(e);
     }
 
     static unsafe void GeneralPage_OnCreateUser(CGeneralPage * e)
     {
-        TormeraGUICallbacks.Action_CreateNewUserAndLogIn(null); bfq(e);
+        TormeraGUICallbacks.Action_CreateNewUserAndLogIn(null); GeneralPage_UpdateSignInControls(e);
     }
 
     static unsafe void GeneralPage_OnAbout(CGeneralPage * e)
@@ -407,7 +407,7 @@ partial class Module1
 
     static unsafe AFX_MSGMAP * HsdDetectionDlg_GetMessageMap(CHsdDetectionDlg * e)
     {
-        return bgp();
+        return HsdDetectionDlg_GetThisMessageMap();
     }
 
     static unsafe CRuntimeClass * HsdDetectionDlg_GetBaseClass()
@@ -440,12 +440,12 @@ partial class Module1
         if (6 == nIDEvent)
         {
             CWnd* work = (CWnd*)((long)(e) + 176);
-            ckj((CProgress*)((long)(work) + 128), 0);
+            CProgress_Step((CProgress*)((long)(work) + 128), 0);
             InvalidateRect(*(int*)((long)(work) + 32), null, 1);
         }
         else
         {
-            ckd((CWnd*)(e));
+            CWnd_OnTimer((CWnd*)(e));
         }
     }
 
@@ -485,7 +485,7 @@ partial class Module1
 
     static unsafe AFX_MSGMAP * HTTPProxyDlg_GetMessageMap(CHTTPProxyDlg * e)
     {
-        return bid();
+        return HTTPProxyDlg_GetThisMessageMap();
     }
 
     static unsafe void HTTPProxyDlg_OnNoProxy(CHTTPProxyDlg * e)
@@ -514,7 +514,7 @@ partial class Module1
         {
             if (*(int*)((long)(pSender) + 32) == *(int*)((long)(e) - 168 + 456 + 32))
             {
-                * (int*)((long)(e) - 168 + 180) = _wtoi(ceu(strNewValue));
+                * (int*)((long)(e) - 168 + 180) = _wtoi(ATL_CString_GetString(strNewValue));
             }
         }
     }
@@ -529,7 +529,7 @@ partial class Module1
     }
     static unsafe CRuntimeClass * MarketingDlg_GetBaseClass()
     {
-        return (CRuntimeClass*)cld();
+        return (CRuntimeClass*)CDialogWithExceptionHandler_GetThisClass();
     }
 
     static unsafe void MarketingDlg_OnNotifierStarted(CMarketingDlg * e)
@@ -555,10 +555,10 @@ partial class Module1
 
     static unsafe void MarketingDlg_LoadSettings(CMarketingDlg * e)
     {
-        clb((CDialog*)(e), 3320, CommonConfig.Instance.MarketingTormeraNotifier);
-        clb((CDialog*)(e), 3321, CommonConfig.Instance.MarketingTormeraStartEnd);
-        clb((CDialog*)(e), 3322, CommonConfig.Instance.MarketingTormeraFooter);
-        clb((CDialog*)(e), (uint)3380, MainWndStatus.Instance.IsUpgradeButtonAllowedInOptions);
+        CDialog_CheckDlgButton((CDialog*)(e), 3320, CommonConfig.Instance.MarketingTormeraNotifier);
+        CDialog_CheckDlgButton((CDialog*)(e), 3321, CommonConfig.Instance.MarketingTormeraStartEnd);
+        CDialog_CheckDlgButton((CDialog*)(e), 3322, CommonConfig.Instance.MarketingTormeraFooter);
+        CDialog_CheckDlgButton((CDialog*)(e), (uint)3380, MainWndStatus.Instance.IsUpgradeButtonAllowedInOptions);
     }
 
     static unsafe void MarketingDlg_DoDataExchange(CMarketingDlg * e, CDataExchange * pDX)
@@ -568,7 +568,7 @@ partial class Module1
 
     static unsafe AFX_MSGMAP * MarketingDlg_GetMessageMap(CMarketingDlg * e)
     {
-        return bje();
+        return MarketingDlg_GetThisMessageMap();
     }
 
     static unsafe void MarketingDlg_OnDestroy(CMarketingDlg * e)
@@ -597,22 +597,22 @@ partial class Module1
 
     static unsafe void MarketingDlg_OnNotifierOptionClicked(CMarketingDlg * e)
     {
-        CommonConfig.Instance.MarketingTormeraNotifier = ckz((CDialog*)(e), 3320); ((Dialog_API.WebCtrlDataModel)(Dialog_API.DialogAPI.Instance.mainWndFooterWebCtrlDataModel)).notifyStateChanged();
+        CommonConfig.Instance.MarketingTormeraNotifier = CDialog_IsDlgButtonChecked((CDialog*)(e), 3320); ((Dialog_API.WebCtrlDataModel)(Dialog_API.DialogAPI.Instance.mainWndFooterWebCtrlDataModel)).notifyStateChanged();
     }
 
     static unsafe void MarketingDlg_OnStartEndOptionClicked(CMarketingDlg * e)
     {
-        CommonConfig.Instance.MarketingTormeraStartEnd = ckz((CDialog*)(e), 3321); ((Dialog_API.WebCtrlDataModel)(Dialog_API.DialogAPI.Instance.mainWndFooterWebCtrlDataModel)).notifyStateChanged();
+        CommonConfig.Instance.MarketingTormeraStartEnd = CDialog_IsDlgButtonChecked((CDialog*)(e), 3321); ((Dialog_API.WebCtrlDataModel)(Dialog_API.DialogAPI.Instance.mainWndFooterWebCtrlDataModel)).notifyStateChanged();
     }
 
     static unsafe void MarketingDlg_OnFooterOptionClicked(CMarketingDlg * e)
     {
-        CommonConfig.Instance.MarketingTormeraFooter = ckz((CDialog*)(e), 3322); ((Dialog_API.WebCtrlDataModel)(Dialog_API.DialogAPI.Instance.mainWndFooterWebCtrlDataModel)).notifyStateChanged();
+        CommonConfig.Instance.MarketingTormeraFooter = CDialog_IsDlgButtonChecked((CDialog*)(e), 3322); ((Dialog_API.WebCtrlDataModel)(Dialog_API.DialogAPI.Instance.mainWndFooterWebCtrlDataModel)).notifyStateChanged();
     }
 
     static unsafe void MarketingDlg_OnUpgradeButtonOptionClicked(CMarketingDlg * e)
     {
-        MainWndStatus.Instance.IsUpgradeButtonAllowedInOptions = ckz((CDialog*)(e), (uint)3380);
+        MainWndStatus.Instance.IsUpgradeButtonAllowedInOptions = CDialog_IsDlgButtonChecked((CDialog*)(e), (uint)3380);
     }
 
     static unsafe void MarketingDlg_OnStartNotifier(CMarketingDlg * e)

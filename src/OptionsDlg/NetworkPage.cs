@@ -1,6 +1,6 @@
 internal unsafe partial class Module1
 {
-    // +712 the CConfigData the sheet loaded the page from: the HTTP proxy dialog edits its proxy (ayj/ayk)
+    // +712 the CConfigData the sheet loaded the page from: the HTTP proxy dialog edits its proxy
     internal static COptionsPage* CNetworkPage_new()
     {
         var e = (COptionsPage*)operator_new(716);
@@ -29,7 +29,7 @@ internal unsafe partial class Module1
     static void CNetworkPage_LoadSettings(CNetworkPage* e, CConfigData* c)
     {
         *(int*)((int)e + 712) = (int)c;
-        *(int*)((int)e + 320) = CString_ToString(ayj(c)) != "" ? 1 : 0;
+        *(int*)((int)e + 320) = CString_ToString(CConfigData_GetHttpProxy(c)) != "" ? 1 : 0;
         CWnd_UpdateData((CWnd*)e, 0);
         CNetworkPage_InitControls(e);
     }
@@ -37,7 +37,7 @@ internal unsafe partial class Module1
     static void CNetworkPage_SaveSettings(CNetworkPage* e, CConfigData* c)
     {
         int none = 0;
-        if (*(int*)((int)e + 320) == 0) ayk(c, (ATL.CString*)&none);
+        if (*(int*)((int)e + 320) == 0) CConfigData_SetHttpProxy(c, (ATL.CString*)&none);
     }
 
     static void CNetworkPage_OnHttpProxy(CNetworkPage* e)
@@ -49,7 +49,7 @@ internal unsafe partial class Module1
         operator_delete(dlg);
     }
 
-    static AFX_MSGMAP* bid() => AfxMessageMap("CHTTPProxyDlg", null,
+    static AFX_MSGMAP* HTTPProxyDlg_GetThisMessageMap() => AfxMessageMap("CHTTPProxyDlg", null,
         ON_BN_CLICKED(3060, (nint)(delegate*<CHTTPProxyDlg*, void>)&HTTPProxyDlg_OnNoProxy),
         ON_BN_CLICKED(3061, (nint)(delegate*<CHTTPProxyDlg*, void>)&HTTPProxyDlg_OnUseProxy));
 
@@ -67,7 +67,7 @@ internal unsafe partial class Module1
 
     static int HTTPProxyDlg_OnInitDialog(CHTTPProxyDlg* e)
     {
-        string proxy = CString_ToString(ayj((CConfigData*)*(int*)((int)e + 720)));
+        string proxy = CString_ToString(CConfigData_GetHttpProxy((CConfigData*)*(int*)((int)e + 720)));
         int colon = proxy.LastIndexOf(':');
         *(int*)((int)e + 184) = proxy != "" ? 1 : 0;
         CPropertyPage_OnInitDialog((CDialog*)e);
@@ -84,7 +84,7 @@ internal unsafe partial class Module1
         var proxy = (ATL.CString*)operator_new(4);
         CWnd_UpdateData((CWnd*)e, 1);
         if (*(int*)((int)e + 184) != 0) CString_Set(proxy, CString_ToString((ATL.CString*)((int)e + 176)) + ":" + *(int*)((int)e + 180));
-        ayk((CConfigData*)*(int*)((int)e + 720), proxy);
+        CConfigData_SetHttpProxy((CConfigData*)*(int*)((int)e + 720), proxy);
         ATL_CString_dtor(proxy);
         operator_delete(proxy);
         CDialog_EndDialog((CWnd*)e, 1);

@@ -94,13 +94,13 @@ internal unsafe partial class Module1
         StringTable[5401] = "The new skin is used after Tormera restarts. Restart Tormera now?";
         StringTable[5402] = "Later";
         CDialog_ctor((CWnd*)e, 116);
-        *(int*)e = AfxVtable("CAskForRestartDlg", (nint)(delegate*<CAskForRestartDlg*, AFX_MSGMAP*>)&avk,
-            (nint)(delegate*<CAskForRestartDlg*, CDataExchange*, void>)&avs, (nint)(delegate*<CAskForRestartDlg*, int>)&CAskForRestartDlg_OnInitDialog);
+        *(int*)e = AfxVtable("CAskForRestartDlg", (nint)(delegate*<CAskForRestartDlg*, AFX_MSGMAP*>)&CAskForRestartDlg_GetMessageMap,
+            (nint)(delegate*<CAskForRestartDlg*, CDataExchange*, void>)&CAskForRestartDlg_DoDataExchange, (nint)(delegate*<CAskForRestartDlg*, int>)&CAskForRestartDlg_OnInitDialog);
         var text = (ATL.CString*)operator_new(4);
         ATL_CString_LoadString(text, 5401);
-        avw(e, text);
+        CAskForRestartDlg_SetMessage(e, text);
         ATL_CString_LoadString(text, 5402);
-        avv(e, text);
+        CAskForRestartDlg_SetCancelButtonMessage(e, text);
         ATL_CString_dtor(text); operator_delete(text);
         return e;
     }
@@ -122,5 +122,5 @@ internal unsafe partial class Module1
         operator_delete(dlg);
     }
 
-    static AFX_MSGMAP* avl() => AfxMessageMap("CAskForRestartDlg", null);
+    static AFX_MSGMAP* CAskForRestartDlg_GetThisMessageMap() => AfxMessageMap("CAskForRestartDlg", null);
 }

@@ -3,94 +3,94 @@ using System.Runtime.InteropServices;
 internal partial class Module1
 {
     internal static unsafe void
-    aue(
-        std.ap* e)
+    std_map1_dtor(
+        std.map1* e)
     {
-        std.ax* _Keylrefin_;
-        _Keylrefin_ = (std.ax*)e;
-        auk(_Keylrefin_, (std.ay*)e);
+        std.tree1_val* _Keylrefin_;
+        _Keylrefin_ = (std.tree1_val*)e;
+        std_tree1_Erase_head(_Keylrefin_, (std.tree1_node_allocator*)e);
         return;
     }
-    internal static unsafe std.aw*
-    aul(
-        std.ay* _Al)
+    internal static unsafe std.tree1_node*
+    std_tree1_Buyheadnode(
+        std.tree1_node_allocator* _Al)
     {
-        std.aw* p;
-        std.aw* r;
-        std.aw** _Leftnode___;
-        std.aw** _Parentnode___;
-        std.aw** _Rightnode___;
-        r = auo(_Al, 1u);
-        _Leftnode___ = (std.aw**)r;
+        std.tree1_node* p;
+        std.tree1_node* r;
+        std.tree1_node** _Leftnode___;
+        std.tree1_node** _Parentnode___;
+        std.tree1_node** _Rightnode___;
+        r = std_tree1_node_allocator_allocate(_Al, 1u);
+        _Leftnode___ = (std.tree1_node**)r;
         *_Leftnode___ = r;
-        _Parentnode___ = (std.aw**)((nint)r + 4);
+        _Parentnode___ = (std.tree1_node**)((nint)r + 4);
         *_Parentnode___ = r;
-        _Rightnode___ = (std.aw**)((nint)r + 8);
+        _Rightnode___ = (std.tree1_node**)((nint)r + 8);
         *_Rightnode___ = r;
         *(sbyte*)((nint)r + 12) = 1;
         *(sbyte*)((nint)r + 13) = 1;
         p = r;
         return p;
     }
-    internal static unsafe std.aw*
-    auo(
-        std.ay* e,
+    internal static unsafe std.tree1_node*
+    std_tree1_node_allocator_allocate(
+        std.tree1_node_allocator* e,
         uint _Count)
     {
         uint _Bytes;
         void* x;
-        std.aw* p;
+        std.tree1_node* p;
         if (_Count > 178956970u)
             std_Xlength_error();
         _Bytes = 24u * _Count;
         if (4096u <= _Bytes)
-            x = auz(_Bytes);
+            x = std_Allocate_manually_vector_aligned(_Bytes);
         else if (_Bytes != 0u)
             x = operator_new(_Bytes);
         else
             x = null;
-        p = (std.aw*)x;
+        p = (std.tree1_node*)x;
         return p;
     }
     internal static unsafe void
-    aup(
-        std.bc* e)
+    std_map2_dtor(
+        std.map2* e)
     {
-        auq((std.bb*)e);
+        std_tree2_Tidy((std.tree2_val*)e);
         return;
     }
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool
-    auu(
-        std.au* e,
-        std.aw* _Bound,
+    std_tree1_Lower_bound_duplicate(
+        std.tree1* e,
+        std.tree1_node* _Bound,
         ATL.CString* _Keyval)
     {
         bool result;
-        if (*(sbyte*)((nint)_Bound + 13) == 0 && cej(_Keyval, ceu((ATL.CString*)((nint)_Bound + 16))) >= 0)
+        if (*(sbyte*)((nint)_Bound + 13) == 0 && ATL_CString_Compare(_Keyval, ATL_CString_GetString((ATL.CString*)((nint)_Bound + 16))) >= 0)
             result = true;
         else
             result = false;
         return result;
     }
     internal static unsafe void
-    auw(
-        std.ax* e,
-        std.ay* _Al,
-        std.aw* _Rootnode)
+    std_tree1_Erase_tree(
+        std.tree1_val* e,
+        std.tree1_node_allocator* _Al,
+        std.tree1_node* _Rootnode)
     {
-        std.aw* _Pnode;
+        std.tree1_node* _Pnode;
         while (*(sbyte*)((nint)_Rootnode + 13) == 0)
         {
-            auw(e, _Al, *(std.aw**)((nint)_Rootnode + 8));
+            std_tree1_Erase_tree(e, _Al, *(std.tree1_node**)((nint)_Rootnode + 8));
             _Pnode = _Rootnode;
-            _Rootnode = *(std.aw**)_Rootnode;
-            auy(_Al, _Pnode);
+            _Rootnode = *(std.tree1_node**)_Rootnode;
+            std_tree1_Freenode(_Al, _Pnode);
         }
         return;
     }
     internal static unsafe void*
-    auz(
+    std_Allocate_manually_vector_aligned(
         uint _Bytes)
     {
         uint _Block_size;
@@ -107,7 +107,7 @@ internal partial class Module1
         return result;
     }
     internal static unsafe void
-    ava(
+    std_Adjust_manually_vector_aligned(
         void** _Ptr,
         uint* _Bytes)
     {
@@ -124,49 +124,49 @@ internal partial class Module1
         return;
     }
     internal static unsafe void
-    delete(
+    operator_delete(
         void* A_0,
         void* A_1,
-        f.__clr_placement_new_t A_2)
+        __clr_placement_new_t A_2)
     {
         return;
     }
     internal static unsafe AFX_MSGMAP*
-    avk(
+    CAskForRestartDlg_GetMessageMap(
         CAskForRestartDlg* e)
     {
-        AFX_MSGMAP* p = avl();
+        AFX_MSGMAP* p = CAskForRestartDlg_GetThisMessageMap();
         return p;
     }
     internal static unsafe CRuntimeClass*
-    avm()
+    CAskForRestartDlg__GetBaseClass()
     {
         CRuntimeClass* p = CDialog_GetThisClass();
         return p;
     }
     internal static unsafe void
-    avq(
+    CDialogWithExceptionHandler_dtor(
         CDialogWithExceptionHandler* e)
     {
-        cfg((CDialog*)e);
+        CDialog_dtor((CDialog*)e);
         return;
     }
     internal static unsafe void
-    avs(
+    CAskForRestartDlg_DoDataExchange(
         CAskForRestartDlg* e,
         CDataExchange* pDX)
     {
         return;
     }
     internal static unsafe void
-    avu(
+    CFormatString_dtor(
         CFormatString* e)
     {
         ATL_CString_dtor((ATL.CString*)e);
         return;
     }
     internal static unsafe void
-    avv(
+    CAskForRestartDlg_SetCancelButtonMessage(
         CAskForRestartDlg* e,
         ATL.CString* strCancelBtnMsg)
     {
@@ -174,7 +174,7 @@ internal partial class Module1
         return;
     }
     internal static unsafe void
-    avw(
+    CAskForRestartDlg_SetMessage(
         CAskForRestartDlg* e,
         ATL.CString* strMsg)
     {
@@ -182,14 +182,14 @@ internal partial class Module1
         return;
     }
     internal static unsafe void
-    avx(
+    DeletePointer(
         void* p)
     {
         operator_delete(p);
         return;
     }
     internal static unsafe void
-    avy(
+    COptionsPage_SetManager(
         COptionsPage* e,
         ITormeraManager* pManager)
     {
@@ -215,7 +215,7 @@ internal partial class Module1
         return;
     }
     internal static unsafe void
-    awd(
+    boost_detail_shared_count_dtor(
         boost.detail.shared_count* e)
     {
         if (*(int*)e != 0)
@@ -223,21 +223,21 @@ internal partial class Module1
         return;
     }
     internal static unsafe AFX_MSGMAP*
-    awf(
+    AudioRecordingPage_GetMessageMap(
         CAudioRecordingPage* e)
     {
-        AFX_MSGMAP* p = awg();
+        AFX_MSGMAP* p = AudioRecordingPage_GetThisMessageMap();
         return p;
     }
     internal static unsafe void
-    awj(
-        std.cu* e)
+    std_map3_dtor(
+        std.map3* e)
     {
-        axa((std.cw*)e, (std.cx*)e);
+        std_tree3_Erase_head((std.tree3_val*)e, (std.tree3_node_allocator*)e);
         return;
     }
     internal static unsafe void
-    awl(
+    AudioRecordingPage_DoDataExchange(
         CAudioRecordingPage* e,
         CDataExchange* pDX)
     {
@@ -248,33 +248,33 @@ internal partial class Module1
         return;
     }
     internal static unsafe void
-    awp(
+    AudioRecordingPage_OnHScroll(
         CAudioRecordingPage* e)
     {
-        awu(e);
+        AudioRecordingPage_UpdateControls(e);
         return;
     }
     internal static unsafe void
-    aws(
+    AudioRecordingPage_OnCaptureAudioSettings(
         CAudioRecordingPage* e)
     {
-        bool isFeatureVisible = awy((cv*)((nint)e + 184)).getFeaturesValidator().isFeatureVisible((ManagedInterfaces.EnumTormeraFeatures)406);
+        bool isFeatureVisible = gcroot_ITormeraInterfaces_GetTarget((gcroot_ITormeraInterfaces*)((nint)e + 184)).getFeaturesValidator().isFeatureVisible((ManagedInterfaces.EnumTormeraFeatures)406);
         TormeraComponents.TormeraGUICallbacks.Action_ShowCaptureAudioSettingsDialog.Invoke(isFeatureVisible);
         return;
     }
     internal static unsafe int
-    awt(
+    AudioRecordingPage_OnHsdDetectionDone(
         CAudioRecordingPage* e,
         uint A_0,
         int A_1)
     {
         int result;
-        awu(e);
+        AudioRecordingPage_UpdateControls(e);
         result = 0;
         return result;
     }
     internal static unsafe int
-    aww(
+    AudioRecordingPage_SpeedToSliderPos(
         CAudioRecordingPage* e,
         CDigitalCaptureConfig.HsdPredefinedSpeed speed)
     {
@@ -308,7 +308,7 @@ internal partial class Module1
         return result;
     }
     internal static unsafe CDigitalCaptureConfig.HsdPredefinedSpeed
-    awx(
+    AudioRecordingPage_SliderPosToSpeed(
         CAudioRecordingPage* e,
         int pos)
     {
@@ -341,8 +341,8 @@ internal partial class Module1
     }
     [System.Security.SecuritySafeCritical]
     internal static unsafe ManagedInterfaces.ITormeraInterfaces
-    awy(
-        cv* e)
+    gcroot_ITormeraInterfaces_GetTarget(
+        gcroot_ITormeraInterfaces* e)
     {
         ManagedInterfaces.ITormeraInterfaces result;
         result = (ManagedInterfaces.ITormeraInterfaces)((System.Runtime.InteropServices.GCHandle)new System.IntPtr(*(int*)e)).Target;
@@ -351,72 +351,72 @@ internal partial class Module1
     [System.Security.SecurityCritical]
     [System.Diagnostics.DebuggerStepThrough]
     internal static unsafe void
-    awz(
-        cv* e)
+    gcroot_ITormeraInterfaces_dtor(
+        gcroot_ITormeraInterfaces* e)
     {
         ((System.Runtime.InteropServices.GCHandle)new System.IntPtr(*(int*)e)).Free();
         *(int*)e = 0;
     }
-    internal static unsafe std.dc*
-    axb(
-        std.cx* _Al)
+    internal static unsafe std.tree3_node*
+    std_tree3_Buyheadnode(
+        std.tree3_node_allocator* _Al)
     {
-        std.dc* p;
-        std.dc* r;
-        std.dc** _Leftnode___;
-        std.dc** _Parentnode___;
-        std.dc** _Rightnode___;
-        r = axc(_Al, 1u);
-        _Leftnode___ = (std.dc**)r;
+        std.tree3_node* p;
+        std.tree3_node* r;
+        std.tree3_node** _Leftnode___;
+        std.tree3_node** _Parentnode___;
+        std.tree3_node** _Rightnode___;
+        r = std_tree3_node_allocator_allocate(_Al, 1u);
+        _Leftnode___ = (std.tree3_node**)r;
         *_Leftnode___ = r;
-        _Parentnode___ = (std.dc**)((nint)r + 4);
+        _Parentnode___ = (std.tree3_node**)((nint)r + 4);
         *_Parentnode___ = r;
-        _Rightnode___ = (std.dc**)((nint)r + 8);
+        _Rightnode___ = (std.tree3_node**)((nint)r + 8);
         *_Rightnode___ = r;
         *(sbyte*)((nint)r + 12) = 1;
         *(sbyte*)((nint)r + 13) = 1;
         p = r;
         return p;
     }
-    internal static unsafe std.dc*
-    axc(
-        std.cx* e,
+    internal static unsafe std.tree3_node*
+    std_tree3_node_allocator_allocate(
+        std.tree3_node_allocator* e,
         uint _Count)
     {
         uint _Bytes;
         void* x;
-        std.dc* p;
+        std.tree3_node* p;
         if (_Count > 178956970u)
             std_Xlength_error();
         _Bytes = 24u * _Count;
         if (4096u <= _Bytes)
-            x = auz(_Bytes);
+            x = std_Allocate_manually_vector_aligned(_Bytes);
         else if (_Bytes != 0u)
             x = operator_new(_Bytes);
         else
             x = null;
-        p = (std.dc*)x;
+        p = (std.tree3_node*)x;
         return p;
     }
     internal static unsafe void
-    axd(
-        std.cw* e,
-        std.cx* _Al,
-        std.dc* _Rootnode)
+    std_tree3_Erase_tree(
+        std.tree3_val* e,
+        std.tree3_node_allocator* _Al,
+        std.tree3_node* _Rootnode)
     {
-        std.dc* _Pnode;
+        std.tree3_node* _Pnode;
         while (*(sbyte*)((nint)_Rootnode + 13) == 0)
         {
-            axd(e, _Al, *(std.dc**)((nint)_Rootnode + 8));
+            std_tree3_Erase_tree(e, _Al, *(std.tree3_node**)((nint)_Rootnode + 8));
             _Pnode = _Rootnode;
-            _Rootnode = *(std.dc**)_Rootnode;
-            axe(_Al, _Pnode);
+            _Rootnode = *(std.tree3_node**)_Rootnode;
+            std_tree3_Freenode(_Al, _Pnode);
         }
         return;
     }
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool
-    axg(
+    _plgFlags_operator_not_equal(
         _plgFlags* e,
         _plgFlags* rhs)
     {
@@ -428,8 +428,8 @@ internal partial class Module1
         return result;
     }
     internal static unsafe void
-    axl(
-        boost.ee* e)
+    boost_shared_ptr5_dtor(
+        boost.shared_ptr5* e)
     {
         boost.detail.shared_count* _First9;
         _First9 = (boost.detail.shared_count*)((nint)e + 4);
@@ -439,14 +439,14 @@ internal partial class Module1
     }
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool
-    axm(
+    CConfigData_GetWriteLogs(
         CConfigData* e)
     {
         bool result = *(byte*)((nint)e + 44) != 0;
         return result;
     }
     internal static unsafe void
-    axn(
+    CConfigData_SetWriteLogs(
         CConfigData* e,
         [MarshalAs(UnmanagedType.U1)] bool bWriteLogs)
     {
@@ -454,14 +454,14 @@ internal partial class Module1
         return;
     }
     internal static unsafe ATL.CString*
-    axo(
+    CConfigData_GetSoundOutputDevice(
         CConfigData* e)
     {
         ATL.CString* result = (ATL.CString*)((nint)e + 56);
         return result;
     }
     internal static unsafe void
-    axp(
+    CConfigData_SetSoundOutputDevice(
         CConfigData* e,
         ATL.CString* soundOutputDevice)
     {
@@ -469,14 +469,14 @@ internal partial class Module1
         return;
     }
     internal static unsafe ATL.CString*
-    axq(
+    CConfigData_GetTempFolder(
         CConfigData* e)
     {
         ATL.CString* result = (ATL.CString*)((nint)e + 60);
         return result;
     }
     internal static unsafe void
-    axr(
+    CConfigData_SetTempFolder(
         CConfigData* e,
         ATL.CString* tempFolder)
     {
@@ -500,7 +500,7 @@ internal partial class Module1
         return;
     }
     internal static unsafe sDEVICE_CONFIG*
-    axu(
+    CConfigData_GetDeviceConfig(
         CConfigData* e)
     {
         sDEVICE_CONFIG* result;
@@ -525,14 +525,14 @@ internal partial class Module1
     }
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool
-    axx(
+    CConfigData_GetTagInsertion(
         CConfigData* e)
     {
         bool result = *(byte*)((nint)e + 1125) != 0;
         return result;
     }
     internal static unsafe void
-    axy(
+    CConfigData_SetTagInsertion(
         CConfigData* e,
         [MarshalAs(UnmanagedType.U1)] bool tagInsertion)
     {
@@ -541,14 +541,14 @@ internal partial class Module1
     }
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool
-    axz(
+    CConfigData_GetNormalize(
         CConfigData* e)
     {
         bool result = *(byte*)((nint)e + 1126) != 0;
         return result;
     }
     internal static unsafe void
-    aya(
+    CConfigData_SetNormalize(
         CConfigData* e,
         [MarshalAs(UnmanagedType.U1)] bool normalize)
     {
@@ -556,14 +556,14 @@ internal partial class Module1
         return;
     }
     internal static unsafe double
-    ayb(
+    CConfigData_GetNormalizeDb(
         CConfigData* e)
     {
         double result = *(double*)((nint)e + 1128);
         return result;
     }
     internal static unsafe void
-    ayc(
+    CConfigData_SetNormalizeDb(
         CConfigData* e,
         double db)
     {
@@ -587,14 +587,14 @@ internal partial class Module1
     }
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool
-    ayf(
+    CConfigData_GetDetect(
         CConfigData* e)
     {
         bool result = *(byte*)((nint)e + 1142) != 0;
         return result;
     }
     internal static unsafe void
-    ayg(
+    CConfigData_SetDetect(
         CConfigData* e,
         [MarshalAs(UnmanagedType.U1)] bool detect)
     {
@@ -602,7 +602,7 @@ internal partial class Module1
         return;
     }
     internal static unsafe ATL.CString*
-    ayh(
+    CConfigData_GetLanguage(
         CConfigData* e)
     {
         ATL.CString* result;
@@ -610,7 +610,7 @@ internal partial class Module1
         return result;
     }
     internal static unsafe void
-    ayi(
+    CConfigData_SetLanguage(
         CConfigData* e,
         ATL.CString* strLang)
     {
@@ -618,14 +618,14 @@ internal partial class Module1
         return;
     }
     internal static unsafe ATL.CString*
-    ayj(
+    CConfigData_GetHttpProxy(
         CConfigData* e)
     {
         ATL.CString* result = (ATL.CString*)((nint)e + 1144);
         return result;
     }
     internal static unsafe void
-    ayk(
+    CConfigData_SetHttpProxy(
         CConfigData* e,
         ATL.CString* httpProxy)
     {
@@ -633,14 +633,14 @@ internal partial class Module1
         return;
     }
     internal static unsafe int
-    ayl(
+    CConfigData_GetMaxDownloadRetryCount(
         CConfigData* e)
     {
         int result = *(int*)((nint)e + 1148);
         return result;
     }
     internal static unsafe void
-    aym(
+    CConfigData_SetMaxDownloadRetryCount(
         CConfigData* e,
         int maxDownloadRetryCount)
     {
@@ -648,14 +648,14 @@ internal partial class Module1
         return;
     }
     internal static unsafe int
-    ayn(
+    CConfigData_GetMaxDownloadLimit(
         CConfigData* e)
     {
         int result = *(int*)((nint)e + 1152);
         return result;
     }
     internal static unsafe void
-    ayo(
+    CConfigData_SetMaxDownloadLimit(
         CConfigData* e,
         int maxDownloadLimit)
     {
@@ -754,7 +754,7 @@ internal partial class Module1
         return;
     }
     internal static unsafe CDigitalCaptureConfig.HsdPredefinedSpeed
-    azb(
+    CConfigData_GetHsdPredefinedSpeed(
         CConfigData* e)
     {
         CDigitalCaptureConfig.HsdPredefinedSpeed result;
@@ -762,7 +762,7 @@ internal partial class Module1
         return result;
     }
     internal static unsafe void
-    azc(
+    CConfigData_SetHsdPredefinedSpeed(
         CConfigData* e,
         CDigitalCaptureConfig.HsdPredefinedSpeed value)
     {
@@ -787,14 +787,14 @@ internal partial class Module1
     }
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool
-    azh(
+    CConfigData_GetAddLyrics(
         CConfigData* e)
     {
         bool result = *(byte*)((nint)e + 1140) != 0;
         return result;
     }
     internal static unsafe void
-    azi(
+    CConfigData_SetAddLyrics(
         CConfigData* e,
         [MarshalAs(UnmanagedType.U1)] bool addLyrics)
     {
@@ -803,14 +803,14 @@ internal partial class Module1
     }
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool
-    azj(
+    CConfigData_GetTrimSilence(
         CConfigData* e)
     {
         bool result = *(byte*)((nint)e + 1141) != 0;
         return result;
     }
     internal static unsafe void
-    azk(
+    CConfigData_SetTrimSilence(
         CConfigData* e,
         [MarshalAs(UnmanagedType.U1)] bool bTrimSilence)
     {
@@ -880,8 +880,8 @@ internal partial class Module1
         return;
     }
     internal static unsafe void
-    azw(
-        boost.ef* e)
+    boost_shared_ptr6_dtor(
+        boost.shared_ptr6* e)
     {
         boost.detail.shared_count* _First6;
         _First6 = (boost.detail.shared_count*)((nint)e + 4);
@@ -890,34 +890,34 @@ internal partial class Module1
         return;
     }
     internal static unsafe void
-    azy(
-        std.eh* e)
+    std_list2_dtor(
+        std.list2* e)
     {
-        baa(e);
+        std_list2_Tidy(e);
         return;
     }
-    internal static unsafe std.ei*
-    bab(
-        std.ek* e,
+    internal static unsafe std.list2_node*
+    std_list2_node_allocator_allocate(
+        std.list2_node_allocator* e,
         uint _Count)
     {
         uint _Bytes;
         void* x;
-        std.ei* p;
+        std.list2_node* p;
         if (_Count > 268435455u)
             std_Xlength_error();
         _Bytes = 16u * _Count;
         if (4096u <= _Bytes)
-            x = auz(_Bytes);
+            x = std_Allocate_manually_vector_aligned(_Bytes);
         else if (_Bytes != 0u)
             x = operator_new(_Bytes);
         else
             x = null;
-        p = (std.ei*)x;
+        p = (std.list2_node*)x;
         return p;
     }
     internal static unsafe void
-    bak(
+    _plgFlags_ctor(
         _plgFlags* e)
     {
         *(sbyte*)e = 0;
@@ -925,7 +925,7 @@ internal partial class Module1
         return;
     }
     internal static unsafe void
-    ban(
+    SerializeElements_uint(
         CArchive* ar,
         uint* pElements,
         int nCount)
@@ -975,7 +975,7 @@ internal partial class Module1
         return;
     }
     internal static unsafe void
-    bao(
+    SerializeElements_plgFlags(
         CArchive* ar,
         _plgFlags* pElements,
         int nCount)
@@ -1025,7 +1025,7 @@ internal partial class Module1
         return;
     }
     internal static unsafe int
-    bas(
+    CompareElements_uint(
         uint* pElement1,
         uint* pElement2)
     {
@@ -1045,14 +1045,14 @@ internal partial class Module1
         return;
     }
     internal static unsafe AFX_MSGMAP*
-    baw(
+    ConvertAndProcessPage_GetMessageMap(
         CConvertAndProcessPage* e)
     {
-        AFX_MSGMAP* p = bax();
+        AFX_MSGMAP* p = ConvertAndProcessPage_GetThisMessageMap();
         return p;
     }
     internal static unsafe void
-    bbb(
+    ConvertAndProcessPage_DoDataExchange(
         CConvertAndProcessPage* e,
         CDataExchange* pDX)
     {
@@ -1070,7 +1070,7 @@ internal partial class Module1
         return;
     }
     internal static unsafe void
-    bbe(
+    ConvertAndProcessPage_OnNormalize(
         CConvertAndProcessPage* e)
     {
         CWnd_UpdateData((CWnd*)e, 1);
@@ -1079,21 +1079,21 @@ internal partial class Module1
         return;
     }
     internal static unsafe void
-    bbf(
+    ConvertAndProcessPage_OnTagInsertion(
         CConvertAndProcessPage* e)
     {
         CWnd_UpdateData((CWnd*)e, 1);
         return;
     }
     internal static unsafe void
-    bbg(
+    ConvertAndProcessPage_OnAddLyricsOrTrimSilence(
         CConvertAndProcessPage* e)
     {
         CWnd_UpdateData((CWnd*)e, 1);
         return;
     }
     internal static unsafe CFadingData*
-    bbi(
+    FadingData_Assign(
         CFadingData* e,
         CFadingData* A_0)
     {
@@ -1115,15 +1115,15 @@ internal partial class Module1
         return e;
     }
     internal static unsafe void
-    bbk(
+    ConvertAndProcessPage_OnUserDefinedTrackBorders(
         CConvertAndProcessPage* e)
     {
         CWnd_UpdateData((CWnd*)e, 1);
-        bbl(e, true);
+        ConvertAndProcessPage_EnableFadeControls(e, true);
         return;
     }
     internal static unsafe void
-    bbl(
+    ConvertAndProcessPage_EnableFadeControls(
         CConvertAndProcessPage* e,
         [MarshalAs(UnmanagedType.U1)] bool bState)
     {
@@ -1140,7 +1140,7 @@ internal partial class Module1
         return;
     }
     internal static unsafe void
-    bbn(
+    ConvertAndProcessPage_CopyTrackBorders(
         CConvertAndProcessPage* e,
         CFadingData* source,
         CFadingData* destination)
@@ -1160,14 +1160,14 @@ internal partial class Module1
         return;
     }
     internal static unsafe AFX_MSGMAP*
-    bbp(
+    DRMPage_GetMessageMap(
         CDRMPage* e)
     {
-        AFX_MSGMAP* p = bbq();
+        AFX_MSGMAP* p = DRMPage_GetThisMessageMap();
         return p;
     }
     internal static unsafe void
-    bbu(
+    DRMPage_DoDataExchange(
         CDRMPage* e,
         CDataExchange* pDX)
     {
@@ -1186,14 +1186,14 @@ internal partial class Module1
         return;
     }
     internal static unsafe void
-    bca(
+    DRMPage_OnVideoSettings(
         CDRMPage* e)
     {
         TormeraComponents.TormeraGUICallbacks.Action_ShowCaptureVideoSettingsDialog.Invoke();
         return;
     }
     internal static unsafe void
-    bcb(
+    DRMPage_OnStopRecordingRadio(
         CDRMPage* e,
         uint nID)
     {
@@ -1203,7 +1203,7 @@ internal partial class Module1
         return;
     }
     internal static unsafe void
-    bcc(
+    DRMPage_OnPlayPositionChange(
         CDRMPage* e)
     {
         DRMPage_UpdatePlayPositionHint(e);
