@@ -17,16 +17,7 @@ internal unsafe partial class Module1
         p = CWnd_GetDlgItem((CWnd*)e, 3210);
         if (p != null)
         {
-            int v26;
-            if (*(int*)((int)e + 320) == 0)
-            {
-                v26 = 1;
-            }
-            else
-            {
-                v26 = 0;
-            }
-            CWnd_EnableWindow(p, v26);
+            CWnd_EnableWindow(p, *(int*)((int)e + 320) == 0 ? 1 : 0);
         }
     }
 
@@ -41,8 +32,7 @@ internal unsafe partial class Module1
 
     internal static AFX_MSGMAP* CNetworkPage_GetMessageMap(CNetworkPage* e)
     {
-        AFX_MSGMAP* p = CNetworkPage_GetThisMessageMap();
-        return p;
+        return CNetworkPage_GetThisMessageMap();
     }
 
     internal static int CNetworkPage_OnInitDialog(CNetworkPage* e)
@@ -54,8 +44,7 @@ internal unsafe partial class Module1
 
     internal static AFX_MSGMAP* COptionsDlgApp_GetMessageMap(COptionsDlgApp* e)
     {
-        AFX_MSGMAP* p = COptionsDlgApp_GetThisMessageMap();
-        return p;
+        return COptionsDlgApp_GetThisMessageMap();
     }
 
     internal static void COptionsDlgApp_dtor(COptionsDlgApp* e)
@@ -65,8 +54,7 @@ internal unsafe partial class Module1
 
     internal static int COptionsDlgApp_ProcessWndProcException(COptionsDlgApp* e, CException* exception, tagMSG* pMsg)
     {
-        int result = AfxInternalProcessWndProcException(exception, pMsg);
-        return result;
+        return AfxInternalProcessWndProcException(exception, pMsg);
     }
 
     internal static uint CWinApp_GetApplicationRecoveryPingInterval(CWinApp* e)
@@ -131,9 +119,7 @@ internal unsafe partial class Module1
 
     internal static int _AfxInitManaged()
     {
-        int e = 0;
-
-        return e;
+        return 0;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -216,7 +202,7 @@ internal unsafe partial class Module1
             while (remaining > 0u)
             {
                 uint chunkCount = remaining < maxChunkCount ? remaining : maxChunkCount;
-                CArchive_Write(ar, (void*)current, chunkCount * 4u);
+                CArchive_Write(ar, current, chunkCount * 4u);
                 remaining = remaining - chunkCount;
                 current = (COptionsPage**)((int)current + (int)(chunkCount * 4u));
             }
@@ -227,7 +213,7 @@ internal unsafe partial class Module1
             {
                 uint chunkCount = remaining < maxChunkCount ? remaining : maxChunkCount;
                 uint chunkBytes = chunkCount * 4u;
-                uint bytesRead = CArchive_Read(ar, (void*)current, chunkBytes);
+                uint bytesRead = CArchive_Read(ar, current, chunkBytes);
                 if (bytesRead != chunkBytes)
                 {
                     AfxThrowArchiveException(3, null);
@@ -240,14 +226,12 @@ internal unsafe partial class Module1
 
     internal static CRuntimeClass* COptionsPage__GetBaseClass()
     {
-        CRuntimeClass* pv3 = CPropertyPage_GetThisClass();
-        return pv3;
+        return CPropertyPage_GetThisClass();
     }
 
     internal static AFX_MSGMAP* COptionsPage_GetMessageMap(COptionsPage* e)
     {
-        AFX_MSGMAP* p = COptionsPage_GetThisMessageMap();
-        return p;
+        return COptionsPage_GetThisMessageMap();
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -266,14 +250,12 @@ internal unsafe partial class Module1
 
     internal static CRuntimeClass* CPluginInfoDlg__GetBaseClass()
     {
-        CRuntimeClass* pv3 = CDialog_GetThisClass();
-        return pv3;
+        return CDialog_GetThisClass();
     }
 
     internal static AFX_MSGMAP* CPluginInfoDlg_GetMessageMap(CPluginInfoDlg* e)
     {
-        AFX_MSGMAP* p = CPluginInfoDlg_GetThisMessageMap();
-        return p;
+        return CPluginInfoDlg_GetThisMessageMap();
     }
 
     internal static void CPluginInfoDlg_DoDataExchange(CPluginInfoDlg* e, CDataExchange* pDX)
@@ -287,26 +269,25 @@ internal unsafe partial class Module1
 
     internal static void boost_shared_ptr1_dtor(boost.shared_ptr1* e)
     {
-        boost.detail.shared_count* v10 = (boost.detail.shared_count*)((int)e + 4);
-        if (*(int*)v10 != 0)
+        boost.detail.shared_count* sharedCount = (boost.detail.shared_count*)((int)e + 4);
+        if (*(int*)sharedCount != 0)
         {
-            boost_detail_sp_counted_base_release(*(int*)v10);
+            boost_detail_sp_counted_base_release(*(int*)sharedCount);
         }
     }
 
     internal static void boost_shared_ptr2_dtor(boost.shared_ptr2* e)
     {
-        boost.detail.shared_count* v2 = (boost.detail.shared_count*)((int)e + 4);
-        if (*(int*)v2 != 0)
+        boost.detail.shared_count* sharedCount = (boost.detail.shared_count*)((int)e + 4);
+        if (*(int*)sharedCount != 0)
         {
-            boost_detail_sp_counted_base_release(*(int*)v2);
+            boost_detail_sp_counted_base_release(*(int*)sharedCount);
         }
     }
 
     internal static AFX_MSGMAP* CPluginsPage_GetMessageMap(CPluginsPage* e)
     {
-        AFX_MSGMAP* p = CPluginsPage_GetThisMessageMap();
-        return p;
+        return CPluginsPage_GetThisMessageMap();
     }
 
     internal static void CPluginsPage_DoDataExchange(CPluginsPage* e, CDataExchange* pDX)
@@ -328,16 +309,16 @@ internal unsafe partial class Module1
 
     internal static void CPluginsPage_updatePortableSearchPluginsToUse(CPluginsPage* e, CCheckListBox* ctlListBox, std_map_string_bool* searchPluginsMap)
     {
-        int v2 = 0;
+        int index = 0;
         int itemCount = SendMessageW(*(HWND__**)((int)ctlListBox + 32), 0x18Bu, 0u, 0);
 
-        while (v2 < itemCount)
+        while (index < itemCount)
         {
-            bool isChecked = (CCheckListBox_GetCheck(ctlListBox, v2) != 0);
-            uint searchPluginsMapKey = (uint)SendMessageW(*(HWND__**)((int)ctlListBox + 32), 0x199u, (uint)v2, 0);
+            bool isChecked = (CCheckListBox_GetCheck(ctlListBox, index) != 0);
+            uint searchPluginsMapKey = (uint)SendMessageW(*(HWND__**)((int)ctlListBox + 32), 0x199u, (uint)index, 0);
             *(bool*)std_map_string_bool_operator_index(searchPluginsMap, searchPluginsMapKey) = isChecked;
 
-            v2 = v2 + 1;
+            index = index + 1;
         }
     }
 
@@ -345,19 +326,10 @@ internal unsafe partial class Module1
     {
         HWND__* searchListHandle = *(HWND__**)((int)e + 504 + 32);
         int selectionIndex = SendMessageW(searchListHandle, 0x188u, 0u, 0);
-        bool zSelectionActive = selectionIndex >= 0 && selectionIndex < SendMessageW(searchListHandle, 0x18Bu, 0u, 0);
+        bool searchEntrySelected = selectionIndex >= 0 && selectionIndex < SendMessageW(searchListHandle, 0x18Bu, 0u, 0);
 
-        CWnd* v25 = CWnd_GetDlgItem((CWnd*)e, 3164);
-        int v26;
-        if (zSelectionActive)
-        {
-            v26 = 1;
-        }
-        else
-        {
-            v26 = 0;
-        }
-        CWnd_EnableWindow(v25, v26);
+        CWnd* searchSettingsButton = CWnd_GetDlgItem((CWnd*)e, 3164);
+        CWnd_EnableWindow(searchSettingsButton, searchEntrySelected ? 1 : 0);
 
         HWND__* pluginListHandle = *(HWND__**)((int)e + 328 + 32);
         int itemCount = SendMessageW(pluginListHandle, 0x18Bu, 0u, 0);
@@ -367,19 +339,10 @@ internal unsafe partial class Module1
             SendMessageW(pluginListHandle, 390u, 0xFFFFFFFF, 0);
         }
 
-        CWnd* m = CWnd_GetDlgItem((CWnd*)e, 3167);
-        int v31;
-        if (zSelectionActive)
-        {
-            v31 = 1;
-        }
-        else
-        {
-            v31 = 0;
-        }
-        CWnd_EnableWindow(m, v31);
-        CWnd* k = CWnd_GetDlgItem((CWnd*)e, 3162);
-        CWnd_EnableWindow(k, 0);
+        CWnd* searchOptionsButton = CWnd_GetDlgItem((CWnd*)e, 3167);
+        CWnd_EnableWindow(searchOptionsButton, searchEntrySelected ? 1 : 0);
+        CWnd* postProcessingSettingsButton = CWnd_GetDlgItem((CWnd*)e, 3162);
+        CWnd_EnableWindow(postProcessingSettingsButton, 0);
     }
 
     internal static void CPluginsPage_onInvertPostProcessing(CPluginsPage* e)
@@ -394,22 +357,13 @@ internal unsafe partial class Module1
 
     internal static void CPluginsPage_invertCheckListboxEntries(CPluginsPage* e, CCheckListBox* ctlListBox)
     {
-        int v2 = 0;
+        int index = 0;
         int itemCount = SendMessageW(*(HWND__**)((int)ctlListBox + 32), 0x18Bu, 0u, 0);
 
-        while (v2 < itemCount)
+        while (index < itemCount)
         {
-            int v7;
-            if (CCheckListBox_GetCheck(ctlListBox, v2) == 0)
-            {
-                v7 = 1;
-            }
-            else
-            {
-                v7 = 0;
-            }
-            CCheckListBox_SetCheck(ctlListBox, v2, v7);
-            v2 = v2 + 1;
+            CCheckListBox_SetCheck(ctlListBox, index, CCheckListBox_GetCheck(ctlListBox, index) == 0 ? 1 : 0);
+            index = index + 1;
         }
     }
 
@@ -425,19 +379,19 @@ internal unsafe partial class Module1
 
     internal static void boost_shared_ptr3_dtor(boost.shared_ptr3* e)
     {
-        boost.detail.shared_count* v8 = (boost.detail.shared_count*)((int)e + 4);
-        if (*(int*)v8 != 0)
+        boost.detail.shared_count* sharedCount = (boost.detail.shared_count*)((int)e + 4);
+        if (*(int*)sharedCount != 0)
         {
-            boost_detail_sp_counted_base_release(*(int*)v8);
+            boost_detail_sp_counted_base_release(*(int*)sharedCount);
         }
     }
 
     internal static void boost_shared_ptr4_dtor(boost.shared_ptr4* e)
     {
-        boost.detail.shared_count* v2 = (boost.detail.shared_count*)((int)e + 4);
-        if (*(int*)v2 != 0)
+        boost.detail.shared_count* sharedCount = (boost.detail.shared_count*)((int)e + 4);
+        if (*(int*)sharedCount != 0)
         {
-            boost_detail_sp_counted_base_release(*(int*)v2);
+            boost_detail_sp_counted_base_release(*(int*)sharedCount);
         }
     }
 
@@ -453,9 +407,9 @@ internal unsafe partial class Module1
         }
         else
         {
-            CPluginsPage* v4 = (CPluginsPage*)((int)e + 680);
+            CListCtrl* pluginList = (CListCtrl*)((int)e + 680);
 
-            *(int*)uiDllId = (int)CListCtrl_GetItemData((CListCtrl*)v4, nSelection);
+            *(int*)uiDllId = (int)CListCtrl_GetItemData(pluginList, nSelection);
             result = true;
         }
 
@@ -489,30 +443,30 @@ internal unsafe partial class Module1
 
     internal static std.list_node* std_list_node_allocator_allocate(std.list_node_allocator* e, uint _Count)
     {
-        uint v5;
-        void* v7;
+        uint byteCount;
+        void* memory;
 
         if (_Count > 178956970u)
         {
             std_Xlength_error();
         }
 
-        v5 = _Count * 24u;
+        byteCount = _Count * 24u;
 
-        if (v5 >= 4096u)
+        if (byteCount >= 4096u)
         {
-            v7 = std_Allocate_manually_vector_aligned(v5);
+            memory = std_Allocate_manually_vector_aligned(byteCount);
         }
-        else if (v5 != 0u)
+        else if (byteCount != 0u)
         {
-            v7 = operator_new(v5);
+            memory = operator_new(byteCount);
         }
         else
         {
-            v7 = null;
+            memory = null;
         }
 
-        return (std.list_node*)v7;
+        return (std.list_node*)memory;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -522,8 +476,8 @@ internal unsafe partial class Module1
 
         while (true)
         {
-            HWND__* v4 = *(HWND__**)((int)ctlListBox + 32);
-            if (nIndex >= SendMessageW(v4, 0x18Bu, 0u, 0))
+            HWND__* listHandle = *(HWND__**)((int)ctlListBox + 32);
+            if (nIndex >= SendMessageW(listHandle, 0x18Bu, 0u, 0))
             {
                 return true;
             }
@@ -540,15 +494,15 @@ internal unsafe partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool CPluginsPage_NoneCheckedMulti(CMultiCheckListCtrl* ctlListBox)
     {
-        int v2 = 0;
+        int index = 0;
 
-        while (v2 < CMultiCheckListCtrl_GetItemCount(ctlListBox))
+        while (index < CMultiCheckListCtrl_GetItemCount(ctlListBox))
         {
-            if (0 != CMultiCheckListCtrl_IsChecked(ctlListBox, v2))
+            if (0 != CMultiCheckListCtrl_IsChecked(ctlListBox, index))
             {
                 return false;
             }
-            v2 = v2 + 1;
+            index = index + 1;
         }
 
         return true;
@@ -556,17 +510,17 @@ internal unsafe partial class Module1
 
     internal static std.list_node* std_list_node_holder_insert_before(std.list_node_holder* e, std.list_node* _Insert_before)
     {
-        std.list_node* pv;
-        std.list_node* v3 = *(std.list_node**)((int)_Insert_before + 4);
-        std.list_node** v7 = *(std.list_node***)((int)e + 4);
-        *v7 = _Insert_before;
-        std.list_node** v9 = (std.list_node**)(*(int*)((int)e + 4) + 4);
-        *v9 = v3;
-        pv = *(std.list_node**)((int)e + 4);
+        std.list_node* newNode;
+        std.list_node* prevNode = *(std.list_node**)((int)_Insert_before + 4);
+        std.list_node** newNodeNext = *(std.list_node***)((int)e + 4);
+        *newNodeNext = _Insert_before;
+        std.list_node** newNodePrev = (std.list_node**)(*(int*)((int)e + 4) + 4);
+        *newNodePrev = prevNode;
+        newNode = *(std.list_node**)((int)e + 4);
         *(int*)((int)e + 4) = 0;
-        *(std.list_node**)((int)_Insert_before + 4) = pv;
-        *(std.list_node**)v3 = pv;
-        return pv;
+        *(std.list_node**)((int)_Insert_before + 4) = newNode;
+        *(std.list_node**)prevNode = newNode;
+        return newNode;
     }
 
     internal static void CArray_CString_SetAtGrow(CArray_CString* e, int nIndex, ATL.CString* newElement)
@@ -601,25 +555,23 @@ internal unsafe partial class Module1
 
     internal static void boost_sp_counted_impl_converter_dispose(boost.detail.sp_counted_impl_converter* e)
     {
-        INativeToManagedConverter* v3 = *(INativeToManagedConverter**)((int)e + 12);
-        operator_delete((void*)v3, 4u);
+        INativeToManagedConverter* converter = *(INativeToManagedConverter**)((int)e + 12);
+        operator_delete(converter, 4u);
     }
 
     internal static void NativeToManagedConverterDeleter_Invoke(INativeToManagedConverter* _Ptr)
     {
-        operator_delete((void*)_Ptr, 4u);
+        operator_delete(_Ptr, 4u);
     }
 
     internal static int CBitmap_LoadBitmap(CBitmap* e, uint nIDResource)
     {
-        int v3 = CGdiObject_Attach((CGdiObject*)e, (void*)LoadBitmapW(AfxFindResourceHandle((ushort)nIDResource, 2), (ushort)nIDResource));
-        return v3;
+        return CGdiObject_Attach((CGdiObject*)e, (void*)LoadBitmapW(AfxFindResourceHandle((ushort)nIDResource, 2), (ushort)nIDResource));
     }
 
     internal static AFX_MSGMAP* CRadioAndWishPage_GetMessageMap(CRadioAndWishPage* e)
     {
-        AFX_MSGMAP* p = CRadioAndWishPage_GetThisMessageMap();
-        return p;
+        return CRadioAndWishPage_GetThisMessageMap();
     }
 
     internal static void CRadioAndWishPage_DoDataExchange(CRadioAndWishPage* e, CDataExchange* pDX)
@@ -736,8 +688,7 @@ internal unsafe partial class Module1
 
     internal static AFX_MSGMAP* CStoragesAndOutputPage_GetMessageMap(CStoragesAndOutputPage* e)
     {
-        AFX_MSGMAP* p = CStoragesAndOutputPage_GetThisMessageMap();
-        return p;
+        return CStoragesAndOutputPage_GetThisMessageMap();
     }
 
     internal static int CStoragesAndOutputPage_OnInitDialog(CStoragesAndOutputPage* e)
@@ -753,9 +704,7 @@ internal unsafe partial class Module1
 
     internal static AFX_MSGMAP* CUISettingsPage_GetMessageMap(CUISettingsPage* e)
     {
-        AFX_MSGMAP* p = CUISettingsPage_GetThisMessageMap();
-
-        return p;
+        return CUISettingsPage_GetThisMessageMap();
     }
 
     internal static void CUISettingsPage_DoDataExchange(CUISettingsPage* e, CDataExchange* pDX)
@@ -837,8 +786,8 @@ internal unsafe partial class Module1
 
         if (nSelection >= 0)
         {
-            CUISettingsPage.skin_and_frame* v10 = (CUISettingsPage.skin_and_frame*)SendMessageW(*(HWND__**)((int)e + 992 + 32), 0x150u, (uint)nSelection, 0);
-            ATL_CString_Assign((ATL.CString*)((int)e + 2696), (ATL.CString*)v10);
+            CUISettingsPage.skin_and_frame* skin = (CUISettingsPage.skin_and_frame*)SendMessageW(*(HWND__**)((int)e + 992 + 32), 0x150u, (uint)nSelection, 0);
+            ATL_CString_Assign((ATL.CString*)((int)e + 2696), (ATL.CString*)skin);
         }
     }
 
@@ -849,12 +798,12 @@ internal unsafe partial class Module1
 
         for (i = 0; i < itemCount; ++i)
         {
-            HWND__* v13 = *(HWND__**)((int)e + 992 + 32);
-            CUISettingsPage.skin_and_frame* itemData = (CUISettingsPage.skin_and_frame*)SendMessageW(v13, 0x150u, (uint)i, 0);
+            HWND__* skinComboHandle = *(HWND__**)((int)e + 992 + 32);
+            CUISettingsPage.skin_and_frame* itemData = (CUISettingsPage.skin_and_frame*)SendMessageW(skinComboHandle, 0x150u, (uint)i, 0);
             if (itemData != null)
             {
                 ATL_CString_dtor((ATL.CString*)itemData);
-                operator_delete((void*)itemData, 4u);
+                operator_delete(itemData, 4u);
             }
         }
 
@@ -863,12 +812,12 @@ internal unsafe partial class Module1
 
     internal static void CUISettingsPage_updateStartupScriptToUse(CUISettingsPage* e)
     {
-        int v1 = SendMessageW(*(HWND__**)((int)e + 1120 + 32), 0x147u, 0u, 0);
+        int nSelection = SendMessageW(*(HWND__**)((int)e + 1120 + 32), 0x147u, 0u, 0);
 
-        if (v1 >= 0)
+        if (nSelection >= 0)
         {
-            HWND__* v4 = *(HWND__**)((int)e + 1120 + 32);
-            *(int*)((int)e + 2700) = SendMessageW(v4, 336u, (uint)v1, 0);
+            HWND__* startupScriptComboHandle = *(HWND__**)((int)e + 1120 + 32);
+            *(int*)((int)e + 2700) = SendMessageW(startupScriptComboHandle, 336u, (uint)nSelection, 0);
         }
     }
 

@@ -77,7 +77,7 @@ partial class Module1
     }
     static unsafe CRuntimeClass * DRMRecordingSpeed_GetBaseClass()
     {
-        return (CRuntimeClass*)CDialog_GetThisClass();
+        return CDialog_GetThisClass();
     }
 
     static unsafe void DRMRecordingSpeed_DoDataExchange(CDRMRecordingSpeed * e, CDataExchange * pDX)
@@ -106,7 +106,7 @@ partial class Module1
 
     static unsafe CRuntimeClass * FadeTrackBordersDlg_GetBaseClass()
     {
-        return (CRuntimeClass*)CDialog_GetThisClass();
+        return CDialog_GetThisClass();
     }
 
     static unsafe void FadeTrackBordersDlg_DoDataExchange(CFadeTrackBordersDlg * e, CDataExchange * pDX)
@@ -147,8 +147,7 @@ partial class Module1
 
     static unsafe void FadingData_SaveToConfig(CFadingData * e, CFadingData * data)
     {
-        CPostProcessingConfig* pConfig = null;
-        pConfig = CPostProcessingConfig_Instance();
+        CPostProcessingConfig* pConfig = CPostProcessingConfig_Instance();
         CPostProcessingConfig_SetFadeUserDefined(pConfig, FadingData_GetFadeUserDefined(data)); if (FadingData_GetFade(e) != FadingData_GetFade(data)) { CPostProcessingConfig_SetFade(pConfig, FadingData_GetFade(data)); } if (FadingData_GetFadeOut(e) != FadingData_GetFadeOut(data)) { CPostProcessingConfig_SetFadeOut(pConfig, FadingData_GetFadeOut(data)); }
         CPostProcessingConfig_SetCompleteBordersBegin(pConfig, FadingData_GetCompleteBordersBegin(data)); CPostProcessingConfig_SetCompleteBordersBeginValue(pConfig, FadingData_GetCompleteBordersBeginValue(data)); CPostProcessingConfig_SetCompleteBordersEnd(pConfig, FadingData_GetCompleteBordersEnd(data));
         CPostProcessingConfig_SetCompleteBordersEndValue(pConfig, FadingData_GetCompleteBordersEndValue(data)); CPostProcessingConfig_SetIncompleteBordersBegin(pConfig, FadingData_GetIncompleteBordersBegin(data));
@@ -159,8 +158,7 @@ partial class Module1
 
     static unsafe void FadingData_LoadFromConfig(CFadingData * e)
     {
-        CPostProcessingConfig* pConfig = null;
-        pConfig = CPostProcessingConfig_Instance();
+        CPostProcessingConfig* pConfig = CPostProcessingConfig_Instance();
         FadingData_SetFadeUserDefined(e, CPostProcessingConfig_GetFadeUserDefined(pConfig)); FadingData_SetFade(e, CPostProcessingConfig_GetFade(pConfig)); FadingData_SetFadeOut(e, CPostProcessingConfig_GetFadeOut(pConfig)); FadingData_SetCompleteBordersBegin(e, CPostProcessingConfig_GetCompleteBordersBegin(pConfig));
         FadingData_SetCompleteBordersBeginValue(e, CPostProcessingConfig_GetCompleteBordersBeginValue(pConfig)); FadingData_SetCompleteBordersEnd(e, CPostProcessingConfig_GetCompleteBordersEnd(pConfig)); FadingData_SetCompleteBordersEndValue(e, CPostProcessingConfig_GetCompleteBordersEndValue(pConfig));
         FadingData_SetIncompleteBordersBegin(e, CPostProcessingConfig_GetIncompleteBordersBegin(pConfig)); FadingData_SetIncompleteBordersBeginValue(e, CPostProcessingConfig_GetIncompleteBordersBeginValue(pConfig)); FadingData_SetIncompleteBordersEnd(e, CPostProcessingConfig_GetIncompleteBordersEnd(pConfig));
@@ -314,7 +312,7 @@ partial class Module1
     {
         * (int*)((long)(e) + 184) = (CConfigData_GetWriteLogs(configData)) ? (1) : (0);
         {
-            int i = SendMessageW(*(int*)((long)(e) + 192 + 32), 333, uint.MaxValue, ATL_CString_GetString((ATL.CString*)CConfigData_GetSoundOutputDevice(configData)));
+            int i = SendMessageW(*(int*)((long)(e) + 192 + 32), 333, uint.MaxValue, ATL_CString_GetString(CConfigData_GetSoundOutputDevice(configData)));
             if (-1 == i) { SendMessageW(*(int*)((long)(e) + 192 + 32), 334, 0, 0); }
         }
         CWnd_UpdateData((CWnd*)(e), 0); GeneralPage_UpdateBuyNowButton(e); GeneralPage_UpdateSignInControls(e);
@@ -328,10 +326,10 @@ partial class Module1
 
     static unsafe void GeneralPage_UpdateProxyListState(CGeneralPage * e)
     {
-        CWnd* pProxyList = null; pProxyList = CWnd_GetDlgItem((CWnd*)(e), 3031);
+        CWnd* pProxyList = CWnd_GetDlgItem((CWnd*)(e), 3031);
         if (0 != (((long)(pProxyList))))
         {
-            CWnd_EnableWindow((CWnd*)(pProxyList), (0 < GeneralPage_GetSelectedItemData(e)) ? (1) : (0));
+            CWnd_EnableWindow(pProxyList, (0 < GeneralPage_GetSelectedItemData(e)) ? (1) : (0));
         }
     }
 
@@ -412,7 +410,7 @@ partial class Module1
 
     static unsafe CRuntimeClass * HsdDetectionDlg_GetBaseClass()
     {
-        return (CRuntimeClass*)CDialog_GetThisClass();
+        return CDialog_GetThisClass();
     }
 
     static unsafe void HsdDetectionDlg_DoDataExchange(CHsdDetectionDlg * e, CDataExchange * pDX)
@@ -475,7 +473,7 @@ partial class Module1
 
     static unsafe CRuntimeClass * HTTPProxyDlg_GetBaseClass()
     {
-        return (CRuntimeClass*)CDialog_GetThisClass();
+        return CDialog_GetThisClass();
     }
 
     static unsafe void HTTPProxyDlg_DoDataExchange(CHTTPProxyDlg * e, CDataExchange * pDX)
@@ -529,7 +527,7 @@ partial class Module1
     }
     static unsafe CRuntimeClass * MarketingDlg_GetBaseClass()
     {
-        return (CRuntimeClass*)CDialogWithExceptionHandler_GetThisClass();
+        return CDialogWithExceptionHandler_GetThisClass();
     }
 
     static unsafe void MarketingDlg_OnNotifierStarted(CMarketingDlg * e)
@@ -549,7 +547,7 @@ partial class Module1
 
     static unsafe void MarketingDlg_UpdateAutoStartCheckBox(CMarketingDlg * e)
     {
-        CWnd* autoStartWithWindows = null; autoStartWithWindows = CWnd_GetDlgItem((CWnd*)(e), 3319);
+        CWnd* autoStartWithWindows = CWnd_GetDlgItem((CWnd*)(e), 3319);
         SendMessageW(*(int*)((long)(autoStartWithWindows) + 32), 241, (TormeraNotifierUtils.isAutoStartWithWindowsEnabled()) ? ((uint)1) : ((uint)0), 0);
     }
 
@@ -558,7 +556,7 @@ partial class Module1
         CDialog_CheckDlgButton((CDialog*)(e), 3320, CommonConfig.Instance.MarketingTormeraNotifier);
         CDialog_CheckDlgButton((CDialog*)(e), 3321, CommonConfig.Instance.MarketingTormeraStartEnd);
         CDialog_CheckDlgButton((CDialog*)(e), 3322, CommonConfig.Instance.MarketingTormeraFooter);
-        CDialog_CheckDlgButton((CDialog*)(e), (uint)3380, MainWndStatus.Instance.IsUpgradeButtonAllowedInOptions);
+        CDialog_CheckDlgButton((CDialog*)(e), 3380, MainWndStatus.Instance.IsUpgradeButtonAllowedInOptions);
     }
 
     static unsafe void MarketingDlg_DoDataExchange(CMarketingDlg * e, CDataExchange * pDX)
@@ -579,7 +577,7 @@ partial class Module1
 
     static unsafe void MarketingDlg_OnAutoStartClicked(CMarketingDlg * e)
     {
-        CButton* checkBox = null; checkBox = (CButton*)CWnd_GetDlgItem((CWnd*)(e), 3319);
+        CButton* checkBox = (CButton*)CWnd_GetDlgItem((CWnd*)(e), 3319);
         if (1 == SendMessageW(*(int*)((long)(checkBox) + 32), 240, 0, 0))
         {
             TormeraNotifierUtils.EnableAutoStartWithWindows();
@@ -612,30 +610,30 @@ partial class Module1
 
     static unsafe void MarketingDlg_OnUpgradeButtonOptionClicked(CMarketingDlg * e)
     {
-        MainWndStatus.Instance.IsUpgradeButtonAllowedInOptions = CDialog_IsDlgButtonChecked((CDialog*)(e), (uint)3380);
+        MainWndStatus.Instance.IsUpgradeButtonAllowedInOptions = CDialog_IsDlgButtonChecked((CDialog*)(e), 3380);
     }
 
     static unsafe void MarketingDlg_OnStartNotifier(CMarketingDlg * e)
     {
         CWnd_EnableWindow(CWnd_GetDlgItem((CWnd*)(e), 3297), 0); UpdateWindow(*(int*)((long)(e) + 32)); GetKernelFromHandle((GCHandle*)((long)(e) + 172)).StartTormeraNotifier();
-        CWnd_EnableWindow(CWnd_GetDlgItem((CWnd*)(e), 3299), 1); CWnd_ShowWindow(CWnd_GetDlgItem((CWnd*)(e), 3299), (uint)5); CWnd_ShowWindow(CWnd_GetDlgItem((CWnd*)(e), 3297), 0);
+        CWnd_EnableWindow(CWnd_GetDlgItem((CWnd*)(e), 3299), 1); CWnd_ShowWindow(CWnd_GetDlgItem((CWnd*)(e), 3299), 5); CWnd_ShowWindow(CWnd_GetDlgItem((CWnd*)(e), 3297), 0);
     }
 
     static unsafe void MarketingDlg_OnStopNotifier(CMarketingDlg * e)
     {
         CWnd_EnableWindow(CWnd_GetDlgItem((CWnd*)(e), 3299), 0); UpdateWindow(*(int*)((long)(e) + 32)); GetKernelFromHandle((GCHandle*)((long)(e) + 172)).StopTormeraNotifier();
-        CWnd_EnableWindow(CWnd_GetDlgItem((CWnd*)(e), 3297), 1); CWnd_ShowWindow(CWnd_GetDlgItem((CWnd*)(e), 3297), (uint)5); CWnd_ShowWindow(CWnd_GetDlgItem((CWnd*)(e), 3299), 0);
+        CWnd_EnableWindow(CWnd_GetDlgItem((CWnd*)(e), 3297), 1); CWnd_ShowWindow(CWnd_GetDlgItem((CWnd*)(e), 3297), 5); CWnd_ShowWindow(CWnd_GetDlgItem((CWnd*)(e), 3299), 0);
     }
 
     static unsafe int MarketingDlg_OnNotifierStartedMessage(CMarketingDlg * e, uint wParam, int lParam)
     {
-        CWnd_EnableWindow(CWnd_GetDlgItem((CWnd*)(e), 3299), 1); CWnd_ShowWindow(CWnd_GetDlgItem((CWnd*)(e), 3299), (uint)5); CWnd_ShowWindow(CWnd_GetDlgItem((CWnd*)(e), 3297), 0);
+        CWnd_EnableWindow(CWnd_GetDlgItem((CWnd*)(e), 3299), 1); CWnd_ShowWindow(CWnd_GetDlgItem((CWnd*)(e), 3299), 5); CWnd_ShowWindow(CWnd_GetDlgItem((CWnd*)(e), 3297), 0);
         return (0);
     }
 
     static unsafe int MarketingDlg_OnNotifierStoppedMessage(CMarketingDlg * e, uint wParam, int lParam)
     {
-        CWnd_EnableWindow(CWnd_GetDlgItem((CWnd*)(e), 3297), 1); CWnd_ShowWindow(CWnd_GetDlgItem((CWnd*)(e), 3297), (uint)5); CWnd_ShowWindow(CWnd_GetDlgItem((CWnd*)(e), 3299), 0);
+        CWnd_EnableWindow(CWnd_GetDlgItem((CWnd*)(e), 3297), 1); CWnd_ShowWindow(CWnd_GetDlgItem((CWnd*)(e), 3297), 5); CWnd_ShowWindow(CWnd_GetDlgItem((CWnd*)(e), 3299), 0);
         return (0);
     }
 

@@ -6,31 +6,26 @@ internal partial class Module1
     std_map1_dtor(
         std.map1* e)
     {
-        std.tree1_val* _Keylrefin_;
-        _Keylrefin_ = (std.tree1_val*)e;
-        std_tree1_Erase_head(_Keylrefin_, (std.tree1_node_allocator*)e);
-        return;
+        std_tree1_Erase_head((std.tree1_val*)e, (std.tree1_node_allocator*)e);
     }
     internal static unsafe std.tree1_node*
     std_tree1_Buyheadnode(
         std.tree1_node_allocator* _Al)
     {
-        std.tree1_node* p;
-        std.tree1_node* r;
-        std.tree1_node** _Leftnode___;
-        std.tree1_node** _Parentnode___;
-        std.tree1_node** _Rightnode___;
-        r = std_tree1_node_allocator_allocate(_Al, 1u);
-        _Leftnode___ = (std.tree1_node**)r;
-        *_Leftnode___ = r;
-        _Parentnode___ = (std.tree1_node**)((nint)r + 4);
-        *_Parentnode___ = r;
-        _Rightnode___ = (std.tree1_node**)((nint)r + 8);
-        *_Rightnode___ = r;
-        *(sbyte*)((nint)r + 12) = 1;
-        *(sbyte*)((nint)r + 13) = 1;
-        p = r;
-        return p;
+        std.tree1_node* _Pnode;
+        std.tree1_node** _Leftnode;
+        std.tree1_node** _Parentnode;
+        std.tree1_node** _Rightnode;
+        _Pnode = std_tree1_node_allocator_allocate(_Al, 1u);
+        _Leftnode = (std.tree1_node**)_Pnode;
+        *_Leftnode = _Pnode;
+        _Parentnode = (std.tree1_node**)((nint)_Pnode + 4);
+        *_Parentnode = _Pnode;
+        _Rightnode = (std.tree1_node**)((nint)_Pnode + 8);
+        *_Rightnode = _Pnode;
+        *(sbyte*)((nint)_Pnode + 12) = 1;
+        *(sbyte*)((nint)_Pnode + 13) = 1;
+        return _Pnode;
     }
     internal static unsafe std.tree1_node*
     std_tree1_node_allocator_allocate(
@@ -38,26 +33,23 @@ internal partial class Module1
         uint _Count)
     {
         uint _Bytes;
-        void* x;
-        std.tree1_node* p;
+        void* memory;
         if (_Count > 178956970u)
             std_Xlength_error();
         _Bytes = 24u * _Count;
         if (4096u <= _Bytes)
-            x = std_Allocate_manually_vector_aligned(_Bytes);
+            memory = std_Allocate_manually_vector_aligned(_Bytes);
         else if (_Bytes != 0u)
-            x = operator_new(_Bytes);
+            memory = operator_new(_Bytes);
         else
-            x = null;
-        p = (std.tree1_node*)x;
-        return p;
+            memory = null;
+        return (std.tree1_node*)memory;
     }
     internal static unsafe void
     std_map2_dtor(
         std.map2* e)
     {
         std_tree2_Tidy((std.tree2_val*)e);
-        return;
     }
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool
@@ -66,12 +58,7 @@ internal partial class Module1
         std.tree1_node* _Bound,
         ATL.CString* _Keyval)
     {
-        bool result;
-        if (*(sbyte*)((nint)_Bound + 13) == 0 && ATL_CString_Compare(_Keyval, ATL_CString_GetString((ATL.CString*)((nint)_Bound + 16))) >= 0)
-            result = true;
-        else
-            result = false;
-        return result;
+        return *(sbyte*)((nint)_Bound + 13) == 0 && ATL_CString_Compare(_Keyval, ATL_CString_GetString((ATL.CString*)((nint)_Bound + 16))) >= 0;
     }
     internal static unsafe void
     std_tree1_Erase_tree(
@@ -87,7 +74,6 @@ internal partial class Module1
             _Rootnode = *(std.tree1_node**)_Rootnode;
             std_tree1_Freenode(_Al, _Pnode);
         }
-        return;
     }
     internal static unsafe void*
     std_Allocate_manually_vector_aligned(
@@ -121,49 +107,42 @@ internal partial class Module1
         if (_Back_shift < 4u || _Back_shift > 35u)
             _invalid_parameter_noinfo_noreturn();
         *_Ptr = (void*)_Ptr_container;
-        return;
     }
     internal static unsafe void
     operator_delete(
-        void* A_0,
-        void* A_1,
-        __clr_placement_new_t A_2)
+        void* ptr,
+        void* place,
+        __clr_placement_new_t placement)
     {
-        return;
     }
     internal static unsafe AFX_MSGMAP*
     CAskForRestartDlg_GetMessageMap(
         CAskForRestartDlg* e)
     {
-        AFX_MSGMAP* p = CAskForRestartDlg_GetThisMessageMap();
-        return p;
+        return CAskForRestartDlg_GetThisMessageMap();
     }
     internal static unsafe CRuntimeClass*
     CAskForRestartDlg__GetBaseClass()
     {
-        CRuntimeClass* p = CDialog_GetThisClass();
-        return p;
+        return CDialog_GetThisClass();
     }
     internal static unsafe void
     CDialogWithExceptionHandler_dtor(
         CDialogWithExceptionHandler* e)
     {
         CDialog_dtor((CDialog*)e);
-        return;
     }
     internal static unsafe void
     CAskForRestartDlg_DoDataExchange(
         CAskForRestartDlg* e,
         CDataExchange* pDX)
     {
-        return;
     }
     internal static unsafe void
     CFormatString_dtor(
         CFormatString* e)
     {
         ATL_CString_dtor((ATL.CString*)e);
-        return;
     }
     internal static unsafe void
     CAskForRestartDlg_SetCancelButtonMessage(
@@ -171,7 +150,6 @@ internal partial class Module1
         ATL.CString* strCancelBtnMsg)
     {
         ATL_CString_Assign((ATL.CString*)((nint)e + 168), strCancelBtnMsg);
-        return;
     }
     internal static unsafe void
     CAskForRestartDlg_SetMessage(
@@ -179,14 +157,12 @@ internal partial class Module1
         ATL.CString* strMsg)
     {
         ATL_CString_Assign((ATL.CString*)((nint)e + 172), strMsg);
-        return;
     }
     internal static unsafe void
     DeletePointer(
         void* p)
     {
         operator_delete(p);
-        return;
     }
     internal static unsafe void
     COptionsPage_SetManager(
@@ -194,25 +170,21 @@ internal partial class Module1
         ITormeraManager* pManager)
     {
         *(ITormeraManager**)((nint)e + 168) = pManager;
-        return;
     }
     internal static unsafe void
     avz(
         COptionsPage* e)
     {
-        return;
     }
     internal static unsafe void
     awa(
         COptionsPage* e)
     {
-        return;
     }
     internal static unsafe void
     awb(
         COptionsPage* e)
     {
-        return;
     }
     internal static unsafe void
     boost_detail_shared_count_dtor(
@@ -220,21 +192,18 @@ internal partial class Module1
     {
         if (*(int*)e != 0)
             boost_detail_sp_counted_base_release(*(boost.detail.sp_counted_base**)e);
-        return;
     }
     internal static unsafe AFX_MSGMAP*
     AudioRecordingPage_GetMessageMap(
         CAudioRecordingPage* e)
     {
-        AFX_MSGMAP* p = AudioRecordingPage_GetThisMessageMap();
-        return p;
+        return AudioRecordingPage_GetThisMessageMap();
     }
     internal static unsafe void
     std_map3_dtor(
         std.map3* e)
     {
         std_tree3_Erase_head((std.tree3_val*)e, (std.tree3_node_allocator*)e);
-        return;
     }
     internal static unsafe void
     AudioRecordingPage_DoDataExchange(
@@ -245,14 +214,12 @@ internal partial class Module1
         DDX_Check(pDX, 3147, (int*)((nint)e + 596));
         DDX_Control(pDX, 3134, (CWnd*)((nint)e + 328));
         DDX_Control(pDX, 3157, (CWnd*)((nint)e + 456));
-        return;
     }
     internal static unsafe void
     AudioRecordingPage_OnHScroll(
         CAudioRecordingPage* e)
     {
         AudioRecordingPage_UpdateControls(e);
-        return;
     }
     internal static unsafe void
     AudioRecordingPage_OnCaptureAudioSettings(
@@ -260,18 +227,15 @@ internal partial class Module1
     {
         bool isFeatureVisible = gcroot_ITormeraInterfaces_GetTarget((gcroot_ITormeraInterfaces*)((nint)e + 184)).getFeaturesValidator().isFeatureVisible((ManagedInterfaces.EnumTormeraFeatures)406);
         TormeraComponents.TormeraGUICallbacks.Action_ShowCaptureAudioSettingsDialog.Invoke(isFeatureVisible);
-        return;
     }
     internal static unsafe int
     AudioRecordingPage_OnHsdDetectionDone(
         CAudioRecordingPage* e,
-        uint A_0,
-        int A_1)
+        uint wParam,
+        int lParam)
     {
-        int result;
         AudioRecordingPage_UpdateControls(e);
-        result = 0;
-        return result;
+        return 0;
     }
     internal static unsafe int
     AudioRecordingPage_SpeedToSliderPos(
@@ -280,9 +244,7 @@ internal partial class Module1
     {
         int result;
         result = 3;
-        CDigitalCaptureConfig.HsdPredefinedSpeed speeda;
-        speeda = speed;
-        switch (speeda) {
+        switch (speed) {
             case CDigitalCaptureConfig.HsdPredefinedSpeed.e_HsdPredefinedSpeed_Slowest:
                 result = 0;
                 break;
@@ -344,9 +306,7 @@ internal partial class Module1
     gcroot_ITormeraInterfaces_GetTarget(
         gcroot_ITormeraInterfaces* e)
     {
-        ManagedInterfaces.ITormeraInterfaces result;
-        result = (ManagedInterfaces.ITormeraInterfaces)((System.Runtime.InteropServices.GCHandle)new System.IntPtr(*(int*)e)).Target;
-        return result;
+        return (ManagedInterfaces.ITormeraInterfaces)((System.Runtime.InteropServices.GCHandle)new System.IntPtr(*(int*)e)).Target;
     }
     [System.Security.SecurityCritical]
     [System.Diagnostics.DebuggerStepThrough]
@@ -361,22 +321,20 @@ internal partial class Module1
     std_tree3_Buyheadnode(
         std.tree3_node_allocator* _Al)
     {
-        std.tree3_node* p;
-        std.tree3_node* r;
-        std.tree3_node** _Leftnode___;
-        std.tree3_node** _Parentnode___;
-        std.tree3_node** _Rightnode___;
-        r = std_tree3_node_allocator_allocate(_Al, 1u);
-        _Leftnode___ = (std.tree3_node**)r;
-        *_Leftnode___ = r;
-        _Parentnode___ = (std.tree3_node**)((nint)r + 4);
-        *_Parentnode___ = r;
-        _Rightnode___ = (std.tree3_node**)((nint)r + 8);
-        *_Rightnode___ = r;
-        *(sbyte*)((nint)r + 12) = 1;
-        *(sbyte*)((nint)r + 13) = 1;
-        p = r;
-        return p;
+        std.tree3_node* _Pnode;
+        std.tree3_node** _Leftnode;
+        std.tree3_node** _Parentnode;
+        std.tree3_node** _Rightnode;
+        _Pnode = std_tree3_node_allocator_allocate(_Al, 1u);
+        _Leftnode = (std.tree3_node**)_Pnode;
+        *_Leftnode = _Pnode;
+        _Parentnode = (std.tree3_node**)((nint)_Pnode + 4);
+        *_Parentnode = _Pnode;
+        _Rightnode = (std.tree3_node**)((nint)_Pnode + 8);
+        *_Rightnode = _Pnode;
+        *(sbyte*)((nint)_Pnode + 12) = 1;
+        *(sbyte*)((nint)_Pnode + 13) = 1;
+        return _Pnode;
     }
     internal static unsafe std.tree3_node*
     std_tree3_node_allocator_allocate(
@@ -384,19 +342,17 @@ internal partial class Module1
         uint _Count)
     {
         uint _Bytes;
-        void* x;
-        std.tree3_node* p;
+        void* memory;
         if (_Count > 178956970u)
             std_Xlength_error();
         _Bytes = 24u * _Count;
         if (4096u <= _Bytes)
-            x = std_Allocate_manually_vector_aligned(_Bytes);
+            memory = std_Allocate_manually_vector_aligned(_Bytes);
         else if (_Bytes != 0u)
-            x = operator_new(_Bytes);
+            memory = operator_new(_Bytes);
         else
-            x = null;
-        p = (std.tree3_node*)x;
-        return p;
+            memory = null;
+        return (std.tree3_node*)memory;
     }
     internal static unsafe void
     std_tree3_Erase_tree(
@@ -412,7 +368,6 @@ internal partial class Module1
             _Rootnode = *(std.tree3_node**)_Rootnode;
             std_tree3_Freenode(_Al, _Pnode);
         }
-        return;
     }
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool
@@ -420,30 +375,23 @@ internal partial class Module1
         _plgFlags* e,
         _plgFlags* rhs)
     {
-        bool result;
-        if (*(byte*)e == *(byte*)rhs && *(byte*)((nint)e + 1) == *(byte*)((nint)rhs + 1))
-            result = false;
-        else
-            result = true;
-        return result;
+        return !(*(byte*)e == *(byte*)rhs && *(byte*)((nint)e + 1) == *(byte*)((nint)rhs + 1));
     }
     internal static unsafe void
     boost_shared_ptr5_dtor(
         boost.shared_ptr5* e)
     {
-        boost.detail.shared_count* _First9;
-        _First9 = (boost.detail.shared_count*)((nint)e + 4);
-        if (*(int*)_First9 != 0)
-            boost_detail_sp_counted_base_release(*(boost.detail.sp_counted_base**)_First9);
-        return;
+        boost.detail.shared_count* sharedCount;
+        sharedCount = (boost.detail.shared_count*)((nint)e + 4);
+        if (*(int*)sharedCount != 0)
+            boost_detail_sp_counted_base_release(*(boost.detail.sp_counted_base**)sharedCount);
     }
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool
     CConfigData_GetWriteLogs(
         CConfigData* e)
     {
-        bool result = *(byte*)((nint)e + 44) != 0;
-        return result;
+        return *(byte*)((nint)e + 44) != 0;
     }
     internal static unsafe void
     CConfigData_SetWriteLogs(
@@ -451,14 +399,12 @@ internal partial class Module1
         [MarshalAs(UnmanagedType.U1)] bool bWriteLogs)
     {
         *(bool*)((nint)e + 44) = bWriteLogs;
-        return;
     }
     internal static unsafe ATL.CString*
     CConfigData_GetSoundOutputDevice(
         CConfigData* e)
     {
-        ATL.CString* result = (ATL.CString*)((nint)e + 56);
-        return result;
+        return (ATL.CString*)((nint)e + 56);
     }
     internal static unsafe void
     CConfigData_SetSoundOutputDevice(
@@ -466,14 +412,12 @@ internal partial class Module1
         ATL.CString* soundOutputDevice)
     {
         ATL_CString_Assign((ATL.CString*)((nint)e + 56), soundOutputDevice);
-        return;
     }
     internal static unsafe ATL.CString*
     CConfigData_GetTempFolder(
         CConfigData* e)
     {
-        ATL.CString* result = (ATL.CString*)((nint)e + 60);
-        return result;
+        return (ATL.CString*)((nint)e + 60);
     }
     internal static unsafe void
     CConfigData_SetTempFolder(
@@ -481,15 +425,12 @@ internal partial class Module1
         ATL.CString* tempFolder)
     {
         ATL_CString_Assign((ATL.CString*)((nint)e + 60), tempFolder);
-        return;
     }
     internal static unsafe ATL.CString*
     CConfigData_GetOutputDir(
         CConfigData* e)
     {
-        ATL.CString* result;
-        result = (ATL.CString*)((nint)e + 64);
-        return result;
+        return (ATL.CString*)((nint)e + 64);
     }
     internal static unsafe void
     CConfigData_SetOutputDir(
@@ -497,23 +438,19 @@ internal partial class Module1
         ATL.CString* strNew)
     {
         ATL_CString_Assign((ATL.CString*)((nint)e + 64), strNew);
-        return;
     }
     internal static unsafe sDEVICE_CONFIG*
     CConfigData_GetDeviceConfig(
         CConfigData* e)
     {
-        sDEVICE_CONFIG* result;
-        result = (sDEVICE_CONFIG*)((nint)e + 72);
-        return result;
+        return (sDEVICE_CONFIG*)((nint)e + 72);
     }
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool
     axv(
         CConfigData* e)
     {
-        bool result = *(byte*)((nint)e + 1124) != 0;
-        return result;
+        return *(byte*)((nint)e + 1124) != 0;
     }
     internal static unsafe void
     axw(
@@ -521,15 +458,13 @@ internal partial class Module1
         [MarshalAs(UnmanagedType.U1)] bool value)
     {
         *(bool*)((nint)e + 1124) = value;
-        return;
     }
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool
     CConfigData_GetTagInsertion(
         CConfigData* e)
     {
-        bool result = *(byte*)((nint)e + 1125) != 0;
-        return result;
+        return *(byte*)((nint)e + 1125) != 0;
     }
     internal static unsafe void
     CConfigData_SetTagInsertion(
@@ -537,15 +472,13 @@ internal partial class Module1
         [MarshalAs(UnmanagedType.U1)] bool tagInsertion)
     {
         *(bool*)((nint)e + 1125) = tagInsertion;
-        return;
     }
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool
     CConfigData_GetNormalize(
         CConfigData* e)
     {
-        bool result = *(byte*)((nint)e + 1126) != 0;
-        return result;
+        return *(byte*)((nint)e + 1126) != 0;
     }
     internal static unsafe void
     CConfigData_SetNormalize(
@@ -553,14 +486,12 @@ internal partial class Module1
         [MarshalAs(UnmanagedType.U1)] bool normalize)
     {
         *(bool*)((nint)e + 1126) = normalize;
-        return;
     }
     internal static unsafe double
     CConfigData_GetNormalizeDb(
         CConfigData* e)
     {
-        double result = *(double*)((nint)e + 1128);
-        return result;
+        return *(double*)((nint)e + 1128);
     }
     internal static unsafe void
     CConfigData_SetNormalizeDb(
@@ -568,14 +499,12 @@ internal partial class Module1
         double db)
     {
         *(double*)((nint)e + 1128) = db;
-        return;
     }
     internal static unsafe int
     ayd(
         CConfigData* e)
     {
-        int result = *(int*)((nint)e + 1136);
-        return result;
+        return *(int*)((nint)e + 1136);
     }
     internal static unsafe void
     aye(
@@ -583,15 +512,13 @@ internal partial class Module1
         int value)
     {
         *(int*)((nint)e + 1136) = value;
-        return;
     }
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool
     CConfigData_GetDetect(
         CConfigData* e)
     {
-        bool result = *(byte*)((nint)e + 1142) != 0;
-        return result;
+        return *(byte*)((nint)e + 1142) != 0;
     }
     internal static unsafe void
     CConfigData_SetDetect(
@@ -599,15 +526,12 @@ internal partial class Module1
         [MarshalAs(UnmanagedType.U1)] bool detect)
     {
         *(bool*)((nint)e + 1142) = detect;
-        return;
     }
     internal static unsafe ATL.CString*
     CConfigData_GetLanguage(
         CConfigData* e)
     {
-        ATL.CString* result;
-        result = (ATL.CString*)((nint)e + 52);
-        return result;
+        return (ATL.CString*)((nint)e + 52);
     }
     internal static unsafe void
     CConfigData_SetLanguage(
@@ -615,14 +539,12 @@ internal partial class Module1
         ATL.CString* strLang)
     {
         ATL_CString_Assign((ATL.CString*)((nint)e + 52), strLang);
-        return;
     }
     internal static unsafe ATL.CString*
     CConfigData_GetHttpProxy(
         CConfigData* e)
     {
-        ATL.CString* result = (ATL.CString*)((nint)e + 1144);
-        return result;
+        return (ATL.CString*)((nint)e + 1144);
     }
     internal static unsafe void
     CConfigData_SetHttpProxy(
@@ -630,14 +552,12 @@ internal partial class Module1
         ATL.CString* httpProxy)
     {
         ATL_CString_Assign((ATL.CString*)((nint)e + 1144), httpProxy);
-        return;
     }
     internal static unsafe int
     CConfigData_GetMaxDownloadRetryCount(
         CConfigData* e)
     {
-        int result = *(int*)((nint)e + 1148);
-        return result;
+        return *(int*)((nint)e + 1148);
     }
     internal static unsafe void
     CConfigData_SetMaxDownloadRetryCount(
@@ -645,14 +565,12 @@ internal partial class Module1
         int maxDownloadRetryCount)
     {
         *(int*)((nint)e + 1148) = maxDownloadRetryCount;
-        return;
     }
     internal static unsafe int
     CConfigData_GetMaxDownloadLimit(
         CConfigData* e)
     {
-        int result = *(int*)((nint)e + 1152);
-        return result;
+        return *(int*)((nint)e + 1152);
     }
     internal static unsafe void
     CConfigData_SetMaxDownloadLimit(
@@ -660,15 +578,13 @@ internal partial class Module1
         int maxDownloadLimit)
     {
         *(int*)((nint)e + 1152) = maxDownloadLimit;
-        return;
     }
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool
     CConfigData_UseSuccessorResult(
         CConfigData* e)
     {
-        bool result = *(byte*)((nint)e + 1156) != 0;
-        return result;
+        return *(byte*)((nint)e + 1156) != 0;
     }
     internal static unsafe void
     CConfigData_SetUseSuccessorResult(
@@ -676,14 +592,12 @@ internal partial class Module1
         [MarshalAs(UnmanagedType.U1)] bool value)
     {
         *(bool*)((nint)e + 1156) = value;
-        return;
     }
     internal static unsafe int
     ayr(
         CConfigData* e)
     {
-        int result = *(int*)((nint)e + 1160);
-        return result;
+        return *(int*)((nint)e + 1160);
     }
     internal static unsafe void
     ays(
@@ -691,14 +605,12 @@ internal partial class Module1
         int value)
     {
         *(int*)((nint)e + 1160) = value;
-        return;
     }
     internal static unsafe int
     ayt(
         CConfigData* e)
     {
-        int result = *(int*)((nint)e + 1164);
-        return result;
+        return *(int*)((nint)e + 1164);
     }
     internal static unsafe void
     ayu(
@@ -706,14 +618,12 @@ internal partial class Module1
         int value)
     {
         *(int*)((nint)e + 1164) = value;
-        return;
     }
     internal static unsafe int
     ayv(
         CConfigData* e)
     {
-        int result = *(int*)((nint)e + 1168);
-        return result;
+        return *(int*)((nint)e + 1168);
     }
     internal static unsafe void
     ayw(
@@ -721,14 +631,12 @@ internal partial class Module1
         int value)
     {
         *(int*)((nint)e + 1168) = value;
-        return;
     }
     internal static unsafe int
     ayx(
         CConfigData* e)
     {
-        int result = *(int*)((nint)e + 1176);
-        return result;
+        return *(int*)((nint)e + 1176);
     }
     internal static unsafe void
     ayy(
@@ -736,14 +644,12 @@ internal partial class Module1
         int value)
     {
         *(int*)((nint)e + 1176) = value;
-        return;
     }
     internal static unsafe int
     ayz(
         CConfigData* e)
     {
-        int result = *(int*)((nint)e + 1180);
-        return result;
+        return *(int*)((nint)e + 1180);
     }
     internal static unsafe void
     aza(
@@ -751,15 +657,12 @@ internal partial class Module1
         int value)
     {
         *(int*)((nint)e + 1180) = value;
-        return;
     }
     internal static unsafe CDigitalCaptureConfig.HsdPredefinedSpeed
     CConfigData_GetHsdPredefinedSpeed(
         CConfigData* e)
     {
-        CDigitalCaptureConfig.HsdPredefinedSpeed result;
-        result = *(CDigitalCaptureConfig.HsdPredefinedSpeed*)((nint)e + 1188);
-        return result;
+        return *(CDigitalCaptureConfig.HsdPredefinedSpeed*)((nint)e + 1188);
     }
     internal static unsafe void
     CConfigData_SetHsdPredefinedSpeed(
@@ -767,15 +670,13 @@ internal partial class Module1
         CDigitalCaptureConfig.HsdPredefinedSpeed value)
     {
         *(CDigitalCaptureConfig.HsdPredefinedSpeed*)((nint)e + 1188) = value;
-        return;
     }
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool
     azd(
         CConfigData* e)
     {
-        bool result = *(byte*)((nint)e + 1184) != 0;
-        return result;
+        return *(byte*)((nint)e + 1184) != 0;
     }
     internal static unsafe void
     aze(
@@ -783,15 +684,13 @@ internal partial class Module1
         [MarshalAs(UnmanagedType.U1)] bool bValue)
     {
         *(bool*)((nint)e + 1184) = bValue;
-        return;
     }
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool
     CConfigData_GetAddLyrics(
         CConfigData* e)
     {
-        bool result = *(byte*)((nint)e + 1140) != 0;
-        return result;
+        return *(byte*)((nint)e + 1140) != 0;
     }
     internal static unsafe void
     CConfigData_SetAddLyrics(
@@ -799,15 +698,13 @@ internal partial class Module1
         [MarshalAs(UnmanagedType.U1)] bool addLyrics)
     {
         *(bool*)((nint)e + 1140) = addLyrics;
-        return;
     }
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool
     CConfigData_GetTrimSilence(
         CConfigData* e)
     {
-        bool result = *(byte*)((nint)e + 1141) != 0;
-        return result;
+        return *(byte*)((nint)e + 1141) != 0;
     }
     internal static unsafe void
     CConfigData_SetTrimSilence(
@@ -815,15 +712,12 @@ internal partial class Module1
         [MarshalAs(UnmanagedType.U1)] bool bTrimSilence)
     {
         *(bool*)((nint)e + 1141) = bTrimSilence;
-        return;
     }
     internal static unsafe int
     azm(
         CConfigData* e)
     {
-        int result;
-        result = *(int*)((nint)e + 68);
-        return result;
+        return *(int*)((nint)e + 68);
     }
     internal static unsafe void
     azn(
@@ -831,14 +725,12 @@ internal partial class Module1
         int nNew)
     {
         *(int*)((nint)e + 68) = nNew;
-        return;
     }
     internal static unsafe double
     azo(
         CConfigData* e)
     {
-        double result = *(double*)((nint)e + 1232);
-        return result;
+        return *(double*)((nint)e + 1232);
     }
     internal static unsafe void
     azp(
@@ -846,15 +738,13 @@ internal partial class Module1
         double value)
     {
         *(double*)((nint)e + 1232) = value;
-        return;
     }
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool
     azq(
         CConfigData* e)
     {
-        bool result = *(byte*)((nint)e + 1240) != 0;
-        return result;
+        return *(byte*)((nint)e + 1240) != 0;
     }
     internal static unsafe void
     azr(
@@ -862,14 +752,12 @@ internal partial class Module1
         [MarshalAs(UnmanagedType.U1)] bool value)
     {
         *(bool*)((nint)e + 1240) = value;
-        return;
     }
     internal static unsafe int
     azs(
         CConfigData* e)
     {
-        int result = *(int*)((nint)e + 1244);
-        return result;
+        return *(int*)((nint)e + 1244);
     }
     internal static unsafe void
     azt(
@@ -877,24 +765,21 @@ internal partial class Module1
         int value)
     {
         *(int*)((nint)e + 1244) = value;
-        return;
     }
     internal static unsafe void
     boost_shared_ptr6_dtor(
         boost.shared_ptr6* e)
     {
-        boost.detail.shared_count* _First6;
-        _First6 = (boost.detail.shared_count*)((nint)e + 4);
-        if (*(int*)_First6 != 0)
-            boost_detail_sp_counted_base_release(*(boost.detail.sp_counted_base**)_First6);
-        return;
+        boost.detail.shared_count* sharedCount;
+        sharedCount = (boost.detail.shared_count*)((nint)e + 4);
+        if (*(int*)sharedCount != 0)
+            boost_detail_sp_counted_base_release(*(boost.detail.sp_counted_base**)sharedCount);
     }
     internal static unsafe void
     std_list2_dtor(
         std.list2* e)
     {
         std_list2_Tidy(e);
-        return;
     }
     internal static unsafe std.list2_node*
     std_list2_node_allocator_allocate(
@@ -902,19 +787,17 @@ internal partial class Module1
         uint _Count)
     {
         uint _Bytes;
-        void* x;
-        std.list2_node* p;
+        void* memory;
         if (_Count > 268435455u)
             std_Xlength_error();
         _Bytes = 16u * _Count;
         if (4096u <= _Bytes)
-            x = std_Allocate_manually_vector_aligned(_Bytes);
+            memory = std_Allocate_manually_vector_aligned(_Bytes);
         else if (_Bytes != 0u)
-            x = operator_new(_Bytes);
+            memory = operator_new(_Bytes);
         else
-            x = null;
-        p = (std.list2_node*)x;
-        return p;
+            memory = null;
+        return (std.list2_node*)memory;
     }
     internal static unsafe void
     _plgFlags_ctor(
@@ -922,7 +805,6 @@ internal partial class Module1
     {
         *(sbyte*)e = 0;
         *(sbyte*)((nint)e + 1) = 0;
-        return;
     }
     internal static unsafe void
     SerializeElements_uint(
@@ -930,49 +812,47 @@ internal partial class Module1
         uint* pElements,
         int nCount)
     {
-        uint _Count, _Counta;
-        uint max;
-        uint* _Ptr, _Ptra;
-        uint itemCount, itemCounta;
+        uint remaining;
+        uint chunkCount;
+        uint* current;
+        uint chunkBytes;
         if (nCount != 0 && pElements == null ? false : true)
         {
             if ((*(int*)((nint)ar + 24) & 1) == 0)
             {
-                _Counta = (uint)nCount;
-                _Ptr = pElements;
-                while (_Counta > 0u)
+                remaining = (uint)nCount;
+                current = pElements;
+                while (remaining > 0u)
                 {
-                    if (_Counta >= 536870911u)
-                        max = 536870911u;
+                    if (remaining >= 536870911u)
+                        chunkCount = 536870911u;
                     else
-                        max = _Counta;
-                    CArchive_Write(ar, (void*)_Ptr, max * 4u);
-                    _Counta = _Counta - max;
-                    _Ptr = (uint*)((nint)_Ptr + (nint)(max * 4u));
+                        chunkCount = remaining;
+                    CArchive_Write(ar, (void*)current, chunkCount * 4u);
+                    remaining = remaining - chunkCount;
+                    current = (uint*)((nint)current + (nint)(chunkCount * 4u));
                 }
             }
             else
             {
-                _Count = (uint)nCount;
-                _Ptra = pElements;
-                while (_Count > 0u)
+                remaining = (uint)nCount;
+                current = pElements;
+                while (remaining > 0u)
                 {
-                    if (_Count < 536870911u)
-                        max = _Count;
+                    if (remaining < 536870911u)
+                        chunkCount = remaining;
                     else
-                        max = 536870911u;
-                    itemCount = max;
-                    itemCounta = itemCount * 4u;
-                    if (CArchive_Read(ar, (void*)_Ptra, itemCounta) != itemCounta)
+                        chunkCount = 536870911u;
+                    chunkBytes = chunkCount * 4u;
+                    if (CArchive_Read(ar, (void*)current, chunkBytes) != chunkBytes)
                         AfxThrowArchiveException(3, 0);
-                    _Count = _Count - itemCount;
-                    _Ptra = (uint*)((nint)_Ptra + (nint)(itemCount * 4u));
+                    remaining = remaining - chunkCount;
+                    current = (uint*)((nint)current + (nint)(chunkCount * 4u));
                 }
             }
         }
         else
             AfxThrowInvalidArgException();
-        return;
     }
     internal static unsafe void
     SerializeElements_plgFlags(
@@ -980,76 +860,67 @@ internal partial class Module1
         _plgFlags* pElements,
         int nCount)
     {
-        uint _Count, _Counta;
-        uint max;
-        _plgFlags* _Ptr, _Ptra;
-        uint itemCount, itemCounta;
+        uint remaining;
+        uint chunkCount;
+        _plgFlags* current;
+        uint chunkBytes;
         if (nCount != 0 && pElements == null ? false : true)
         {
             if ((*(int*)((nint)ar + 24) & 1) == 0)
             {
-                _Counta = (uint)nCount;
-                _Ptr = pElements;
-                while (_Counta > 0u)
+                remaining = (uint)nCount;
+                current = pElements;
+                while (remaining > 0u)
                 {
-                    if (_Counta >= 1073741823u)
-                        max = 1073741823u;
+                    if (remaining >= 1073741823u)
+                        chunkCount = 1073741823u;
                     else
-                        max = _Counta;
-                    CArchive_Write(ar, (void*)_Ptr, max * 2u);
-                    _Counta = _Counta - max;
-                    _Ptr = (_plgFlags*)((nint)_Ptr + (nint)(max * 2u));
+                        chunkCount = remaining;
+                    CArchive_Write(ar, (void*)current, chunkCount * 2u);
+                    remaining = remaining - chunkCount;
+                    current = (_plgFlags*)((nint)current + (nint)(chunkCount * 2u));
                 }
             }
             else
             {
-                _Count = (uint)nCount;
-                _Ptra = pElements;
-                while (_Count > 0u)
+                remaining = (uint)nCount;
+                current = pElements;
+                while (remaining > 0u)
                 {
-                    if (_Count < 1073741823u)
-                        max = _Count;
+                    if (remaining < 1073741823u)
+                        chunkCount = remaining;
                     else
-                        max = 1073741823u;
-                    itemCount = max;
-                    itemCounta = itemCount * 2u;
-                    if (CArchive_Read(ar, (void*)_Ptra, itemCounta) != itemCounta)
+                        chunkCount = 1073741823u;
+                    chunkBytes = chunkCount * 2u;
+                    if (CArchive_Read(ar, (void*)current, chunkBytes) != chunkBytes)
                         AfxThrowArchiveException(3, 0);
-                    _Count = _Count - itemCount;
-                    _Ptra = (_plgFlags*)((nint)_Ptra + (nint)(itemCount * 2u));
+                    remaining = remaining - chunkCount;
+                    current = (_plgFlags*)((nint)current + (nint)(chunkCount * 2u));
                 }
             }
         }
         else
             AfxThrowInvalidArgException();
-        return;
     }
     internal static unsafe int
     CompareElements_uint(
         uint* pElement1,
         uint* pElement2)
     {
-        int result;
         if (!(pElement1 != null && pElement2 != null))
             AfxThrowInvalidArgException();
-        if (*pElement1 == *pElement2)
-            result = 1;
-        else
-            result = 0;
-        return result;
+        return *pElement1 == *pElement2 ? 1 : 0;
     }
     internal static unsafe void
     bat(
         CObject* e)
     {
-        return;
     }
     internal static unsafe AFX_MSGMAP*
     ConvertAndProcessPage_GetMessageMap(
         CConvertAndProcessPage* e)
     {
-        AFX_MSGMAP* p = ConvertAndProcessPage_GetThisMessageMap();
-        return p;
+        return ConvertAndProcessPage_GetThisMessageMap();
     }
     internal static unsafe void
     ConvertAndProcessPage_DoDataExchange(
@@ -1067,7 +938,6 @@ internal partial class Module1
         DDX_Control(pDX, 3213, (CWnd*)((nint)e + 792));
         DDX_Control(pDX, 3214, (CWnd*)((nint)e + 920));
         DDX_Control(pDX, 3216, (CWnd*)((nint)e + 1048));
-        return;
     }
     internal static unsafe void
     ConvertAndProcessPage_OnNormalize(
@@ -1076,42 +946,39 @@ internal partial class Module1
         CWnd_UpdateData((CWnd*)e, 1);
         CWnd_EnableWindow((CWnd*)((nint)e + 200), *(int*)((nint)e + 184));
         CWnd_EnableWindow((CWnd*)((nint)e + 352), *(int*)((nint)e + 184));
-        return;
     }
     internal static unsafe void
     ConvertAndProcessPage_OnTagInsertion(
         CConvertAndProcessPage* e)
     {
         CWnd_UpdateData((CWnd*)e, 1);
-        return;
     }
     internal static unsafe void
     ConvertAndProcessPage_OnAddLyricsOrTrimSilence(
         CConvertAndProcessPage* e)
     {
         CWnd_UpdateData((CWnd*)e, 1);
-        return;
     }
     internal static unsafe CFadingData*
     FadingData_Assign(
         CFadingData* e,
-        CFadingData* A_0)
+        CFadingData* other)
     {
-        *(byte*)((nint)e + 4) = *(byte*)((nint)A_0 + 4);
-        *(byte*)((nint)e + 5) = *(byte*)((nint)A_0 + 5);
-        *(byte*)((nint)e + 6) = *(byte*)((nint)A_0 + 6);
-        *(byte*)((nint)e + 7) = *(byte*)((nint)A_0 + 7);
-        *(byte*)((nint)e + 8) = *(byte*)((nint)A_0 + 8);
-        *(int*)((nint)e + 12) = *(int*)((nint)A_0 + 12);
-        *(int*)((nint)e + 16) = *(int*)((nint)A_0 + 16);
-        *(byte*)((nint)e + 20) = *(byte*)((nint)A_0 + 20);
-        *(byte*)((nint)e + 21) = *(byte*)((nint)A_0 + 21);
-        *(int*)((nint)e + 24) = *(int*)((nint)A_0 + 24);
-        *(int*)((nint)e + 28) = *(int*)((nint)A_0 + 28);
-        *(byte*)((nint)e + 32) = *(byte*)((nint)A_0 + 32);
-        *(byte*)((nint)e + 33) = *(byte*)((nint)A_0 + 33);
-        *(int*)((nint)e + 36) = *(int*)((nint)A_0 + 36);
-        *(int*)((nint)e + 40) = *(int*)((nint)A_0 + 40);
+        *(byte*)((nint)e + 4) = *(byte*)((nint)other + 4);
+        *(byte*)((nint)e + 5) = *(byte*)((nint)other + 5);
+        *(byte*)((nint)e + 6) = *(byte*)((nint)other + 6);
+        *(byte*)((nint)e + 7) = *(byte*)((nint)other + 7);
+        *(byte*)((nint)e + 8) = *(byte*)((nint)other + 8);
+        *(int*)((nint)e + 12) = *(int*)((nint)other + 12);
+        *(int*)((nint)e + 16) = *(int*)((nint)other + 16);
+        *(byte*)((nint)e + 20) = *(byte*)((nint)other + 20);
+        *(byte*)((nint)e + 21) = *(byte*)((nint)other + 21);
+        *(int*)((nint)e + 24) = *(int*)((nint)other + 24);
+        *(int*)((nint)e + 28) = *(int*)((nint)other + 28);
+        *(byte*)((nint)e + 32) = *(byte*)((nint)other + 32);
+        *(byte*)((nint)e + 33) = *(byte*)((nint)other + 33);
+        *(int*)((nint)e + 36) = *(int*)((nint)other + 36);
+        *(int*)((nint)e + 40) = *(int*)((nint)other + 40);
         return e;
     }
     internal static unsafe void
@@ -1120,24 +987,16 @@ internal partial class Module1
     {
         CWnd_UpdateData((CWnd*)e, 1);
         ConvertAndProcessPage_EnableFadeControls(e, true);
-        return;
     }
     internal static unsafe void
     ConvertAndProcessPage_EnableFadeControls(
         CConvertAndProcessPage* e,
         [MarshalAs(UnmanagedType.U1)] bool bState)
     {
-        bool result;
-        HWND__* _Wnd4;
-        _Wnd4 = *(HWND__**)((nint)e + 1048 + 32);
-        if (SendMessageW(_Wnd4, 240u, 0u, 0) == 0)
-            result = true;
-        else
-            result = false;
-        CWnd_EnableWindow(CWnd_GetDlgItem((CWnd*)e, 3213), result ? 1 : 0);
-        CWnd_EnableWindow(CWnd_GetDlgItem((CWnd*)e, 3214), result ? 1 : 0);
-        CWnd_EnableWindow(CWnd_GetDlgItem((CWnd*)e, 3042), result ? 0 : 1);
-        return;
+        bool isUnchecked = SendMessageW(*(HWND__**)((nint)e + 1048 + 32), 240u, 0u, 0) == 0;
+        CWnd_EnableWindow(CWnd_GetDlgItem((CWnd*)e, 3213), isUnchecked ? 1 : 0);
+        CWnd_EnableWindow(CWnd_GetDlgItem((CWnd*)e, 3214), isUnchecked ? 1 : 0);
+        CWnd_EnableWindow(CWnd_GetDlgItem((CWnd*)e, 3042), isUnchecked ? 0 : 1);
     }
     internal static unsafe void
     ConvertAndProcessPage_CopyTrackBorders(
@@ -1157,14 +1016,12 @@ internal partial class Module1
         FadingData_SetPositionChangedBeginValue(destination, FadingData_GetPositionChangedBeginValue(source));
         FadingData_SetPositionChangedEnd(destination, FadingData_GetPositionChangedEnd(source));
         FadingData_SetPositionChangedEndValue(destination, FadingData_GetPositionChangedEndValue(source));
-        return;
     }
     internal static unsafe AFX_MSGMAP*
     DRMPage_GetMessageMap(
         CDRMPage* e)
     {
-        AFX_MSGMAP* p = DRMPage_GetThisMessageMap();
-        return p;
+        return DRMPage_GetThisMessageMap();
     }
     internal static unsafe void
     DRMPage_DoDataExchange(
@@ -1183,30 +1040,24 @@ internal partial class Module1
         DDX_Control(pDX, 3160, (CWnd*)((nint)e + 1128));
         DDX_Control(pDX, 3435, (CWnd*)((nint)e + 1256));
         DDX_Control(pDX, 3436, (CWnd*)((nint)e + 1432));
-        return;
     }
     internal static unsafe void
     DRMPage_OnVideoSettings(
         CDRMPage* e)
     {
         TormeraComponents.TormeraGUICallbacks.Action_ShowCaptureVideoSettingsDialog.Invoke();
-        return;
     }
     internal static unsafe void
     DRMPage_OnStopRecordingRadio(
         CDRMPage* e,
         uint nID)
     {
-        CWnd* _Wnd30;
-        _Wnd30 = (CWnd*)((nint)e + 992);
-        CWnd_EnableWindow(_Wnd30, 3334u == nID ? 1 : 0);
-        return;
+        CWnd_EnableWindow((CWnd*)((nint)e + 992), 3334u == nID ? 1 : 0);
     }
     internal static unsafe void
     DRMPage_OnPlayPositionChange(
         CDRMPage* e)
     {
         DRMPage_UpdatePlayPositionHint(e);
-        return;
     }
 }
