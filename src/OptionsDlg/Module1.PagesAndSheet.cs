@@ -17,7 +17,16 @@ internal unsafe partial class Module1
         p = CWnd_GetDlgItem((CWnd*)e, 3210);
         if (p != null)
         {
-            CWnd_EnableWindow(p, *(int*)((int)e + 320) == 0 ? 1 : 0);
+            int v26;
+            if (*(int*)((int)e + 320) == 0)
+            {
+                v26 = 1;
+            }
+            else
+            {
+                v26 = 0;
+            }
+            CWnd_EnableWindow(p, v26);
         }
     }
 
@@ -329,7 +338,16 @@ internal unsafe partial class Module1
         bool searchEntrySelected = selectionIndex >= 0 && selectionIndex < SendMessageW(searchListHandle, 0x18Bu, 0u, 0);
 
         CWnd* searchSettingsButton = CWnd_GetDlgItem((CWnd*)e, 3164);
-        CWnd_EnableWindow(searchSettingsButton, searchEntrySelected ? 1 : 0);
+        int v26;
+        if (searchEntrySelected)
+        {
+            v26 = 1;
+        }
+        else
+        {
+            v26 = 0;
+        }
+        CWnd_EnableWindow(searchSettingsButton, v26);
 
         HWND__* pluginListHandle = *(HWND__**)((int)e + 328 + 32);
         int itemCount = SendMessageW(pluginListHandle, 0x18Bu, 0u, 0);
@@ -340,7 +358,16 @@ internal unsafe partial class Module1
         }
 
         CWnd* searchOptionsButton = CWnd_GetDlgItem((CWnd*)e, 3167);
-        CWnd_EnableWindow(searchOptionsButton, searchEntrySelected ? 1 : 0);
+        int v31;
+        if (searchEntrySelected)
+        {
+            v31 = 1;
+        }
+        else
+        {
+            v31 = 0;
+        }
+        CWnd_EnableWindow(searchOptionsButton, v31);
         CWnd* postProcessingSettingsButton = CWnd_GetDlgItem((CWnd*)e, 3162);
         CWnd_EnableWindow(postProcessingSettingsButton, 0);
     }
@@ -362,7 +389,16 @@ internal unsafe partial class Module1
 
         while (index < itemCount)
         {
-            CCheckListBox_SetCheck(ctlListBox, index, CCheckListBox_GetCheck(ctlListBox, index) == 0 ? 1 : 0);
+            int v7;
+            if (CCheckListBox_GetCheck(ctlListBox, index) == 0)
+            {
+                v7 = 1;
+            }
+            else
+            {
+                v7 = 0;
+            }
+            CCheckListBox_SetCheck(ctlListBox, index, v7);
             index = index + 1;
         }
     }

@@ -7,6 +7,7 @@ internal partial class Module1
         std.map1* e)
     {
         std_tree1_Erase_head((std.tree1_val*)e, (std.tree1_node_allocator*)e);
+        return;
     }
     internal static unsafe std.tree1_node*
     std_tree1_Buyheadnode(
@@ -50,6 +51,7 @@ internal partial class Module1
         std.map2* e)
     {
         std_tree2_Tidy((std.tree2_val*)e);
+        return;
     }
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool
@@ -58,7 +60,12 @@ internal partial class Module1
         std.tree1_node* _Bound,
         ATL.CString* _Keyval)
     {
-        return *(sbyte*)((nint)_Bound + 13) == 0 && ATL_CString_Compare(_Keyval, ATL_CString_GetString((ATL.CString*)((nint)_Bound + 16))) >= 0;
+        bool result;
+        if (*(sbyte*)((nint)_Bound + 13) == 0 && ATL_CString_Compare(_Keyval, ATL_CString_GetString((ATL.CString*)((nint)_Bound + 16))) >= 0)
+            result = true;
+        else
+            result = false;
+        return result;
     }
     internal static unsafe void
     std_tree1_Erase_tree(
@@ -74,6 +81,7 @@ internal partial class Module1
             _Rootnode = *(std.tree1_node**)_Rootnode;
             std_tree1_Freenode(_Al, _Pnode);
         }
+        return;
     }
     internal static unsafe void*
     std_Allocate_manually_vector_aligned(
@@ -107,6 +115,7 @@ internal partial class Module1
         if (_Back_shift < 4u || _Back_shift > 35u)
             _invalid_parameter_noinfo_noreturn();
         *_Ptr = (void*)_Ptr_container;
+        return;
     }
     internal static unsafe void
     operator_delete(
@@ -114,6 +123,7 @@ internal partial class Module1
         void* place,
         __clr_placement_new_t placement)
     {
+        return;
     }
     internal static unsafe AFX_MSGMAP*
     CAskForRestartDlg_GetMessageMap(
@@ -131,18 +141,21 @@ internal partial class Module1
         CDialogWithExceptionHandler* e)
     {
         CDialog_dtor((CDialog*)e);
+        return;
     }
     internal static unsafe void
     CAskForRestartDlg_DoDataExchange(
         CAskForRestartDlg* e,
         CDataExchange* pDX)
     {
+        return;
     }
     internal static unsafe void
     CFormatString_dtor(
         CFormatString* e)
     {
         ATL_CString_dtor((ATL.CString*)e);
+        return;
     }
     internal static unsafe void
     CAskForRestartDlg_SetCancelButtonMessage(
@@ -150,6 +163,7 @@ internal partial class Module1
         ATL.CString* strCancelBtnMsg)
     {
         ATL_CString_Assign((ATL.CString*)((nint)e + 168), strCancelBtnMsg);
+        return;
     }
     internal static unsafe void
     CAskForRestartDlg_SetMessage(
@@ -157,12 +171,14 @@ internal partial class Module1
         ATL.CString* strMsg)
     {
         ATL_CString_Assign((ATL.CString*)((nint)e + 172), strMsg);
+        return;
     }
     internal static unsafe void
     DeletePointer(
         void* p)
     {
         operator_delete(p);
+        return;
     }
     internal static unsafe void
     COptionsPage_SetManager(
@@ -170,21 +186,25 @@ internal partial class Module1
         ITormeraManager* pManager)
     {
         *(ITormeraManager**)((nint)e + 168) = pManager;
+        return;
     }
     internal static unsafe void
     avz(
         COptionsPage* e)
     {
+        return;
     }
     internal static unsafe void
     awa(
         COptionsPage* e)
     {
+        return;
     }
     internal static unsafe void
     awb(
         COptionsPage* e)
     {
+        return;
     }
     internal static unsafe void
     boost_detail_shared_count_dtor(
@@ -192,6 +212,7 @@ internal partial class Module1
     {
         if (*(int*)e != 0)
             boost_detail_sp_counted_base_release(*(boost.detail.sp_counted_base**)e);
+        return;
     }
     internal static unsafe AFX_MSGMAP*
     AudioRecordingPage_GetMessageMap(
@@ -204,6 +225,7 @@ internal partial class Module1
         std.map3* e)
     {
         std_tree3_Erase_head((std.tree3_val*)e, (std.tree3_node_allocator*)e);
+        return;
     }
     internal static unsafe void
     AudioRecordingPage_DoDataExchange(
@@ -214,12 +236,14 @@ internal partial class Module1
         DDX_Check(pDX, 3147, (int*)((nint)e + 596));
         DDX_Control(pDX, 3134, (CWnd*)((nint)e + 328));
         DDX_Control(pDX, 3157, (CWnd*)((nint)e + 456));
+        return;
     }
     internal static unsafe void
     AudioRecordingPage_OnHScroll(
         CAudioRecordingPage* e)
     {
         AudioRecordingPage_UpdateControls(e);
+        return;
     }
     internal static unsafe void
     AudioRecordingPage_OnCaptureAudioSettings(
@@ -227,6 +251,7 @@ internal partial class Module1
     {
         bool isFeatureVisible = gcroot_ITormeraInterfaces_GetTarget((gcroot_ITormeraInterfaces*)((nint)e + 184)).getFeaturesValidator().isFeatureVisible((ManagedInterfaces.EnumTormeraFeatures)406);
         TormeraComponents.TormeraGUICallbacks.Action_ShowCaptureAudioSettingsDialog.Invoke(isFeatureVisible);
+        return;
     }
     internal static unsafe int
     AudioRecordingPage_OnHsdDetectionDone(
@@ -368,6 +393,7 @@ internal partial class Module1
             _Rootnode = *(std.tree3_node**)_Rootnode;
             std_tree3_Freenode(_Al, _Pnode);
         }
+        return;
     }
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool
@@ -375,7 +401,12 @@ internal partial class Module1
         _plgFlags* e,
         _plgFlags* rhs)
     {
-        return !(*(byte*)e == *(byte*)rhs && *(byte*)((nint)e + 1) == *(byte*)((nint)rhs + 1));
+        bool result;
+        if (*(byte*)e == *(byte*)rhs && *(byte*)((nint)e + 1) == *(byte*)((nint)rhs + 1))
+            result = false;
+        else
+            result = true;
+        return result;
     }
     internal static unsafe void
     boost_shared_ptr5_dtor(
@@ -385,6 +416,7 @@ internal partial class Module1
         sharedCount = (boost.detail.shared_count*)((nint)e + 4);
         if (*(int*)sharedCount != 0)
             boost_detail_sp_counted_base_release(*(boost.detail.sp_counted_base**)sharedCount);
+        return;
     }
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool
@@ -399,6 +431,7 @@ internal partial class Module1
         [MarshalAs(UnmanagedType.U1)] bool bWriteLogs)
     {
         *(bool*)((nint)e + 44) = bWriteLogs;
+        return;
     }
     internal static unsafe ATL.CString*
     CConfigData_GetSoundOutputDevice(
@@ -412,6 +445,7 @@ internal partial class Module1
         ATL.CString* soundOutputDevice)
     {
         ATL_CString_Assign((ATL.CString*)((nint)e + 56), soundOutputDevice);
+        return;
     }
     internal static unsafe ATL.CString*
     CConfigData_GetTempFolder(
@@ -425,6 +459,7 @@ internal partial class Module1
         ATL.CString* tempFolder)
     {
         ATL_CString_Assign((ATL.CString*)((nint)e + 60), tempFolder);
+        return;
     }
     internal static unsafe ATL.CString*
     CConfigData_GetOutputDir(
@@ -438,6 +473,7 @@ internal partial class Module1
         ATL.CString* strNew)
     {
         ATL_CString_Assign((ATL.CString*)((nint)e + 64), strNew);
+        return;
     }
     internal static unsafe sDEVICE_CONFIG*
     CConfigData_GetDeviceConfig(
@@ -458,6 +494,7 @@ internal partial class Module1
         [MarshalAs(UnmanagedType.U1)] bool value)
     {
         *(bool*)((nint)e + 1124) = value;
+        return;
     }
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool
@@ -472,6 +509,7 @@ internal partial class Module1
         [MarshalAs(UnmanagedType.U1)] bool tagInsertion)
     {
         *(bool*)((nint)e + 1125) = tagInsertion;
+        return;
     }
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool
@@ -486,6 +524,7 @@ internal partial class Module1
         [MarshalAs(UnmanagedType.U1)] bool normalize)
     {
         *(bool*)((nint)e + 1126) = normalize;
+        return;
     }
     internal static unsafe double
     CConfigData_GetNormalizeDb(
@@ -499,6 +538,7 @@ internal partial class Module1
         double db)
     {
         *(double*)((nint)e + 1128) = db;
+        return;
     }
     internal static unsafe int
     ayd(
@@ -512,6 +552,7 @@ internal partial class Module1
         int value)
     {
         *(int*)((nint)e + 1136) = value;
+        return;
     }
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool
@@ -526,6 +567,7 @@ internal partial class Module1
         [MarshalAs(UnmanagedType.U1)] bool detect)
     {
         *(bool*)((nint)e + 1142) = detect;
+        return;
     }
     internal static unsafe ATL.CString*
     CConfigData_GetLanguage(
@@ -539,6 +581,7 @@ internal partial class Module1
         ATL.CString* strLang)
     {
         ATL_CString_Assign((ATL.CString*)((nint)e + 52), strLang);
+        return;
     }
     internal static unsafe ATL.CString*
     CConfigData_GetHttpProxy(
@@ -552,6 +595,7 @@ internal partial class Module1
         ATL.CString* httpProxy)
     {
         ATL_CString_Assign((ATL.CString*)((nint)e + 1144), httpProxy);
+        return;
     }
     internal static unsafe int
     CConfigData_GetMaxDownloadRetryCount(
@@ -565,6 +609,7 @@ internal partial class Module1
         int maxDownloadRetryCount)
     {
         *(int*)((nint)e + 1148) = maxDownloadRetryCount;
+        return;
     }
     internal static unsafe int
     CConfigData_GetMaxDownloadLimit(
@@ -578,6 +623,7 @@ internal partial class Module1
         int maxDownloadLimit)
     {
         *(int*)((nint)e + 1152) = maxDownloadLimit;
+        return;
     }
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool
@@ -592,6 +638,7 @@ internal partial class Module1
         [MarshalAs(UnmanagedType.U1)] bool value)
     {
         *(bool*)((nint)e + 1156) = value;
+        return;
     }
     internal static unsafe int
     ayr(
@@ -605,6 +652,7 @@ internal partial class Module1
         int value)
     {
         *(int*)((nint)e + 1160) = value;
+        return;
     }
     internal static unsafe int
     ayt(
@@ -618,6 +666,7 @@ internal partial class Module1
         int value)
     {
         *(int*)((nint)e + 1164) = value;
+        return;
     }
     internal static unsafe int
     ayv(
@@ -631,6 +680,7 @@ internal partial class Module1
         int value)
     {
         *(int*)((nint)e + 1168) = value;
+        return;
     }
     internal static unsafe int
     ayx(
@@ -644,6 +694,7 @@ internal partial class Module1
         int value)
     {
         *(int*)((nint)e + 1176) = value;
+        return;
     }
     internal static unsafe int
     ayz(
@@ -657,6 +708,7 @@ internal partial class Module1
         int value)
     {
         *(int*)((nint)e + 1180) = value;
+        return;
     }
     internal static unsafe CDigitalCaptureConfig.HsdPredefinedSpeed
     CConfigData_GetHsdPredefinedSpeed(
@@ -670,6 +722,7 @@ internal partial class Module1
         CDigitalCaptureConfig.HsdPredefinedSpeed value)
     {
         *(CDigitalCaptureConfig.HsdPredefinedSpeed*)((nint)e + 1188) = value;
+        return;
     }
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool
@@ -684,6 +737,7 @@ internal partial class Module1
         [MarshalAs(UnmanagedType.U1)] bool bValue)
     {
         *(bool*)((nint)e + 1184) = bValue;
+        return;
     }
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool
@@ -698,6 +752,7 @@ internal partial class Module1
         [MarshalAs(UnmanagedType.U1)] bool addLyrics)
     {
         *(bool*)((nint)e + 1140) = addLyrics;
+        return;
     }
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool
@@ -712,6 +767,7 @@ internal partial class Module1
         [MarshalAs(UnmanagedType.U1)] bool bTrimSilence)
     {
         *(bool*)((nint)e + 1141) = bTrimSilence;
+        return;
     }
     internal static unsafe int
     azm(
@@ -725,6 +781,7 @@ internal partial class Module1
         int nNew)
     {
         *(int*)((nint)e + 68) = nNew;
+        return;
     }
     internal static unsafe double
     azo(
@@ -738,6 +795,7 @@ internal partial class Module1
         double value)
     {
         *(double*)((nint)e + 1232) = value;
+        return;
     }
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool
@@ -752,6 +810,7 @@ internal partial class Module1
         [MarshalAs(UnmanagedType.U1)] bool value)
     {
         *(bool*)((nint)e + 1240) = value;
+        return;
     }
     internal static unsafe int
     azs(
@@ -765,6 +824,7 @@ internal partial class Module1
         int value)
     {
         *(int*)((nint)e + 1244) = value;
+        return;
     }
     internal static unsafe void
     boost_shared_ptr6_dtor(
@@ -774,12 +834,14 @@ internal partial class Module1
         sharedCount = (boost.detail.shared_count*)((nint)e + 4);
         if (*(int*)sharedCount != 0)
             boost_detail_sp_counted_base_release(*(boost.detail.sp_counted_base**)sharedCount);
+        return;
     }
     internal static unsafe void
     std_list2_dtor(
         std.list2* e)
     {
         std_list2_Tidy(e);
+        return;
     }
     internal static unsafe std.list2_node*
     std_list2_node_allocator_allocate(
@@ -805,6 +867,7 @@ internal partial class Module1
     {
         *(sbyte*)e = 0;
         *(sbyte*)((nint)e + 1) = 0;
+        return;
     }
     internal static unsafe void
     SerializeElements_uint(
@@ -853,6 +916,7 @@ internal partial class Module1
         }
         else
             AfxThrowInvalidArgException();
+        return;
     }
     internal static unsafe void
     SerializeElements_plgFlags(
@@ -901,20 +965,27 @@ internal partial class Module1
         }
         else
             AfxThrowInvalidArgException();
+        return;
     }
     internal static unsafe int
     CompareElements_uint(
         uint* pElement1,
         uint* pElement2)
     {
+        int result;
         if (!(pElement1 != null && pElement2 != null))
             AfxThrowInvalidArgException();
-        return *pElement1 == *pElement2 ? 1 : 0;
+        if (*pElement1 == *pElement2)
+            result = 1;
+        else
+            result = 0;
+        return result;
     }
     internal static unsafe void
     bat(
         CObject* e)
     {
+        return;
     }
     internal static unsafe AFX_MSGMAP*
     ConvertAndProcessPage_GetMessageMap(
@@ -938,6 +1009,7 @@ internal partial class Module1
         DDX_Control(pDX, 3213, (CWnd*)((nint)e + 792));
         DDX_Control(pDX, 3214, (CWnd*)((nint)e + 920));
         DDX_Control(pDX, 3216, (CWnd*)((nint)e + 1048));
+        return;
     }
     internal static unsafe void
     ConvertAndProcessPage_OnNormalize(
@@ -946,18 +1018,21 @@ internal partial class Module1
         CWnd_UpdateData((CWnd*)e, 1);
         CWnd_EnableWindow((CWnd*)((nint)e + 200), *(int*)((nint)e + 184));
         CWnd_EnableWindow((CWnd*)((nint)e + 352), *(int*)((nint)e + 184));
+        return;
     }
     internal static unsafe void
     ConvertAndProcessPage_OnTagInsertion(
         CConvertAndProcessPage* e)
     {
         CWnd_UpdateData((CWnd*)e, 1);
+        return;
     }
     internal static unsafe void
     ConvertAndProcessPage_OnAddLyricsOrTrimSilence(
         CConvertAndProcessPage* e)
     {
         CWnd_UpdateData((CWnd*)e, 1);
+        return;
     }
     internal static unsafe CFadingData*
     FadingData_Assign(
@@ -987,16 +1062,22 @@ internal partial class Module1
     {
         CWnd_UpdateData((CWnd*)e, 1);
         ConvertAndProcessPage_EnableFadeControls(e, true);
+        return;
     }
     internal static unsafe void
     ConvertAndProcessPage_EnableFadeControls(
         CConvertAndProcessPage* e,
         [MarshalAs(UnmanagedType.U1)] bool bState)
     {
-        bool isUnchecked = SendMessageW(*(HWND__**)((nint)e + 1048 + 32), 240u, 0u, 0) == 0;
+        bool isUnchecked;
+        if (SendMessageW(*(HWND__**)((nint)e + 1048 + 32), 240u, 0u, 0) == 0)
+            isUnchecked = true;
+        else
+            isUnchecked = false;
         CWnd_EnableWindow(CWnd_GetDlgItem((CWnd*)e, 3213), isUnchecked ? 1 : 0);
         CWnd_EnableWindow(CWnd_GetDlgItem((CWnd*)e, 3214), isUnchecked ? 1 : 0);
         CWnd_EnableWindow(CWnd_GetDlgItem((CWnd*)e, 3042), isUnchecked ? 0 : 1);
+        return;
     }
     internal static unsafe void
     ConvertAndProcessPage_CopyTrackBorders(
@@ -1016,6 +1097,7 @@ internal partial class Module1
         FadingData_SetPositionChangedBeginValue(destination, FadingData_GetPositionChangedBeginValue(source));
         FadingData_SetPositionChangedEnd(destination, FadingData_GetPositionChangedEnd(source));
         FadingData_SetPositionChangedEndValue(destination, FadingData_GetPositionChangedEndValue(source));
+        return;
     }
     internal static unsafe AFX_MSGMAP*
     DRMPage_GetMessageMap(
@@ -1040,12 +1122,14 @@ internal partial class Module1
         DDX_Control(pDX, 3160, (CWnd*)((nint)e + 1128));
         DDX_Control(pDX, 3435, (CWnd*)((nint)e + 1256));
         DDX_Control(pDX, 3436, (CWnd*)((nint)e + 1432));
+        return;
     }
     internal static unsafe void
     DRMPage_OnVideoSettings(
         CDRMPage* e)
     {
         TormeraComponents.TormeraGUICallbacks.Action_ShowCaptureVideoSettingsDialog.Invoke();
+        return;
     }
     internal static unsafe void
     DRMPage_OnStopRecordingRadio(
@@ -1053,11 +1137,13 @@ internal partial class Module1
         uint nID)
     {
         CWnd_EnableWindow((CWnd*)((nint)e + 992), 3334u == nID ? 1 : 0);
+        return;
     }
     internal static unsafe void
     DRMPage_OnPlayPositionChange(
         CDRMPage* e)
     {
         DRMPage_UpdatePlayPositionHint(e);
+        return;
     }
 }
